@@ -1,0 +1,6 @@
+using System.Xml.Schema;
+
+namespace Butler.Channels.LinqToXSD
+{
+    public delegate void XmlValidationEventHandler(object sender, XmlValidationEventArgs args);
+}

@@ -1,0 +1,9 @@
+namespace Butler.WSContracts.Communication
+{
+	public enum LiveDBLevel
+	{
+		NoLifeDB,
+		OnlyKNX,
+		WithSequencer
+	}
+}

@@ -1,0 +1,9 @@
+namespace Butler.WSContracts.Communication
+{
+	public enum Log4netLevel
+	{
+		Minimal,
+		Middle,
+		Full
+	}
+}

@@ -1,0 +1,8 @@
+namespace Butler.WSContracts.Communication
+{
+	public enum PortDirection 
+	{
+		InPort,
+		OutPort
+	}
+}

@@ -1,0 +1,11 @@
+using System.ServiceModel;
+
+namespace Butler.WSContracts.FileTransfer
+{
+	[MessageContract(IsWrapped = true)]
+	public class DownloadRequest
+	{
+		[MessageHeader(MustUnderstand=true)]
+		public FileData Data;
+	}
+}

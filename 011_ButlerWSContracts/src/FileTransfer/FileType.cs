@@ -1,0 +1,10 @@
+namespace Butler.WSContracts.FileTransfer
+{
+	public enum FileType
+	{
+		LogFiles,
+		ProjectFiles,
+		VisuFiles,
+		Database
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Windows;
+
+namespace Welrelia.Core.Common
+{
+    public class Convert
+    {
+        private static System.Globalization.NumberFormatInfo mNumberInfo = System.Globalization.NumberFormatInfo.InvariantInfo;
+
+        private Convert()
+        {
+        }
+
+        public static string ToCultureInvariantString(double d)
+        {
+            return d.ToString(Convert.mNumberInfo);
+        }
+
+        public static string ToCultureInvariantString(float f)
+        {
+            return f.ToString(Convert.mNumberInfo);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+/*
+ * Maps each TermsType to a path. IsInitialized is true only when no stored path is null or empty,
+ * which also holds for an empty map.
+ */
+using System.Collections.Generic;
+
+namespace Welrelia.Core.Localization
+{
+	public class TermsPaths
+	{
+		public TermsPaths() 
+		{
+			mItems = new Dictionary<TermsType, string>();
+		}
+
+		public Dictionary<TermsType, string> Items
+		{
+			get { return mItems; }
+		}
+
+		public bool IsInitialized
+		{
+			get
+			{
+				foreach( string str in mItems.Values )
+				{
+					if( string.IsNullOrEmpty( str ) )
+						return false; 
+				}
+				return true;
+			}
+		}
+
+		/// <summary>
+		/// Static, so all instances share one dictionary, and each new TermsPaths replaces it with
+		/// an empty one.
+		/// </summary>
+		private static Dictionary<TermsType, string> mItems;
+	}
+}
