@@ -20,6 +20,12 @@ namespace DRAVOLIO.XTrace.Rendering
 /// </summary>
 public class RenderManager
 {
+    /// <summary>Separators the formatters put between lines, elements, name, type and value.</summary>
+    public const string LINE_SEPARATOR = "\r\n";
+    public const string ELEMENT_SEPARATOR = ", ";
+    public const string FIELD_NAME_TYPE_SEPARATOR = " (";
+    public const string TYPE_VALUE_SEPARATOR = ") = ";
+    public const string VALUE_SPACER = "";
 
                                         /// <summary>
                                         /// Ein RendererRegistry verwaltet eine 1-1-Beziehung zwischen einem gerenderten Type

@@ -491,7 +491,7 @@ namespace DRAVOLIO.XTrace.Rendering.Renderer
                 {
                     // log exception and continue.
                     string logMessage = context.FullName + "." + propertyName + " thows" + propertyDeclaredType.Name + "." + ex.Message;
-                    log4net.Util.LogLog.Debug(logMessage);
+                    log4net.Util.LogLog.Debug(typeof(ReflectingRenderer), logMessage);
                 }
             }
         }

@@ -1,0 +1,4 @@
+public enum TrialLimitUnit
+{
+	Trial_Days
+}
