@@ -1,0 +1,6 @@
+namespace Butler.WSContracts
+{
+	public interface IPersistable
+	{
+	}
+}
