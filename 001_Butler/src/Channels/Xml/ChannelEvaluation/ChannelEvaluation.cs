@@ -1,5 +1,4 @@
 namespace Butler.Channels.Xml.ChannelEvaluation {
-    using Microsoft.Xml.Schema.Linq.CodeGen;
     using System.Diagnostics;
     using System.Xml.Linq;
     using System.Xml;

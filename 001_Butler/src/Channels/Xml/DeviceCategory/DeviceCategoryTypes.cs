@@ -3,7 +3,6 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using System.Xml.Schema.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using Microsoft.Xml.Schema.Linq;

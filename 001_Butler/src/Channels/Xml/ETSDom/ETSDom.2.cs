@@ -5,7 +5,6 @@ using System.Diagnostics ;
 using System.Xml ;
 using System.Xml.Linq ;
 using System.Xml.Schema ;
-using System.Xml.Schema.Linq ;
 using System.Xml.Serialization ;
 using Microsoft.Xml.Schema.Linq ;
 namespace Butler.Channels.Xml.ETSDom

@@ -12,7 +12,7 @@ namespace Butler.Channels.Xml.ETSDom {
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
         
         public static explicit operator ApplicationProgramType(System.Xml.Linq.XElement xe) {
-            return Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<ApplicationProgramType>(xe, Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance);
+            return Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<ApplicationProgramType>(xe, Butler.Channels.Xml.LinqToXsdTypeManager.Instance);
         }
         
         static ApplicationProgramType() {
@@ -137,7 +137,7 @@ namespace Butler.Channels.Xml.ETSDom {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         Microsoft.Xml.Schema.Linq.ILinqToXsdTypeManager Microsoft.Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
-                return Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance;
+                return Butler.Channels.Xml.LinqToXsdTypeManager.Instance;
             }
         }
         
@@ -171,7 +171,7 @@ namespace Butler.Channels.Xml.ETSDom {
             private static Microsoft.Xml.Schema.Linq.ContentModelEntity contentModel;
             
             public static explicit operator ApplicationProgramType.TopLevelParametersLocalType(System.Xml.Linq.XElement xe) {
-                return Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<ApplicationProgramType.TopLevelParametersLocalType>(xe, Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance);
+                return Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<ApplicationProgramType.TopLevelParametersLocalType>(xe, Butler.Channels.Xml.LinqToXsdTypeManager.Instance);
             }
             
             static TopLevelParametersLocalType() {
@@ -190,7 +190,7 @@ namespace Butler.Channels.Xml.ETSDom {
             public System.Collections.Generic.IList<Butler.Channels.Xml.ETSDom.UIParameterType> TopParameter {
                 get {
                     if ((this.TopParameterField == null)) {
-                        this.TopParameterField = new Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.UIParameterType>(this, Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("TopParameter", "http://butler.com/ETSDom.xsd"));
+                        this.TopParameterField = new Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.UIParameterType>(this, Butler.Channels.Xml.LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("TopParameter", "http://butler.com/ETSDom.xsd"));
                     }
                     return this.TopParameterField;
                 }
@@ -200,7 +200,7 @@ namespace Butler.Channels.Xml.ETSDom {
                     }
                     else {
                         if ((this.TopParameterField == null)) {
-                            this.TopParameterField = Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.UIParameterType>.Initialize(this, Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("TopParameter", "http://butler.com/ETSDom.xsd"));
+                            this.TopParameterField = Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.UIParameterType>.Initialize(this, Butler.Channels.Xml.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("TopParameter", "http://butler.com/ETSDom.xsd"));
                         }
                         else {
                             Microsoft.Xml.Schema.Linq.XTypedServices.SetList(this.TopParameterField, value);
@@ -233,7 +233,7 @@ namespace Butler.Channels.Xml.ETSDom {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             Microsoft.Xml.Schema.Linq.ILinqToXsdTypeManager Microsoft.Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
-                    return Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance;
+                    return Butler.Channels.Xml.LinqToXsdTypeManager.Instance;
                 }
             }
             
@@ -265,7 +265,7 @@ namespace Butler.Channels.Xml.ETSDom {
             private static Microsoft.Xml.Schema.Linq.ContentModelEntity contentModel;
             
             public static explicit operator ApplicationProgramType.TopLevelCommunicationObjectsLocalType(System.Xml.Linq.XElement xe) {
-                return Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<ApplicationProgramType.TopLevelCommunicationObjectsLocalType>(xe, Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance);
+                return Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<ApplicationProgramType.TopLevelCommunicationObjectsLocalType>(xe, Butler.Channels.Xml.LinqToXsdTypeManager.Instance);
             }
             
             static TopLevelCommunicationObjectsLocalType() {
@@ -284,7 +284,7 @@ namespace Butler.Channels.Xml.ETSDom {
             public System.Collections.Generic.IList<Butler.Channels.Xml.ETSDom.CommunicationObjectType> TopCommunicationObject {
                 get {
                     if ((this.TopCommunicationObjectField == null)) {
-                        this.TopCommunicationObjectField = new Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.CommunicationObjectType>(this, Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("TopCommunicationObject", "http://butler.com/ETSDom.xsd"));
+                        this.TopCommunicationObjectField = new Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.CommunicationObjectType>(this, Butler.Channels.Xml.LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("TopCommunicationObject", "http://butler.com/ETSDom.xsd"));
                     }
                     return this.TopCommunicationObjectField;
                 }
@@ -294,7 +294,7 @@ namespace Butler.Channels.Xml.ETSDom {
                     }
                     else {
                         if ((this.TopCommunicationObjectField == null)) {
-                            this.TopCommunicationObjectField = Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.CommunicationObjectType>.Initialize(this, Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("TopCommunicationObject", "http://butler.com/ETSDom.xsd"));
+                            this.TopCommunicationObjectField = Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.CommunicationObjectType>.Initialize(this, Butler.Channels.Xml.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("TopCommunicationObject", "http://butler.com/ETSDom.xsd"));
                         }
                         else {
                             Microsoft.Xml.Schema.Linq.XTypedServices.SetList(this.TopCommunicationObjectField, value);
@@ -327,7 +327,7 @@ namespace Butler.Channels.Xml.ETSDom {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             Microsoft.Xml.Schema.Linq.ILinqToXsdTypeManager Microsoft.Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
-                    return Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance;
+                    return Butler.Channels.Xml.LinqToXsdTypeManager.Instance;
                 }
             }
             
@@ -359,7 +359,7 @@ namespace Butler.Channels.Xml.ETSDom {
             private static Microsoft.Xml.Schema.Linq.ContentModelEntity contentModel;
             
             public static explicit operator ApplicationProgramType.ParametersLocalType(System.Xml.Linq.XElement xe) {
-                return Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<ApplicationProgramType.ParametersLocalType>(xe, Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance);
+                return Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<ApplicationProgramType.ParametersLocalType>(xe, Butler.Channels.Xml.LinqToXsdTypeManager.Instance);
             }
             
             static ParametersLocalType() {
@@ -378,7 +378,7 @@ namespace Butler.Channels.Xml.ETSDom {
             public System.Collections.Generic.IList<Butler.Channels.Xml.ETSDom.UIParameterType> Parameter {
                 get {
                     if ((this.ParameterField == null)) {
-                        this.ParameterField = new Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.UIParameterType>(this, Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("Parameter", "http://butler.com/ETSDom.xsd"));
+                        this.ParameterField = new Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.UIParameterType>(this, Butler.Channels.Xml.LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("Parameter", "http://butler.com/ETSDom.xsd"));
                     }
                     return this.ParameterField;
                 }
@@ -388,7 +388,7 @@ namespace Butler.Channels.Xml.ETSDom {
                     }
                     else {
                         if ((this.ParameterField == null)) {
-                            this.ParameterField = Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.UIParameterType>.Initialize(this, Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("Parameter", "http://butler.com/ETSDom.xsd"));
+                            this.ParameterField = Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.UIParameterType>.Initialize(this, Butler.Channels.Xml.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("Parameter", "http://butler.com/ETSDom.xsd"));
                         }
                         else {
                             Microsoft.Xml.Schema.Linq.XTypedServices.SetList(this.ParameterField, value);
@@ -421,7 +421,7 @@ namespace Butler.Channels.Xml.ETSDom {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             Microsoft.Xml.Schema.Linq.ILinqToXsdTypeManager Microsoft.Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
-                    return Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance;
+                    return Butler.Channels.Xml.LinqToXsdTypeManager.Instance;
                 }
             }
             
@@ -453,7 +453,7 @@ namespace Butler.Channels.Xml.ETSDom {
             private static Microsoft.Xml.Schema.Linq.ContentModelEntity contentModel;
             
             public static explicit operator ApplicationProgramType.CommunicationObjectsLocalType(System.Xml.Linq.XElement xe) {
-                return Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<ApplicationProgramType.CommunicationObjectsLocalType>(xe, Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance);
+                return Microsoft.Xml.Schema.Linq.XTypedServices.ToXTypedElement<ApplicationProgramType.CommunicationObjectsLocalType>(xe, Butler.Channels.Xml.LinqToXsdTypeManager.Instance);
             }
             
             static CommunicationObjectsLocalType() {
@@ -472,7 +472,7 @@ namespace Butler.Channels.Xml.ETSDom {
             public System.Collections.Generic.IList<Butler.Channels.Xml.ETSDom.CommunicationObjectType> CommunicationObject {
                 get {
                     if ((this.CommunicationObjectField == null)) {
-                        this.CommunicationObjectField = new Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.CommunicationObjectType>(this, Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("CommunicationObject", "http://butler.com/ETSDom.xsd"));
+                        this.CommunicationObjectField = new Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.CommunicationObjectType>(this, Butler.Channels.Xml.LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("CommunicationObject", "http://butler.com/ETSDom.xsd"));
                     }
                     return this.CommunicationObjectField;
                 }
@@ -482,7 +482,7 @@ namespace Butler.Channels.Xml.ETSDom {
                     }
                     else {
                         if ((this.CommunicationObjectField == null)) {
-                            this.CommunicationObjectField = Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.CommunicationObjectType>.Initialize(this, Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("CommunicationObject", "http://butler.com/ETSDom.xsd"));
+                            this.CommunicationObjectField = Microsoft.Xml.Schema.Linq.XTypedList<Butler.Channels.Xml.ETSDom.CommunicationObjectType>.Initialize(this, Butler.Channels.Xml.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("CommunicationObject", "http://butler.com/ETSDom.xsd"));
                         }
                         else {
                             Microsoft.Xml.Schema.Linq.XTypedServices.SetList(this.CommunicationObjectField, value);
@@ -515,7 +515,7 @@ namespace Butler.Channels.Xml.ETSDom {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             Microsoft.Xml.Schema.Linq.ILinqToXsdTypeManager Microsoft.Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
-                    return Butler.Channels.Xml.ETSDom.LinqToXsdTypeManager.Instance;
+                    return Butler.Channels.Xml.LinqToXsdTypeManager.Instance;
                 }
             }
             

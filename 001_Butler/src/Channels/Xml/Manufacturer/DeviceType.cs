@@ -366,7 +366,6 @@ namespace Butler.Channels.Xml.Manufacturer
             }
         }
 
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         Xlinq.ContentModelEntity Xlinq.IXMetaData.GetContentModel()
         {
             return contentModel;

@@ -7,7 +7,6 @@ namespace Butler.ProjectFile.V1.Xml {
     using System.Diagnostics;
     using System.Xml.Serialization;
     using System.Collections.Generic;
-    using Microsoft.Xml.Schema.Linq.RuntimeHelpers.Validation;
 
     public class KNXDevicesType : Microsoft.Xml.Schema.Linq.XTypedElement, Microsoft.Xml.Schema.Linq.IXMetaData {
 

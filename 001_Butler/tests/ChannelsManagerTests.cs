@@ -1,0 +1,34 @@
+using System.IO;
+using Butler.Channels.LinqToXSD;
+using NUnit.Framework;
+
+namespace Butler.Tests
+{
+	[TestFixture]
+	public class ChannelsManagerTests
+	{
+		internal static string WriteTemp(string xml)
+		{
+			string path = Path.GetTempFileName();
+			File.WriteAllText(path, xml);
+			return path;
+		}
+
+		const string Spec = @"<ButlerEasySpecification xmlns='http://butler.com/Channels.xsd'>
+<Channels>
+ <Channel Name='Switch' ID='1' Classification='Actor'><Human/><Help/><FBList><FB Index='0' ID='7' DPName='On' DPAbbr='S' MainCC='Switch'/></FBList></Channel>
+ <Channel Name='Dimmer' ID='2' Classification='Actor'><Human/><Help/><FBList><FB Index='0' ID='7' DPName='Off' DPAbbr='S' MainCC='Switch'/><FB Index='1' ID='7' DPName='On' DPAbbr='S' MainCC='Switch'/></FBList></Channel>
+</Channels>
+<FunctionalBlocks><FunctionalBlock Name='Lamp' ID='7'><DataPoint Name='On' Access='R' DPTID='1.001' Abbr='S'/><DataPoint Name='Off' Access='R' DPTID='1.001' Abbr='S'/></FunctionalBlock></FunctionalBlocks>
+<ConnectionCodes/>
+</ButlerEasySpecification>";
+
+		[Test]
+		public void LoadsAFileAndFindsAChannelById()
+		{
+			ChannelsManager manager = ChannelsManager.Load(WriteTemp(Spec));
+			Assert.AreEqual("Dimmer", manager.FindChannel(2).Name);
+			Assert.IsNull(manager.FindChannel(3));
+		}
+	}
+}
