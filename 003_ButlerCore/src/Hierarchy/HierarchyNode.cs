@@ -48,7 +48,12 @@ namespace Butler.Core.Hierarchy
 
         void Childs_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
-            OnPropertyChanged("Childs");
+            if (e.OldItems != null)
+                foreach (SubItemType item in e.OldItems) Children_Removed(sender, new EventListEventArgs<SubItemType>(item));
+            if (e.NewItems != null)
+                foreach (SubItemType item in e.NewItems) Children_Added(sender, new EventListEventArgs<SubItemType>(item));
+            if (e.OldItems == null && e.NewItems == null)
+                OnPropertyChanged("Childs");
         }
 
         void Children_Removed(object sender, EventListEventArgs<SubItemType> ea)
