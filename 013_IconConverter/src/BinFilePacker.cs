@@ -42,18 +42,18 @@ namespace IconConverter
 
             // Each type maps to one fixed file name, used only by AddFromDir; Dictionary.Add would
             // throw on a repeated type.
-            this.binFileNameMap.Add(BinFileType.ConfigData, "config.bin");
-            this.binFileNameMap.Add(BinFileType.Arial16, "arial.bin");
-            this.binFileNameMap.Add(BinFileType.Arial12, "arial12.bin");
-            this.binFileNameMap.Add(BinFileType.Arial8, "arial8.bin");
-            this.binFileNameMap.Add(BinFileType.TextData, "texts.bin");
-            this.binFileNameMap.Add(BinFileType.ComObjsData, "comobj.bin");
-            this.binFileNameMap.Add(BinFileType.SzenarioData, "szene.bin");
+            this.binFileNameMap.Add(BinFileType.Menu, "config.bin");
+            this.binFileNameMap.Add(BinFileType.Font1, "arial.bin");
+            this.binFileNameMap.Add(BinFileType.Font2, "arial12.bin");
+            this.binFileNameMap.Add(BinFileType.Font3, "arial8.bin");
+            this.binFileNameMap.Add(BinFileType.Text, "texts.bin");
+            this.binFileNameMap.Add(BinFileType.ComObjects, "comobj.bin");
+            this.binFileNameMap.Add(BinFileType.Szenarios, "szene.bin");
             this.binFileNameMap.Add(BinFileType.GlobalData, "global.bin");
-            this.binFileNameMap.Add(BinFileType.ChannelData, "channels.bin");
-            this.binFileNameMap.Add(BinFileType.TimingData, "timing.bin");
-            this.binFileNameMap.Add(BinFileType.AlarmData, "alarms.bin");
-            this.binFileNameMap.Add(BinFileType.PictureData, "pictures.bin");
+            this.binFileNameMap.Add(BinFileType.Channel, "channels.bin");
+            this.binFileNameMap.Add(BinFileType.Timmings, "timing.bin");
+            this.binFileNameMap.Add(BinFileType.Alarms, "alarms.bin");
+            this.binFileNameMap.Add(BinFileType.Bitmaps, "pictures.bin");
         }
 
 

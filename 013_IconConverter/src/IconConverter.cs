@@ -267,7 +267,7 @@ namespace IconConverter
 
                 // The packer gets the stream while it is still open and after the last write; the
                 // enclosing using closes it right after. Every writer below ends the same way.
-                BinFilePacker.Add(BinFileType.GLOBAL, fs);
+                BinFilePacker.Add(BinFileType.GlobalData, fs);
             }
         }
 
@@ -366,7 +366,7 @@ namespace IconConverter
                         }
                     }
                 }
-                this.BinFilePacker.Add(BinFileType.SZENE, fs);
+                this.BinFilePacker.Add(BinFileType.Szenarios, fs);
             }
         }
 
@@ -511,7 +511,7 @@ namespace IconConverter
                 // trailing reserved byte
                 output.Write((byte)255);
 
-                BinFilePacker.Add(BinFileType.ALARM, fs);
+                BinFilePacker.Add(BinFileType.Alarms, fs);
             }
         }
 
@@ -543,7 +543,7 @@ namespace IconConverter
                     }
                 }
 
-                BinFilePacker.Add(BinFileType.WIRELESS, fs);
+                BinFilePacker.Add(BinFileType.Channel, fs);
             }
         }
 
@@ -909,7 +909,7 @@ namespace IconConverter
                     // reserved byte empty table
                     output.Write((byte)255);
                 }
-                BinFilePacker.Add(BinFileType.TIMING, fs);
+                BinFilePacker.Add(BinFileType.Timmings, fs);
             }
         }
 
@@ -983,7 +983,7 @@ namespace IconConverter
                     }
                 }
 
-                BinFilePacker.Add(BinFileType.TEXT, fs);
+                BinFilePacker.Add(BinFileType.Text, fs);
             }
         }
 
@@ -1048,7 +1048,7 @@ namespace IconConverter
                     output.Write(mCompressor.Compress(actualPicture, out wasUsed));
                 }
 
-                BinFilePacker.Add(BinFileType.ICON, fs);
+                BinFilePacker.Add(BinFileType.Bitmaps, fs);
             }
         }
 
@@ -1283,7 +1283,7 @@ namespace IconConverter
                     throw new ArgumentException("Resource: 'RCEdit;component/CommunicationObjectsDef.xml'* not found");
                 }
 
-                BinFilePacker.Add(BinFileType.OBJECT, fs);
+                BinFilePacker.Add(BinFileType.ComObjects, fs);
             }
         }
 
@@ -1607,7 +1607,7 @@ namespace IconConverter
                     }
                 }
 
-                BinFilePacker.Add(BinFileType.MENU, fs);
+                BinFilePacker.Add(BinFileType.Menu, fs);
             }
         }
 

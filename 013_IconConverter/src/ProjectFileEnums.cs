@@ -132,7 +132,7 @@ namespace IconConverter
 
     public enum Version
     {
-        Valavier = 0,
+        Ralvinex = 0,
         Current = 1
     };
 
