@@ -139,6 +139,21 @@ namespace DRAVOLIO.XTrace.Rendering
         }
 
         /// <summary>
+        /// Adds a named argument to the render; a single argument becomes the first of the list.
+        /// </summary>
+        public Render Add(string argumentName, object argumentValue)
+        {
+            if (_argumentChildren == null)
+                _argumentChildren = new Render[] { new Render(_argumentName, _argumentValue).SetArgumentType(_argumentTypeDeclared) };
+
+            Render[] children = new Render[_argumentChildren.Length + 1];
+            _argumentChildren.CopyTo(children, 0);
+            children[_argumentChildren.Length] = new Render(argumentName, argumentValue);
+            _argumentChildren = children;
+            return this;
+        }
+
+        /// <summary>
         /// Returns the render.
         /// </summary>
         public override string ToString()

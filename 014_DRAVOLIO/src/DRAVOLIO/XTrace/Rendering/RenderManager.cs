@@ -520,7 +520,7 @@ public class RenderManager
 
 
 
-                                            i_rendererRepository.Register(renderedTypeName, rendererFactory);
+                                            i_rendererRepository.Register(renderedType.AssemblyQualifiedName, rendererFactory);
 
                                             i_logger.Debug(
                                                    "Added rendering rule ("

@@ -33,7 +33,7 @@ namespace DRAVOLIO.XTrace.Rendering.Formatter
         public XmlFormatter()
         {
             _output = new StringBuilder();
-            _output.Append("<?xml version=\"1.0\"?>");
+            _output.Append("<?xml version=\"1.0\"?><root>");
         }
 
         /// <see cref="DRAVOLIO.XTrace.Rendering.Formatter.IFormatter.EmitMessage"/>
@@ -60,12 +60,12 @@ namespace DRAVOLIO.XTrace.Rendering.Formatter
         {
             _output.Append(RenderManager.LINE_SEPARATOR);
             _output.Append(BuildIndent(ctx.Level));
-            _output.Append("<f>");
-            _output.Append(ctx.FieldName);
+            _output.Append("<o><f>");
+            _output.Append(BuildXmlEncodeText(ctx.FieldName ?? ""));
             _output.Append("</f><t>");
             _output.Append(ctx.FieldValueTypeName);
             _output.Append("</t><v>");
-            _output.Append(ctx.ObjectName);
+            _output.Append(BuildXmlEncodeText(ctx.ObjectName));
             _output.Append("</v><s>");
             ctx.EmitType();
             _output.Append(RenderManager.LINE_SEPARATOR);
@@ -76,8 +76,7 @@ namespace DRAVOLIO.XTrace.Rendering.Formatter
         /// <see cref="DRAVOLIO.XTrace.Rendering.Formatter.IFormatter.BuildString"/>
         public string BuildString()
         {
-            _output.Append("</root>");
-            return _output.ToString();
+            return _output.ToString() + "</root>";
         }
 	}
 }
