@@ -60,8 +60,8 @@ namespace Butler.WPFButlerGUI {
                 // A missing server page falls back to the client page; use itself is changed, so
                 // all later steps treat the window as being in client mode.
                 if (uc == null) {
-                    if (use == WSUseCase.Usecase.configServer) {
-                        use = WSUseCase.Usecase.configClient;
+                    if (use == WSUseCase.Usecase.Configuration) {
+                        use = WSUseCase.Usecase.Information;
                         uc = proc.UseCase.Find( p => p.GUIUseCase.Contains(use) );
 
                         if (uc == null) {
@@ -94,7 +94,7 @@ namespace Butler.WPFButlerGUI {
 
                 // In client mode only the OK button stays visible, including when a server request
                 // fell back to the client page.
-                if (use == WSUseCase.Usecase.configClient) {
+                if (use == WSUseCase.Usecase.Information) {
                     bApply.Visibility = Visibility.Collapsed;
                     bCancel.Visibility = Visibility.Collapsed;
                 }

@@ -6,7 +6,7 @@
 using Butler.WPFButlerGUI;
 using System.Windows;
 using System.Windows.Controls;
-using Butler.WSContracts.Processor.WSUseCase;
+using static Butler.WSContracts.Processor.WSUseCase;
 
 namespace Butler.Library.Processors.GUI.Counter_GUI
 {

@@ -12,7 +12,7 @@ using Butler.WPFButlerGUI;
 using Butler.Library.WSContracts.Delay;
 using Butler.Library.Processors.GUI.CommonControls;
 using Butler.Library.Processors.GUI.Properties;
-using Butler.WSContracts.Processor.WSUseCase;
+using static Butler.WSContracts.Processor.WSUseCase;
 
 namespace Butler.Library.Processors.GUI.Delay_GUI
 {

@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Butler.WPFButlerGUI;
 using Butler.Library.WSContracts.RandomGenerator;
-using Butler.WSContracts.Processor.WSUseCase;
+using static Butler.WSContracts.Processor.WSUseCase;
 
 namespace Butler.Library.Processors.GUI.RandomGenerator_GUI
 {

@@ -8,7 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Butler.WPFButlerGUI;
 using Butler.Library.WSContracts.Scripting;
-using Butler.WSContracts.Processor.WSUseCase;
+using static Butler.WSContracts.Processor.WSUseCase;
 
 namespace Butler.Library.Processors.GUI.Scripting_GUI
 {

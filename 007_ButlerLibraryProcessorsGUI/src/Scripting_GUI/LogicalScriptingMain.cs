@@ -31,7 +31,7 @@ namespace Butler.Library.Processors.GUI.Scripting_GUI {
         public void FillGUI(List<WSPort> ports) {
             //FIll the ports
             foreach (var item in ports) {
-                if (item.Direction == PortDirection.OUTPUT) {
+                if (item.Direction == PortDirection.OutPort) {
                     Button b = new Button();
                     b.Tag = item.Identifier.HumanUniqueIdPart;
                     b.Content = item.Description.Name + "(" + item.Identifier.HumanUniqueIdPart + ")" + "\n" + item.DataType.ServerType;

@@ -9,7 +9,7 @@ using System.Windows.Shapes;
 
 using Butler.WPFButlerGUI;
 
-using Butler.WSContracts.Processor.WSUseCase;
+using static Butler.WSContracts.Processor.WSUseCase;
 
 using Butler.Library.WSContracts.Scripting;
 using System.CodeDom.Compiler;

@@ -47,7 +47,7 @@ namespace Butler.Library.Processors.GUI.Sequence_GUI
         {
             foreach (WSPort port in ports)
             {
-                if (port.Direction == PortDirection.Output)
+                if (port.Direction == PortDirection.OutPort)
                     mPorts.Add(port);
             }
 

@@ -7,7 +7,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Diagnostics;
-using Butler.WSContracts.Processor.WSUseCase;
+using static Butler.WSContracts.Processor.WSUseCase;
 using Butler.Library.WSContracts.SqueezeRemote;
 using Butler.WPFButlerGUI;
 using Butler.Core.Common;

@@ -11,7 +11,7 @@ using Butler.WPFButlerGUI;
 
 using Butler.WPFButlerGUI.Header_GUI;
 
-using Butler.WSContracts.Processor.WSUseCase;
+using static Butler.WSContracts.Processor.WSUseCase;
 
 namespace Butler.Library.Processors.GUI.Switch_GUI
 {

@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using Butler.Library.WSContracts.Threshold;
 using Butler.WPFButlerGUI;
 using Butler.WSContracts.Communication;
-using Butler.WSContracts.Processor.WSUseCase;
+using static Butler.WSContracts.Processor.WSUseCase;
 
 namespace Butler.Library.Processors.GUI.Threshold_GUI
 {

@@ -12,7 +12,7 @@ using Butler.Library.WSContracts.General;
 
 using Butler.WPFButlerGUI;
 
-using Butler.WSContracts.Processor.WSUseCase;
+using static Butler.WSContracts.Processor.WSUseCase;
 
 using Butler.Library.WSContracts.BMP;
 using Butler.Library.WSContracts.Delay;

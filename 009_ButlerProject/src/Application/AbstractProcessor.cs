@@ -93,11 +93,11 @@ namespace Butler.Project.Application
 
             switch (direction)
             {
-                case PortDirection.Input: //Input Port
+                case PortDirection.InPort: //Input Port
                     if (!InDynamicPins.Contains(type)) //Prüfen ob der Typ vorhanden ist
                         return false;
                     break;
-                case PortDirection.Output: //Output Port
+                case PortDirection.OutPort: //Output Port
                     if (!OutDynamicPins.Contains(type)) //Prüfen ob der Typ vorhanden ist
                         return false;
                     break;

@@ -39,10 +39,10 @@ namespace Butler.Project.Application
         {
             var prm = new RealDevicePortAndParameter<T>(info);
        
-            prm.InPort = new Port<T>(paramName + ".In", this, PortDirection.Input, info);
+            prm.InPort = new Port<T>(paramName + ".In", this, PortDirection.InPort, info);
             prm.InPort.Description.Load(resID_Input);
             
-            prm.OutPort = new Port<T>(paramName + ".Out", this, PortDirection.Output, info);
+            prm.OutPort = new Port<T>(paramName + ".Out", this, PortDirection.OutPort, info);
             prm.OutPort.Description.Load(resID_Output);        
 
             prm.InVisible = prm.OutVisible = true;

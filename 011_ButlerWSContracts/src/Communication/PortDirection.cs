@@ -3,6 +3,7 @@ namespace Butler.WSContracts.Communication
 	public enum PortDirection 
 	{
 		InPort,
-		OutPort
+		OutPort,
+		Undefined
 	}
 }

@@ -16,6 +16,7 @@ namespace Butler.WSContracts.Structure
         BuildingPart,
         Cabinet,
         Room,
+        Project,
     }
 
     /// <summary>
