@@ -1,4 +1,8 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Xml.Schema;
+using Butler.Channels.Xml.Channels;
 using Butler.Channels.LinqToXSD;
 using NUnit.Framework;
 
@@ -29,6 +33,24 @@ namespace Butler.Tests
 			ChannelsManager manager = ChannelsManager.Load(WriteTemp(Spec));
 			Assert.AreEqual("Dimmer", manager.FindChannel(2).Name);
 			Assert.IsNull(manager.FindChannel(3));
+		}
+
+		[Test]
+		public void EmbeddedSpecificationResolvesDataPointsInFbOrder()
+		{
+			ChannelsManager manager = ChannelsManager.Load();
+			DataPointType[] points = manager.FindDataPoints(manager.FindChannel(1));
+			CollectionAssert.AreEqual(new[] { "Switch", "Status" }, points.Select(p => p.Name).ToArray());
+		}
+
+		[Test]
+		public void SchemaErrorsReachTheHandlerOrThrow()
+		{
+			string file = WriteTemp(Spec.Replace(" Classification='Actor'><Human/>", "><Human/>"));
+			List<string> messages = new List<string>();
+			ChannelsManager.Load(file, (sender, e) => messages.Add(e.Message));
+			Assert.AreEqual(2, messages.Count);
+			Assert.Throws<XmlSchemaValidationException>(() => ChannelsManager.Load(file));
 		}
 	}
 }
