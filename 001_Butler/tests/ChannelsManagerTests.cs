@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -33,6 +34,27 @@ namespace Butler.Tests
 			ChannelsManager manager = ChannelsManager.Load(WriteTemp(Spec));
 			Assert.AreEqual("Dimmer", manager.FindChannel(2).Name);
 			Assert.IsNull(manager.FindChannel(3));
+		}
+
+		[Test]
+		public void LanguageFilterKeepsTheNodeAfterASkippedElement()
+		{
+			string file = WriteTemp("<ButlerEasySpecification xmlns='http://butler.com/Channels.xsd'><Channels>"
+				+ "<Channel Name='Switch' ID='1' Classification='Actor'><Human><Language value='Schalter' xml:lang='de'/><Language value='Switch' xml:lang='en'/></Human>"
+				+ "<Help><Language value='Hilfe' xml:lang='de'/></Help><FBList><FB Index='0' ID='7' DPName='On' DPAbbr='S' MainCC='Switch'/></FBList></Channel>"
+				+ "</Channels><FunctionalBlocks/><ConnectionCodes/></ButlerEasySpecification>");
+			List<string> messages = new List<string>();
+			ChannelType channel = ChannelsManager.LoadFiltered(file, "en", (sender, e) => messages.Add(e.Message)).FindChannel(1);
+			CollectionAssert.IsEmpty(messages);
+			Assert.AreEqual("Switch", channel.Human.Language.Single().value);
+			Assert.AreEqual(1, channel.FBList.FB.Count);
+		}
+
+		[Test]
+		public void LanguageFilterNeedsAtLeastOneLanguage()
+		{
+			Assert.Throws<ArgumentNullException>(() => XmlLangFilterTextReader.Create("any.xml", (string[])null));
+			Assert.Throws<ArgumentNullException>(() => XmlLangFilterTextReader.Create("any.xml", new string[0]));
 		}
 
 		[Test]

@@ -26,18 +26,19 @@ namespace Butler.Channels.LinqToXSD
         {
             bool result = base.Read();
             // Elements with no xml:lang in scope are always kept.
-            if (result && this.NodeType == XmlNodeType.Element)
-                if (!String.IsNullOrEmpty(this.XmlLang) && !xmlLangs.Contains(this.XmlLang))
-                {
-                    this.Skip();
-                    result = this.Read();
-                }
+            // Skip already moves to the node after the subtree, which may itself be unwanted.
+            while (result && this.NodeType == XmlNodeType.Element
+                && !String.IsNullOrEmpty(this.XmlLang) && !xmlLangs.Contains(this.XmlLang))
+            {
+                this.Skip();
+                result = !this.EOF;
+            }
             return result;
         }
 
         public static XmlReader Create(string filename, string[] xmLangsOfInterest)
         {
-            if (xmLangsOfInterest == null && xmLangsOfInterest.Length == 0)
+            if (xmLangsOfInterest == null || xmLangsOfInterest.Length == 0)
                 throw new ArgumentNullException("xmLangsOfInterest Argument must be set and not empty");
             return new XmlLangFilterTextReader(filename, xmLangsOfInterest);
         }

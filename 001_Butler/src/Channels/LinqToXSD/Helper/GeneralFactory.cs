@@ -57,7 +57,7 @@ namespace Butler.Channels.LinqToXSD.Helper
             {
                 // Throwing on failure (true) and matching case exactly (false) means an unknown
                 // name never yields a null Type here; it always ends in the HelperException below.
-                resType = Type.GetType(type, true, false);
+                resType = Type.GetType(fullName, true, false);
             }
             catch (Exception e)
             {

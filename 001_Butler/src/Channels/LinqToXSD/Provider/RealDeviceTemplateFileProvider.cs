@@ -24,6 +24,13 @@ namespace Butler.Channels.LinqToXSD.Provider
         ManufacturerManager manuCache;
 
         /// <summary>
+        /// Creates the provider as GeneralFactory does for a Config file; Initialize sets it up.
+        /// </summary>
+        public RealDeviceTemplateFileProvider()
+        {
+        }
+
+        /// <summary>
         /// Creates a ITemplateManager for Real Device Templates using XML files 
         /// </summary>
         /// <param name="baseUri">File path to base of system</param>

@@ -99,7 +99,7 @@ namespace Butler.Channels.Xml.ChannelEvaluation
         {
             get
             {
-                return (SchemaOrigin) 3;
+                return SchemaOrigin.Fragment;
             }
         }
 
@@ -200,7 +200,7 @@ namespace Butler.Channels.Xml.ChannelEvaluation
             {
                 get
                 {
-                    return (SchemaOrigin) 3;
+                    return SchemaOrigin.Fragment;
                 }
             }
 
