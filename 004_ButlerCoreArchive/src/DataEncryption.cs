@@ -52,7 +52,7 @@ namespace Butler.Core.Archive {
                 byte[] key = unicode.GetBytes(cryptoKey);
 
                 string eFile = outputFile;
-                outFile = new FileStream(eFile, FileMode.OpenOrCreate);
+                outFile = new FileStream(eFile, FileMode.Create);
 
                 RijndaelManaged RMCrypto = new RijndaelManaged();
                 RMCrypto.Padding = PaddingMode.ISO10126;

@@ -69,6 +69,17 @@ namespace Butler.Core.Archive.Tests {
         }
 
         [Test]
+        public void EncryptFile_OverLongerExistingFile_ReplacesIt() {
+            string plain = Write("p.txt", "short");
+            Write("p.enc", new string('x', 100));
+
+            DataEncryption.EncryptFile(plain, At("p.enc"), KEY);
+            DataEncryption.DecryptFile(At("p.enc"), At("p.dec"), KEY);
+
+            Assert.AreEqual("short", File.ReadAllText(At("p.dec")));
+        }
+
+        [Test]
         public void EncryptFolder_DecryptFolder_RoundTripWithPattern() {
             Write("src/a.txt", "alpha");
             Write("src/deep/er/b.txt", "bravo");
