@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
 using Butler.Library.WSContracts.Delay;
+using Butler.Library.WSContracts.Forecast;
+using Butler.Library.WSContracts.Scripting;
 using Butler.Library.WSContracts.Sequence;
 using Butler.WSContracts;
 using NUnit.Framework;
@@ -23,7 +26,7 @@ namespace Butler.Library.WSContracts.Tests
     }
 
     [Test]
-    public void SequenceDataCrossesTheWire()
+    public void ProcessorDataCrossesTheWire()
     {
       SequenceEntry entry = new SequenceEntry { Period = new DelayData { Span = TimeSpan.FromSeconds(5) } };
       entry.PortSequences.Add(new PortData { ID = new WSIdentifier("Out1"), Value = "1" });
@@ -36,6 +39,18 @@ namespace Butler.Library.WSContracts.Tests
       Assert.AreEqual("Out1", copy.PortSequences[0].ID.HumanUniqueIdPart);
       Assert.AreEqual(entry.PortSequences[0].ID.UUID, copy.PortSequences[0].ID.UUID);
       Assert.AreEqual("1", copy.PortSequences[0].Value);
+
+      LogicalScriptingData scripts = new LogicalScriptingData();
+      scripts.PortScripts.Add(new PortScript(new WSIdentifier("Out1")) { Script = "return 1;" });
+      Assert.AreEqual("return 1;", RoundTrip(scripts).PortScripts[0].Script);
+
+      ForecastData forecast = new ForecastData { LocationName = "Bern" };
+      forecast.ForecastedDays = new List<ForecastDay> { new ForecastDay { CustomText = "sunny", MaxTemperature = 20 } };
+      ForecastData copyForecast = RoundTrip(forecast);
+      Assert.AreEqual("Bern", copyForecast.LocationName);
+      Assert.AreEqual(6.0, copyForecast.UpdateInterval);
+      Assert.AreEqual("sunny", copyForecast.ForecastedDays[0].CustomText);
+      Assert.AreEqual(20, copyForecast.ForecastedDays[0].MaxTemperature);
     }
   }
 }

@@ -12,5 +12,13 @@ namespace Butler.WSContracts.Tests
 			id.RequestParentId += () => "House.Kitchen";
 			Assert.AreEqual("House.Kitchen.Lamp", id.HumanreadableUniqueId);
 		}
+
+		[Test]
+		public void HumanreadableUniqueIdUnderAnEmptyParentPathHasNoDot()
+		{
+			WSIdentifier id = new WSIdentifier("House");
+			id.RequestParentId += () => "";
+			Assert.AreEqual("House", id.HumanreadableUniqueId);
+		}
 	}
 }

@@ -11,6 +11,7 @@ namespace Butler.WSContracts.Structure
 	public class WSDevice : WSBuildingAccessRights
 	{
 		IRealDevice mRealDevice;
+		List<WSDeviceParameter> mDeviceParameters;
 
 		public WSDevice(String idName, IRealDevice realDevice, IDescription desc)
 			: base(idName)
@@ -28,7 +29,8 @@ namespace Butler.WSContracts.Structure
 		[DataMember]
 		public List<WSDeviceParameter> DeviceParameters
 		{
-			get { return mRealDevice.DeviceParameters; }
+			get { return mRealDevice != null ? mRealDevice.DeviceParameters : mDeviceParameters; }
+			private set { mDeviceParameters = value; }
 		}
 
 	}

@@ -60,7 +60,7 @@ namespace Butler.WSContracts.TypeInfo
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return TypeId;
 		}
 	}
 }
