@@ -103,7 +103,7 @@ namespace Butler.WPFButlerGUI {
                     CreateCustomButtons(mIGUI.CustomButtons);
                 }
 
-                mIGUI.ConnectToServer(proc.Identifier.HumanreadableUniqueId, uc.BaseURL, uc.ProcURL, use);
+                mIGUI.ConnectToServer(proc.Identifier.UUID, uc.BaseURL, uc.ProcURL, use);
 
                 return true;
 

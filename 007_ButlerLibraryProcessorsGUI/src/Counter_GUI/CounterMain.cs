@@ -4,7 +4,6 @@
  * true button's state back into the data before returning it.
  */
 using Butler.Library.WSContracts.Counter;
-using Core.Library.Log;
 using System.Windows;
 using System.Windows.Controls;
 

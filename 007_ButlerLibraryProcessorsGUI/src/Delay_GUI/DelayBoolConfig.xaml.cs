@@ -28,9 +28,9 @@ namespace Butler.Library.Processors.GUI.Delay_GUI
             InitializeComponent();
 
             // As the first custom button, Reset is index 0 in CustomButtonClick.
-            this.CustomButtons.Add(Resources.button_reset);
+            this.CustomButtons.Add(Properties.Resources.button_reset);
 
-            TimeSpanPicker.SetHeader(Resources.delay_label_setdelay);
+            TimeSpanPicker.SetHeader(Properties.Resources.delay_label_setdelay);
         }
 
         protected override void OnConnect(Usecase usecase)

@@ -13,7 +13,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Microsoft.Windows.Controls;
 
 using Butler.Library.WSContracts.Forecast;
 using Butler.Library.Processors.GUI.Properties;

@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Butler.Library.WSContracts.Scripting;
-using Butler.WSContracts.Providers;
 using Butler.WSContracts.Communication;
 namespace Butler.Library.Processors.GUI.Scripting_GUI {
     /// <summary>

@@ -10,7 +10,6 @@ using System.Diagnostics;
 using static Butler.WSContracts.Processor.WSUseCase;
 using Butler.Library.WSContracts.SqueezeRemote;
 using Butler.WPFButlerGUI;
-using Butler.Core.Common;
 
 namespace Butler.Library.Processors.GUI.SqueezeRemote_GUI
 {

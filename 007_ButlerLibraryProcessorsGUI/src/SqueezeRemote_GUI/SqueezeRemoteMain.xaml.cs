@@ -138,7 +138,7 @@ namespace Butler.Library.Processors.GUI.SqueezeRemote_GUI
         {
             // While the button holds the string set for a non-paused state, a click requests
             // Pause; otherwise it requests Play.
-            PauseState ps = buttonPause.Content.ToString().Equals("4")?PauseState.Pause:PauseState.Play;
+            PauseState ps = buttonPause.Content.ToString().Equals("4")?PauseState.Pause:PauseState.Playing;
             mSqueezeClient.Play(ps);
         }
 

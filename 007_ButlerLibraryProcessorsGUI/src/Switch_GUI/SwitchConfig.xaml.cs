@@ -9,7 +9,6 @@ using Butler.Library.WSContracts.Various;
 
 using Butler.WPFButlerGUI;
 
-using Butler.WPFButlerGUI.Header_GUI;
 
 using static Butler.WSContracts.Processor.WSUseCase;
 

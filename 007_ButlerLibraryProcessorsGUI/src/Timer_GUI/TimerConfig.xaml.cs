@@ -8,13 +8,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 
-using Butler.Library.WSContracts.General;
 
 using Butler.WPFButlerGUI;
 
 using static Butler.WSContracts.Processor.WSUseCase;
 
-using Butler.Library.WSContracts.BMP;
 using Butler.Library.WSContracts.Delay;
 using Butler.Library.Processors.GUI.Properties;
 

@@ -9,7 +9,6 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Threading;
 using Butler.Library.Devices;
-using Butler.Library.WSContracts.Weather;
 using Butler.WPFButlerGUI;
 using Butler.WSContracts.Processor;
 

@@ -41,12 +41,12 @@ namespace Butler.Library.Processors.GUI.WeatherStation_GUI
             bmps = new List<System.Windows.Media.Imaging.BitmapImage>();
             // List position is the icon index: 0–3 are the sun and moon variants, and 4 and 5 are
             // the no-wind and wind icons.
-            bmps.Add(GetImage(@"WeatherStation-GUI/images/sun.png"));
-            bmps.Add(GetImage(@"WeatherStation-GUI/images/sunrain.png"));
-            bmps.Add(GetImage(@"WeatherStation-GUI/images/moon.png"));
-            bmps.Add(GetImage(@"WeatherStation-GUI/images/moonrain.png"));
-            bmps.Add(GetImage(@"WeatherStation-GUI/images/nowind.png"));
-            bmps.Add(GetImage(@"WeatherStation-GUI/images/wind.png"));
+            bmps.Add(GetImage(@"WeatherStation_GUI/images/sun.png"));
+            bmps.Add(GetImage(@"WeatherStation_GUI/images/sunrain.png"));
+            bmps.Add(GetImage(@"WeatherStation_GUI/images/moon.png"));
+            bmps.Add(GetImage(@"WeatherStation_GUI/images/moonrain.png"));
+            bmps.Add(GetImage(@"WeatherStation_GUI/images/nowind.png"));
+            bmps.Add(GetImage(@"WeatherStation_GUI/images/wind.png"));
 
             // Default sun image
             imgSun.Source = bmps[0];
