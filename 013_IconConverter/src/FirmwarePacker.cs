@@ -31,8 +31,7 @@ namespace IconConverter
         public void PackToDir(string outputDir, string firwareHexFilePath, FirmwareHeader fwHeader)
         {
             // The image file is opened and handed to the internal overload, and is closed when
-            // that returns; outputDir is passed on unchanged and used there as the full path of
-            // the packet file.
+            // that returns; the packet goes into outputDir under a name built from the header.
             using (var hexReader = new BinaryReader(File.Open(firwareHexFilePath, FileMode.Open)))
             {
                 PackToDir(outputDir, hexReader, fwHeader);
@@ -110,9 +109,9 @@ namespace IconConverter
             Debug.Assert(fwHeader != null);
             Debug.Assert(hexFileReader != null);
 
-            // outputPath names the packet file itself, and FileMode.Create overwrites any file
-            // already there.
-            string firmwarePath             = outputPath;
+            // The packet is named from its header (createPacketFileName) inside the folder
+            // outputPath, and FileMode.Create overwrites any file already there.
+            string firmwarePath             = Path.Combine(outputPath, createPacketFileName(fwHeader));
 
             using (BinaryWriter bWriter     = new BinaryWriter(File.Open(firmwarePath, FileMode.Create)))
             {

@@ -98,8 +98,8 @@ namespace IconConverter
         private Dictionary<Int32, CommunicationObject> mCommunicationObjects = new Dictionary<Int32, CommunicationObject>();
 
         /// <summary>
-        /// Created once in the constructor and kept for the form's lifetime; button1_Click reuses
-        /// the same packer for every controller in the list.
+        /// Created in the constructor; button1_Click replaces it before each controller, so one
+        /// controller's files (fonts found by AddFromDir too) never reach the next one's rcconfig.bin.
         /// </summary>
         BinFilePacker binFilepacker = null;
 
@@ -187,10 +187,10 @@ namespace IconConverter
                     XmlNode progressBarNode = doc.SelectSingleNode("/GlobalData/ProgressBar");
                     // Progress bar colours are 16-bit hex values written low byte first; TrimStart
                     // removes any leading run of '0', 'x' and 'X', so "0x07E0" becomes "7E0" and
-                    // still parses to 0x07E0.
-                    output.Write(UInt16.Parse(progressBarNode.Attributes["ActiveForeColor"].Value.TrimStart(new char[] { '0', 'x', 'X' }), NumberStyles.HexNumber));
-                    output.Write(UInt16.Parse(progressBarNode.Attributes["InactiveForeColor"].Value.TrimStart(new char[] { '0', 'x', 'X' }), NumberStyles.HexNumber));
-                    output.Write(UInt16.Parse(progressBarNode.Attributes["BackColor"].Value.TrimStart(new char[] { '0', 'x', 'X' }), NumberStyles.HexNumber));
+                    // still parses to 0x07E0; PadLeft gives "0x0000" back its one 0.
+                    output.Write(UInt16.Parse(progressBarNode.Attributes["ActiveForeColor"].Value.TrimStart(new char[] { '0', 'x', 'X' }).PadLeft(1, '0'), NumberStyles.HexNumber));
+                    output.Write(UInt16.Parse(progressBarNode.Attributes["InactiveForeColor"].Value.TrimStart(new char[] { '0', 'x', 'X' }).PadLeft(1, '0'), NumberStyles.HexNumber));
+                    output.Write(UInt16.Parse(progressBarNode.Attributes["BackColor"].Value.TrimStart(new char[] { '0', 'x', 'X' }).PadLeft(1, '0'), NumberStyles.HexNumber));
 
                     //Gamma
                     XmlNode gammaNode = doc.SelectSingleNode("/GlobalData/Gamma");
@@ -1070,8 +1070,8 @@ namespace IconConverter
                     throw new ApplicationException("Cant read header in file: " + fileName);
                 }
 
-                int width = bmpHeader[18] + (bmpHeader[19] << 8) + (bmpHeader[20] << 16) + (bmpHeader[21] << 4);
-                int height = bmpHeader[22] + (bmpHeader[23] << 8) + (bmpHeader[24] << 16) + (bmpHeader[25] << 4);
+                int width = bmpHeader[18] + (bmpHeader[19] << 8) + (bmpHeader[20] << 16) + (bmpHeader[21] << 24);
+                int height = bmpHeader[22] + (bmpHeader[23] << 8) + (bmpHeader[24] << 16) + (bmpHeader[25] << 24);
 
                 mPictureSizes.Add(id, new int[] { width, height });
 
@@ -1085,7 +1085,7 @@ namespace IconConverter
 
                 // Consumes the rest of the header up to the pixel data offset, so the next read
                 // starts at the first stored row.
-                reader.Read(compressedData, 0, offsetForData - 26);
+                reader.ReadBytes(offsetForData - 26);
 
                 // Filling runs backwards from the last byte: the first stored row (the bottom of
                 // the image) lands at the end of the array and each row is read right to left, so
@@ -1151,6 +1151,7 @@ namespace IconConverter
                 mPictureSizes.Clear();
                 testCompressed.Clear();
                 mCommunicationObjects.Clear();
+                binFilepacker = new BinFilePacker();
 
                 // The writers append file names directly to path.Output without Path.Combine, so
                 // the folder path they get must end with a separator.
