@@ -127,7 +127,7 @@ namespace Butler.CustomLocalization.GUI
             // grid's default text.
             if ("Index".Equals(e.Cell.Field.Name.ToString()))
             {
-                e.Message = Resources.MsgError_Index;
+                e.Message = Properties.Resources.MsgError_Index;
             }
         }
 
@@ -163,7 +163,7 @@ namespace Butler.CustomLocalization.GUI
         private void btnAdd_Click(object sender, RoutedEventArgs e)
         {
             LanguageSelector mSelect = new LanguageSelector();
-            mSelect.Title = Resources.Title_AddLanguages;
+            mSelect.Title = Properties.Resources.Title_AddLanguages;
             Window owner = Window.GetWindow(this);
             // Places the dialog at the button's top-left corner: an owner Left of 100 and a button
             // offset of 12 gives a dialog Left of 112.
