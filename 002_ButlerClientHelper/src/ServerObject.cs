@@ -99,13 +99,13 @@ namespace Butler.ClientHelper
 
                 // Get callback service  
                 WSDualHttpBinding bindcb = this.GetNewDualBinding();
-                mCallbackDuplexChannelFactory = new DuplexChannelFactory<IDualHttpServer>(this, bindcb);
                 
                 foreach (IPAddress ip in ips)
                 {
                     this.ClientURL = "http://" + ip.ToString() 
                         + ":6666/" + this.mID;
                     bindcb.ClientBaseAddress = new Uri(this.ClientURL);
+                    mCallbackDuplexChannelFactory = new DuplexChannelFactory<IDualHttpServer>(this, bindcb);
 
                     mCallbackDuplexChannelFactory.Open();
                     this.CallbackService = mCallbackDuplexChannelFactory.CreateChannel(

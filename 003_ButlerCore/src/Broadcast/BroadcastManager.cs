@@ -89,32 +89,32 @@ namespace Butler.Core.Broadcast
         {
             UdpClient client = (UdpClient)ar.AsyncState;
             IPEndPoint remote = new IPEndPoint(IPAddress.Any, 0);
-            byte[] data;
             try
             {
-                data = client.EndReceive(ar, ref remote);
+                byte[] data = client.EndReceive(ar, ref remote);
+
+                if (Encoding.ASCII.GetString(data) == Answer && this.OnServerFound != null)
+                {
+                    try
+                    {
+                        this.OnServerFound(LocalAddressTo(remote.Address), remote.Address);
+                    }
+                    catch (Exception ex)
+                    {
+                        LogHandler.Instance.LogException("Server found handler failure", ex);
+                    }
+                }
+
+                // one answer after the other
                 client.BeginReceive(Received, client);
             }
             catch (ObjectDisposedException)
             {
-                return;
+                // listener closed
             }
             catch (SocketException)
             {
                 // listener closed
-                return;
-            }
-
-            if (Encoding.ASCII.GetString(data) != Answer || this.OnServerFound == null)
-                return;
-
-            try
-            {
-                this.OnServerFound(LocalAddressTo(remote.Address), remote.Address);
-            }
-            catch (Exception ex)
-            {
-                LogHandler.Instance.LogException("Server found handler failure", ex);
             }
         }
 
