@@ -145,7 +145,7 @@ namespace Butler.ClientHelper.Tests
             Recorder cb = new Recorder();
             try
             {
-                sm.FindServer("Home", cb, TimeSpan.FromSeconds(2));
+                sm.FindServer("Home", cb, TimeSpan.FromSeconds(3));
                 Assert.IsTrue(sm.OnServerSearchEnded.WaitOne(10000));
                 Assert.AreEqual(1, sm.FoundServers.Count);
                 Assert.IsNull(sm.ActiveServer, "a slave is not taken");
