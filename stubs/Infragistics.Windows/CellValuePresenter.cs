@@ -31,8 +31,6 @@ namespace Infragistics.Windows.DataPresenter
 			set { SetValue(FieldProperty, value); }
 		}
 
-		public DataRecord Record { get { return mRecord; } }
-
 		public ValueEditor Editor { get; private set; }
 
 		/// <summary>The presenter that shows the record's cell of the field now, or null when none is shown.</summary>
@@ -76,13 +74,12 @@ namespace Infragistics.Windows.DataPresenter
 			if (null == expr) return;
 			XamDataGrid grid = mRecord.Grid;
 			Cell cell = mRecord.Cells[Field];
-			CellUpdatingEventArgs updating = new CellUpdatingEventArgs(cell);
-			if (accept && !Editor.IsReadOnly) grid.RaiseCellUpdating(updating);
-			if (!accept || Editor.IsReadOnly || updating.Cancel)
+			if (!accept || Editor.IsReadOnly)
 			{
 				expr.UpdateTarget();
 				return;
 			}
+			grid.RaiseCellUpdating(new CellUpdatingEventArgs(cell));
 			expr.UpdateSource();
 			if (expr.HasError)
 			{

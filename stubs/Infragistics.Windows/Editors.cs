@@ -26,6 +26,7 @@ namespace Infragistics.Windows.Editors
 		private ValueConstraint mValueConstraint;
 		private bool mShowing;
 
+		/// <summary>Raised on every change of Value (by the user or from the data item); EventSetters name it.</summary>
 		public event RoutedPropertyChangedEventHandler<object> ValueChanged
 		{
 			add { AddHandler(ValueChangedEvent, value); }
@@ -44,7 +45,7 @@ namespace Infragistics.Windows.Editors
 			set { mValueConstraint = value; ShowValue(); }
 		}
 
-		public bool IsReadOnly { get; set; }
+		internal bool IsReadOnly { get; set; }
 
 		/// <summary>True once the user changed the value and it is not yet written or dropped.</summary>
 		internal bool IsDirty { get; set; }

@@ -28,13 +28,12 @@ namespace Infragistics.Windows.DataPresenter.Events
 		public Cell Cell { get; private set; }
 	}
 
-	/// <summary>Raised before an edited value is written to the data item; Cancel keeps the old value.</summary>
+	/// <summary>Raised before an edited value is written to the data item.</summary>
 	public class CellUpdatingEventArgs : EventArgs
 	{
 		public CellUpdatingEventArgs(Cell cell) { Cell = cell; }
 		public Cell Cell { get; private set; }
 		public DataRecord Record { get { return Cell.Record; } }
-		public bool Cancel { get; set; }
 	}
 
 	public class CellUpdatedEventArgs : EventArgs

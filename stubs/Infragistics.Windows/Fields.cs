@@ -52,9 +52,9 @@ namespace Infragistics.Windows.DataPresenter
 		public object Tag { get; set; }
 		public FieldLength? Width { get; set; }
 		public FixedFieldLocation FixedLocation { get; set; }
-		public FieldLayout Owner { get; internal set; }
+		internal FieldLayout Owner { get; set; }
 		/// <summary>Type of the data item's property; null when the item has no such property.</summary>
-		public Type DataType { get; internal set; }
+		internal Type DataType { get; set; }
 		internal bool CanWrite { get; set; }
 		internal DataGridColumn Column { get; set; }
 

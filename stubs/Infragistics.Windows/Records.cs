@@ -4,6 +4,7 @@
  */
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Data;
 
@@ -18,7 +19,7 @@ namespace Infragistics.Windows.DataPresenter
 		/// <summary>Position in the grid's Records, in data source order.</summary>
 		public int Index { get; internal set; }
 
-		public FieldLayout FieldLayout { get { return Grid.Records.FieldLayout; } }
+		internal FieldLayout FieldLayout { get { return Grid.Records.FieldLayout; } }
 
 		public bool IsSelected
 		{
@@ -52,16 +53,6 @@ namespace Infragistics.Windows.DataPresenter
 
 		public DataRecord Record { get; private set; }
 		public Field Field { get; private set; }
-
-		public object Value
-		{
-			get
-			{
-				if (!Field.IsBound || null == Record.DataItem) return null;
-				var prop = Record.DataItem.GetType().GetProperty(Field.Name);
-				return null == prop ? null : prop.GetValue(Record.DataItem, null);
-			}
-		}
 	}
 
 	public class CellCollection
@@ -71,7 +62,7 @@ namespace Infragistics.Windows.DataPresenter
 
 		internal CellCollection(DataRecord record) { mRecord = record; }
 
-		public Cell this[Field field]
+		internal Cell this[Field field]
 		{
 			get
 			{
@@ -86,7 +77,6 @@ namespace Infragistics.Windows.DataPresenter
 		}
 
 		public Cell this[int index] { get { return this[mRecord.FieldLayout.Fields[index]]; } }
-		public Cell this[string name] { get { return this[mRecord.FieldLayout.Fields[name]]; } }
 	}
 
 	/// <summary>The grid's rows; the grid keeps it in step with the data source.</summary>
@@ -96,9 +86,12 @@ namespace Infragistics.Windows.DataPresenter
 
 		public FieldLayout FieldLayout { get; internal set; }
 
+		/// <summary>Sorts the rows again after value changes; with no sort set it leaves them (a refresh rebuilds the
+		/// rows and so would take the keyboard focus from an editor).</summary>
 		public void RefreshSort()
 		{
-			CollectionViewSource.GetDefaultView(this).Refresh();
+			ICollectionView view = CollectionViewSource.GetDefaultView(this);
+			if (view.SortDescriptions.Count > 0) view.Refresh();
 		}
 
 		internal void Renumber()
