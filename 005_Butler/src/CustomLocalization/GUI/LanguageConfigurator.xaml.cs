@@ -3,7 +3,7 @@
  * cell edits. The Add button opens a picker that hides the languages already listed, then appends
  * the chosen ones as active entries. The Delete button and the Delete key remove the active
  * record's item, but only while more than one record exists. Each edit is captured in two steps:
- * CellUpdating stores the record's item in mOldValue, and CellUpdated then raises ItemUpdated with
+ * CellUpdating stores a copy of the record's item in mOldValue, and CellUpdated then raises ItemUpdated with
  * it.
  */
 using System;
@@ -133,7 +133,8 @@ namespace Butler.CustomLocalization.GUI
 
         private void mGrid_CellUpdating(object sender, CellUpdatingEventArgs e)
         {
-            mOldValue = ConvertRecord(e.Record);
+            Language item = ConvertRecord(e.Record);
+            mOldValue = null == item ? null : (Language)item.Clone();
         }
 
         private void mGrid_CellUpdated(object sender, CellUpdatedEventArgs e)
