@@ -77,8 +77,8 @@ namespace Butler.Core.Tests
             Thread faulty = ThreadManager.Instance.Create("faulty", o => { throw new InvalidOperationException("boom"); }, ThreadType.Worker, null);
             Assert.IsTrue(faulty.Join(2000));
 
-            LoggingEvent fatal = log.GetEvents().Single(e => e.Level == Level.Fatal);
-            Assert.AreEqual("faulty: unhandled exception", fatal.RenderedMessage);
+            // other tests' threads may log FATAL too (a disposed queue's abort): pick this thread's entry
+            LoggingEvent fatal = log.GetEvents().Single(e => e.Level == Level.Fatal && e.RenderedMessage == "faulty: unhandled exception");
             Assert.IsInstanceOf<InvalidOperationException>(fatal.ExceptionObject);
         }
     }
