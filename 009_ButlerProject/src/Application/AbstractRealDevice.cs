@@ -3,16 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Butler.Core.Localisation;
-using Butler.Project.Communication;
-using Butler.Project.Core;
 using Butler.Project.Data;
-using Butler.Project.Data.WS;
 using Butler.Project.ServiceDescription;
 using Butler.WSContracts;
-using Butler.WSContracts.CompilerObjects;
 using Butler.WSContracts.Communication;
-using Butler.WSContracts.DataExchange;
-using Butler.WSContracts.Diagnose;
 using Butler.WSContracts.Structure;
 using Butler.WSContracts.TypeInfo;
 

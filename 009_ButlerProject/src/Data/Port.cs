@@ -13,7 +13,6 @@ using System.Linq;
 using Butler.Core.ErrorHandling;
 using Butler.Project.ServiceDescription;
 using Butler.Project.TypeInfo;
-using Butler.Project.Util;
 using Butler.WSContracts;
 using Butler.WSContracts.Communication;
 using Butler.WSContracts.TypeInfo;

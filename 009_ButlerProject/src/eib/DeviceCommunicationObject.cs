@@ -1,0 +1,12 @@
+using System;
+
+namespace Butler.Project.eib
+{
+    /// <summary>
+    /// A communication object of a KNX device
+    /// </summary>
+    [Serializable]
+    public class DeviceCommunicationObject : Descriptor
+    {
+    }
+}
