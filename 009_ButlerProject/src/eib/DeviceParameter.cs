@@ -141,7 +141,7 @@ namespace Butler.Project.eib
                 p.DependentCommunicationObjects.Add(device.GetDeviceCommunicationObject(cDependent.Key));
             }
 
-            parentParameter = Parameter.ParentParameter == null ? null : Parameter.Key;
+            parentParameter = Parameter.ParentParameter == null ? null : Parameter.ParentParameter.Key;
         }
     }
 }
