@@ -18,7 +18,6 @@ using Butler.Library.Processors.GUI.Properties;
 using Butler.Library.Processors.GUI.Scheduler_GUI.Scheduler;
 using System.ComponentModel;
 using System.Globalization;
-using Quamera.Library.Common;
 
 namespace Butler.Library.Processors.GUI.Scheduler_GUI
 {

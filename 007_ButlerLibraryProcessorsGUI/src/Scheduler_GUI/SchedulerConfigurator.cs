@@ -13,10 +13,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Butler.Library.Processors.GUI.Scheduler_GUI.Scheduler;
-using Butler.Library.Processors.GUI.Visualization.EconomizerDetail;
 using System.Collections.ObjectModel;
-using Butler.Library.Processors.GUI.Visualization.MatrixViewer;
-using Butler.ObnemexData.Objects;
 
 namespace Butler.Library.Processors.GUI.Scheduler_GUI {
     /// <summary>

@@ -18,23 +18,19 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
         {
             InitializeComponent();
 
-            // Both buttons start disabled, and the step helpers are the only code that enables
-            // them.
+            // Both buttons start disabled until Loaded has seen the timeline.
             timelineShiftLeft.IsEnabled = false;
             timelineShiftRight.IsEnabled = false;
         }
 
         /// <summary>
-        /// Disables a button when the timeline already sits at that edge of the day; it never
-        /// enables one.
+        /// Enables each button unless the timeline already sits at that edge of the day.
         /// </summary>
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            if (TimeSpan.Compare(SchedulerWorkspace.Instance.Timeline.Start, new TimeSpan(0, 0, 0)) == 0)
-                timelineShiftLeft.IsEnabled = false;
+            timelineShiftLeft.IsEnabled = TimeSpan.Compare(SchedulerWorkspace.Instance.Timeline.Start, new TimeSpan(0, 0, 0)) != 0;
 
-            if (TimeSpan.Compare(SchedulerWorkspace.Instance.Timeline.End, new TimeSpan(23, 59, 59)) == 0)
-                timelineShiftRight.IsEnabled = false;
+            timelineShiftRight.IsEnabled = TimeSpan.Compare(SchedulerWorkspace.Instance.Timeline.End, new TimeSpan(23, 59, 59)) != 0;
         }
 
         private void timelineShiftRight_Click(object sender, RoutedEventArgs e)
@@ -72,12 +68,12 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
             {
                 tl.Start = StepTimeDown(SchedulerWorkspace.Instance.Timeline.Start, SchedulerWorkspace.Instance.NavigationStep);
 
-                // When Start lands on 00:00 from an hour-0 Start, it is recomputed with a step of
-                // 0, which still gives 00:00 for any NavigationStep of at least 1, and only Start
-                // is assigned. Otherwise End moves down by NavigationStep.
+                // When Start lands on 00:00 from an hour-0 Start, End moves down by that hour (0),
+                // mirroring the right shift at the day's end. Otherwise End moves down by
+                // NavigationStep.
                 if (TimeSpan.Compare(tl.Start, new TimeSpan(0, 0, 0)) == 0 && 
                     SchedulerWorkspace.Instance.Timeline.Start.Hours == 0)
-                    tl.Start = StepTimeDown(SchedulerWorkspace.Instance.Timeline.Start, SchedulerWorkspace.Instance.Timeline.Start.Hours);
+                    tl.End = StepTimeDown(SchedulerWorkspace.Instance.Timeline.End, SchedulerWorkspace.Instance.Timeline.Start.Hours);
                 else
                     tl.End = StepTimeDown(SchedulerWorkspace.Instance.Timeline.End, SchedulerWorkspace.Instance.NavigationStep);
 

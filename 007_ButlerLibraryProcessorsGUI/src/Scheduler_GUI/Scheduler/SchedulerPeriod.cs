@@ -42,7 +42,7 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI.Scheduler
         }
 
         /// <summary>
-        /// SchedulerCategoryControl.xaml binds DataItem.MondayActive and the other six by these
+        /// SchedulerCategoryControl.xaml binds DataItem.Period.MondayActive and the other six by these
         /// exact names, so renaming a property breaks its column.
         /// </summary>
         public bool MondayActive {

@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using Butler.Library.Processors.GUI.CommonClasses;
 using Butler.Library.Processors.GUI.Heating_GUI;
 
 namespace Butler.Library.Processors.GUI.Scheduler_GUI.Scheduler

@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using Butler.Library.Processors.GUI.Data;
 
 namespace Butler.Library.Processors.GUI.Scheduler_GUI.Scheduler
 {
@@ -60,7 +59,7 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI.Scheduler
             set
             {
                 _presenceFlag = value;
-                OnPropertyChanged("Active");
+                OnPropertyChanged("Presence");
             }
         }
 
@@ -372,7 +371,6 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI.Scheduler
             {
                 SchedulerInterval si2 = new SchedulerInterval(interval.Start, new TimeSpan(23, 59, 50), interval.Value);
                 SchedulerInterval si3 = new SchedulerInterval(new TimeSpan(0, 0, 0), interval.End, interval.Value);
-                SchedulerInterval ht = new SchedulerInterval(new TimeSpan(0, 0, 0), new TimeSpan(0, 0, 0), 0);
                 _intervals.Insert(0, si3);
                 _intervals.Insert(_intervals.Count, si2);
                 flag = true;
@@ -452,7 +450,7 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI.Scheduler
                 result.AddInterval(si);
             }
 
-            if (this.Reference != null || this.Reference is ICloneable)
+            if (this.Reference != null && this.Reference is ICloneable)
             {
                 result.Reference = ((ICloneable)this.Reference).Clone();
             }
