@@ -422,9 +422,9 @@ namespace Welrelia.Core.Common
             // Builds LocalApplicationData/CompanyName/ProductName/ProductVersion from the Windows
             // Forms application metadata, so each product version gets its own folder.
             return Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), 
-                Application.CompanyName +
-                Path.DirectorySeparatorChar +  Application.ProductName + 
-                Path.DirectorySeparatorChar + Application.ProductVersion);
+                System.Windows.Forms.Application.CompanyName +
+                Path.DirectorySeparatorChar +  System.Windows.Forms.Application.ProductName + 
+                Path.DirectorySeparatorChar + System.Windows.Forms.Application.ProductVersion);
         }
     }
 

@@ -4,8 +4,6 @@
  * the handler has set the flag.
  */
 using NUnit.Framework;
-using System.Windows.Controls;
-using System.Windows.Threading;
 using Welrelia.Core.Common.Threading;
 
 namespace Welrelia.Core.Common.Tests

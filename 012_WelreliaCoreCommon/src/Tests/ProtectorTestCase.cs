@@ -1,6 +1,5 @@
 using System;
 using NUnit.Framework;
-using Welrelia.Core.Common.Model3D;
 using Welrelia.Core.Common.Threading;
 
 namespace Welrelia.Core.Common.Tests

@@ -10,7 +10,6 @@ namespace Welrelia.Core.Common.Threading {
   using Welrelia.Core.Common.Logging;
   using log4net;
   using DRAVOLIO.XTrace.Rendering;
-  using Welrelia.Core.Common.Statemanagement;
 
   /// <summary>
   /// Implements an queue with a background thread that reacts on enqueued items.

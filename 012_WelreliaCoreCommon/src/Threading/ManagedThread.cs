@@ -130,7 +130,7 @@ namespace Welrelia.Core.Common.Threading
                 //get the thread in this process
                 foreach (ProcessThread thread in Process.GetCurrentProcess().Threads)
                 {
-                    if (thread.Id == threadId)
+                    if (thread != null && thread.Id == threadId)
                     {
                         _thread = thread;
                         break;

@@ -3,6 +3,8 @@ using System.Threading;
 
 namespace Welrelia.Core.Common.Threading
 {
+    using WaitCallback = System.Threading.WaitCallback;
+
     public class ThreadPool
     {
         private class WelreliaWaitCallback

@@ -1,0 +1,22 @@
+/*
+ * Application-wide exception channel: code that catches an exception it cannot handle itself
+ * raises it here, and every subscriber of ExceptionRaised receives it with its sender.
+ */
+using System;
+
+namespace Welrelia.Core.Common
+{
+    public static class ExceptionProcessing
+    {
+        public static event EventHandler<ExceptionEventArgs> ExceptionRaised;
+
+        public static void RaiseExceptionEvent(object sender, Exception ex)
+        {
+            EventHandler<ExceptionEventArgs> handler = ExceptionRaised;
+            if (handler != null)
+            {
+                handler(sender, new ExceptionEventArgs(ex));
+            }
+        }
+    }
+}
