@@ -11,6 +11,21 @@ namespace Welrelia.Core.Common
         {
         }
 
+        public static bool IsDBNull(object value)
+        {
+            return System.Convert.IsDBNull(value);
+        }
+
+        public static int ToInt32(object value)
+        {
+            return System.Convert.ToInt32(value);
+        }
+
+        public static string ToString(object value)
+        {
+            return System.Convert.ToString(value);
+        }
+
         public static string ToCultureInvariantString(double d)
         {
             return d.ToString(Convert.mNumberInfo);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.VisualBasic;
 using Welrelia.Core.Common.Configuration;
-using Welrelia.Core.Common.Statemanagement;
 
 namespace Welrelia.Core.Common.Configuration
 {
@@ -53,7 +52,7 @@ namespace Welrelia.Core.Common.Configuration
                 vValue = Param.ValueAsString;
             }
 
-            if (Param.DataType == CfgDecl.enmParamDataType.BOOLEAN)
+            if (Param.DataType == CfgDecl.enmParamDataType.PDT_BOOL)
             {
                 /* Index muss Integer des Wertes sein */
                 tmpKey = Casts.CStr((Casts.CBool(vValue) == true ? 1 : 0));

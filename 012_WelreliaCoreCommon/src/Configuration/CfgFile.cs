@@ -504,7 +504,7 @@ namespace Welrelia.Core.Common.Configuration
                               objTargetSec.Parameters["DefaultValue"].Value = objParam.Value.ToString();
                          }
                     }
-                    else if (objParam.DataType == CfgDecl.enmParamDataType.PDT_BOOL && (Strings.Len(objParam.DefaultValue) != -1))
+                    else if (objParam.DataType == CfgDecl.enmParamDataType.PDT_BOOL && (Strings.Len(objParam.DefaultValue) > 0))
                     {
                          objTargetSec.Parameters["DefaultValue"].Value = (bool)objParam.DefaultValue ? "1" : "0";
                     }
@@ -705,6 +705,7 @@ namespace Welrelia.Core.Common.Configuration
           private void LoadVal_Secs(ewIniSections SrcSecs, CfgSections DestSecs, CfgSection CurSec)
           {
                string VersionStr, Name;
+               List<string> found = new List<string>();
 
                // Neue Abschnitte werden hinzugefügt.
                foreach (KeyValuePair<string, ewIniSection> kp in SrcSecs)
@@ -724,6 +725,7 @@ namespace Welrelia.Core.Common.Configuration
                     {
                          Name = SrcSec.Name;
                     }
+                    found.Add(Name.ToLower());
 
                     if (!DestSecs.Exists(Name))
                     {
@@ -761,7 +763,7 @@ namespace Welrelia.Core.Common.Configuration
                     keys = new List<string>();
                     foreach (KeyValuePair<string, CfgSection> kp in DestSecs)
                     {
-                         if (!SrcSecs.Exists(kp.Value.Key))
+                         if (!found.Contains(kp.Value.Key.ToLower()))
                          {
                               keys.Add(kp.Value.Key);
                          }
@@ -778,6 +780,7 @@ namespace Welrelia.Core.Common.Configuration
                CfgParameter CurParam = null;
 
                string VersionStr, Name;
+               List<string> found = new List<string>();
 
                foreach (KeyValuePair<string, ewIniParameter> kp in SrcParams)
                {
@@ -796,6 +799,7 @@ namespace Welrelia.Core.Common.Configuration
                     {
                          Name = SrcPara.Name;
                     }
+                    found.Add(Name.ToLower());
 
                     if (!DestParams.Exists(Name))
                     {
@@ -850,15 +854,19 @@ namespace Welrelia.Core.Common.Configuration
                // Es dürfen nur Parameter gelöscht werden, wenn auch sichergestellt ist, daß die Datei als führend angesehen wird, ansonsten sind diese Parameter evtl. nur noch nicht vorhanden, es könnte z.B. auch ein Versionsupgrade fehlschlagen
                if (mValFileIsMaster && SrcParams.Parent.FoundInFile)
                {
+                    List<string> keys = new List<string>();
                     foreach (KeyValuePair<string, CfgParameter> kp in DestParams)
                     {
                          objCur = kp.Value;
-                         if (!SrcParams.Exists(objCur.Key))
+                         if (!found.Contains(objCur.Key.ToLower()))
                          {
-                              DestParams.Remove(objCur.Key);
+                              keys.Add(objCur.Key);
                          }
                     }
-                    DestParams.Clear();
+                    foreach (string key in keys)
+                    {
+                         DestParams.Remove(key);
+                    }
                }
           }
 #endregion // Versionierung
@@ -873,7 +881,7 @@ namespace Welrelia.Core.Common.Configuration
                ewIniFile objIni = new ewIniFile();
                objIni.Load(this.FileDefFullPath);
 
-               Load_Secs(objIni.Sections["General"].Sections, this.mCommonDefRootSec.Sections);
+               Load_Secs(objIni.Sections["Common"].Sections, this.mCommonDefRootSec.Sections);
                LoadDef_Enums(objIni.Sections["Enumerations"].Sections, this.mEnums, this.Enumerations);
                LoadDef_ParamSecs(objIni.Sections[mainSecName].Sections, this.mRootSection.Sections);
           }
@@ -1067,7 +1075,7 @@ namespace Welrelia.Core.Common.Configuration
                {
                     objCfgParamItem.ReStart = (CfgDecl.enmCfgRestart)objParas["ReStart"].ValueAsInt;
                }
-               if (objParas.Exists("Name") && Strings.Len(objParas["Name"].Value) != -1)  //If a name is given - import it
+               if (objParas.Exists("Name") && Strings.Len(objParas["Name"].Value) > 0)  //If a name is given - import it
                {
                     objCfgParamItem.Name = objParas["Name"].Value;
                }
@@ -1349,11 +1357,11 @@ namespace Welrelia.Core.Common.Configuration
                //Bool
                if (Enumerations.Exists("BOOL"))
                {
-                    Enumerations["BOOL"]["0"].Name = Localization.Res.Search("_No");
+                    Enumerations["BOOL"]["0"].Name = Welrelia.Core.Localization.Res.Search("_No");
                }
                if (Enumerations.Exists("BOOL"))
                {
-                    Enumerations["BOOL"]["1"].Name = Localization.Res.Search("_Yes");
+                    Enumerations["BOOL"]["1"].Name = Welrelia.Core.Localization.Res.Search("_Yes");
                }
           }
 

@@ -11,6 +11,7 @@
 
 using Welrelia.Core.Localization;
 using Microsoft.VisualBasic;
+using Strings = Microsoft.VisualBasic.Strings;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -4,6 +4,7 @@ using Welrelia.Core.Common.Configuration;
 using Welrelia.Core.Common;
 using Welrelia.Core.Localization;
 using Microsoft.VisualBasic;
+using Strings = Microsoft.VisualBasic.Strings;
 
 namespace Welrelia.Core.Common.Configuration
 {
@@ -120,7 +121,7 @@ namespace Welrelia.Core.Common.Configuration
             string lRules;
             string lValueHelp;
 
-            if (Strings.Len(mRules) != -1)
+            if (Strings.Len(mRules) > 0)
             {
                 lRules = mRules;
 
@@ -170,7 +171,7 @@ namespace Welrelia.Core.Common.Configuration
             bool lIsDependOnParam = false;
             CfgItemDepends cfgItemDepends;
 
-            if (Strings.Len(mRules) != -1)
+            if (Strings.Len(mRules) > 0)
             {
                 foreach (CfgItemDepends cfgItemDepends1 in mCol.Values)
                 {

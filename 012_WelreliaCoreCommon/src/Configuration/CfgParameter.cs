@@ -4,7 +4,6 @@ namespace Welrelia.Core.Common.Configuration{
 
 using System;
 using log4net;
-using Welrelia.Core.Common;
 using Welrelia.Core.Common.Logging;
 using System.Windows.Forms;
 using System.Globalization;
@@ -280,14 +279,14 @@ public class CfgParameter : CfgNode
         }
 
         string strErrorInfo = null;
-        if (CfgCheck.CheckDataType(DataType, vValue, ref strErrorInfo) != CfgDecl.enmErrorType.ERR_NoError)
+        if (CfgCheck.CheckDataType(DataType, vValue, ref strErrorInfo) != CfgDecl.enmErrorType.errNoError)
         {
             throw new WelreliaException(CfgParameterError.ParameterDataTypeException,new ParameterDataTypeException(this, strErrorInfo));
         }
 
         vValue = ConvertValueToSystemType(vValue);
 
-        if (CfgCheck.CheckMinMax(vValue, Min, Max, ref strErrorInfo) != CfgDecl.enmErrorType.ERR_NoError)
+        if (CfgCheck.CheckMinMax(vValue, Min, Max, ref strErrorInfo) != CfgDecl.enmErrorType.errNoError)
         {
             throw new WelreliaException(CfgParameterError.ParameterValueOutOfRangeExcption,new ParameterValueOutOfRangeExcption(this, strErrorInfo, vValue));
         }
@@ -353,7 +352,7 @@ public class CfgParameter : CfgNode
  
     public override CfgDecl.enmErrorType CheckDependsCtrls()
     {
-        return mParameterInner.CheckDependsCtrls();
+        return base.CheckDependsCtrls();
     }
  
     public CfgDecl.enmErrorType CheckValue()
@@ -378,7 +377,7 @@ public class CfgParameter : CfgNode
 
     public override void SetDepencyFlag()
     {
-        mParameterInner.SetDepencyFlag();
+        base.SetDepencyFlag();
     }
 
     public void SetCfgFile(CfgFile objCfgFile)

@@ -63,7 +63,7 @@ namespace Welrelia.Core.Common.Configuration
             get
             {
                 object obj = (object)null;
-                if (this.mDataType == CfgDecl.enmParamDataType.PDT_BOL)
+                if (this.mDataType == CfgDecl.enmParamDataType.PDT_BOOL)
                 {
                     if (Information.VarType(this.mValue) == VariantType.String)
                         obj = (object)CfgUtils.ToBool(Casts.CStr(this.mValue));
@@ -112,7 +112,7 @@ namespace Welrelia.Core.Common.Configuration
                 if (this.mRequired || Casts.CStr(this.mDefaultValue) != "")
                 {
                     obj = (object)null;
-                    if (this.mDataType == CfgDecl.enmParamDataType.PDT_BOL)
+                    if (this.mDataType == CfgDecl.enmParamDataType.PDT_BOOL)
                     {
                         if (Information.VarType(this.mDefaultValue) == VariantType.String)
                             obj = (object)CfgUtils.ToBool(Casts.CStr(this.mDefaultValue));
@@ -445,7 +445,7 @@ namespace Welrelia.Core.Common.Configuration
             cfgParameterInner.StepWidth = this.mStepWidth;
             if (this.mEnum != null)
             {
-                cfgParameterInner.Enumeration = mEnum.Copy((CfgFile)null);
+                cfgParameterInner.Enumeration = mEnum.Copy((CfgEnums)null);
                 cfgParameterInner.EnumerationName = this.mEnumName;
             }
             CfgConfiguration config = (CfgConfiguration)null;

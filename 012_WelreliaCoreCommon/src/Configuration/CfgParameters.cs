@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Welrelia.Core.Common;
 using Welrelia.Core.Localization;
 using Microsoft.VisualBasic;
+using Strings = Microsoft.VisualBasic.Strings;
 
 namespace Welrelia.Core.Common.Configuration
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Welrelia.Core.Common.Command;
 
 namespace Welrelia.Core.Common.Configuration
 {

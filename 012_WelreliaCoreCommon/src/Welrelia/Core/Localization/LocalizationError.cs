@@ -1,0 +1,13 @@
+namespace Welrelia.Core.Common.Localization
+{
+	/// <summary>
+	/// Error codes of the term databases.
+	/// </summary>
+	public enum LocalizationError
+	{
+		DesiredLanguageNotFound,
+		MissingKey,
+		TermsNotSetToAnInstanceOfAnObject,
+		TermsPathsNotInitialized
+	}
+}
