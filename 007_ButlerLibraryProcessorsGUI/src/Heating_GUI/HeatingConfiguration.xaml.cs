@@ -53,9 +53,11 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
 
         /// <summary>
         /// Maps a grid cell to the interval that covers it: the record index selects the scenario
-        /// and the field index selects the quarter-hour column. Quarter-hour column i is expected
-        /// at field index 8 + i, so an interval from 08:00 to 23:00 covers fields 8 + 32 = 40 up
-        /// to, but not including, 8 + 92 = 100. End is exclusive, and a fresh HeatingInterval is
+        /// and the field index selects the quarter-hour column. Quarter-hour column i is at field
+        /// index first + i, first being the index of "Subinterval0" (after the fields the grid
+        /// generates for the scenario's properties), so with first = 8 an interval from 08:00 to
+        /// 23:00 covers fields 8 + 32 = 40 up to, but not including, 8 + 92 = 100. End is
+        /// exclusive, and a fresh HeatingInterval is
         /// returned when no interval covers the cell, for example the 23:45 column when the last
         /// interval ends at 23:45.
         /// </summary>
@@ -63,12 +65,13 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
         {
             int fieldIndex = selectedCell.Field.Index;
             int scenarioIndex = selectedCell.Record.Index;
+            int first = this.HeatingConfiguratorDP.FieldLayouts[0].Fields["Subinterval0"].Index;
             HeatingScenario heatingSceanrio = this.heatingConfig.Scenarios[scenarioIndex];
 
             foreach (HeatingInterval hi in heatingSceanrio.Intervals)
             {
-                int fieldFromIndex = 8 + hi.Start.Hours * 4 + hi.Start.Minutes / 15;
-                int fieldEndIndex = 8 + hi.End.Hours * 4 + hi.End.Minutes / 15;
+                int fieldFromIndex = first + hi.Start.Hours * 4 + hi.Start.Minutes / 15;
+                int fieldEndIndex = first + hi.End.Hours * 4 + hi.End.Minutes / 15;
 
                 if (fieldIndex >= fieldFromIndex && fieldIndex < fieldEndIndex)
                 {
@@ -94,7 +97,7 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
 
         /// <summary>
         /// Reads the grid's ActiveCell rather than the selected items in the event args, and reacts
-        /// only to columns at index 8 or above, which are the quarter-hour cells.
+        /// only to columns from the first quarter-hour cell ("Subinterval0") on.
         /// </summary>
         private void HeatingConfiguratorDP_SelectedItemsChanged(object sender, Infragistics.Windows.DataPresenter.Events.SelectedItemsChangedEventArgs e)
         {
@@ -105,7 +108,7 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
                 selectedCell = this.HeatingConfiguratorDP.ActiveCell;
                 int y = selectedCell.Record.Index;
 
-                if (selectedCell.Field.Index >= 8)
+                if (selectedCell.Field.Index >= this.HeatingConfiguratorDP.FieldLayouts[0].Fields["Subinterval0"].Index)
                 {
                     this.heatingConfig.SelectedInterval = GetSelectedInterval(selectedCell);
                     HilightInterval(this.heatingConfig.SelectedInterval);
