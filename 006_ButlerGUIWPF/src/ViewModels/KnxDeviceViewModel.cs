@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Collections.ObjectModel;
 using Butler.GUI.Core.ViewModels;
-using Butler.GUI.Core.Common;
 using Butler.Project.eib;
 using Welrelia.Core.Common.Configuration;
 using Butler.GUI.WPF.Common;

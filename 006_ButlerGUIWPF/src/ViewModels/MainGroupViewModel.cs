@@ -8,7 +8,7 @@ namespace Butler.GUI.WPF.ViewModels {
     using Butler.GUI.Core;
     using Butler.Project.eib;
     using Welrelia.Core.Common.Configuration;
-    using Butler.Project.eib.Common;
+    using Butler.GUI.Core.ViewModels;
 
     public class MainGroupViewModel : TreeViewItemViewModel, IConfigurableObject {
         

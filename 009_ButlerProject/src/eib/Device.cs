@@ -7,7 +7,7 @@ namespace Butler.Project.eib
     /// A KNX device (or a device template) with its parameters and communication objects, by key
     /// </summary>
     [Serializable]
-    public class Device : Descriptor
+    public partial class Device : Descriptor
     {
         public Device()
         {

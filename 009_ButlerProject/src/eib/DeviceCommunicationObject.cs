@@ -6,7 +6,7 @@ namespace Butler.Project.eib
     /// A communication object of a KNX device
     /// </summary>
     [Serializable]
-    public class DeviceCommunicationObject : Descriptor
+    public partial class DeviceCommunicationObject : Descriptor
     {
     }
 }

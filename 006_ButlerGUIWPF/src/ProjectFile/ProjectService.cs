@@ -1,0 +1,10 @@
+/*
+ * The project the configurator has open.
+ */
+namespace Butler.ProjectFile
+{
+    public static class ProjectService
+    {
+        public static Project CurrentProject { get; set; }
+    }
+}
