@@ -345,7 +345,7 @@ namespace Welrelia.Core.Common
             using (Protector.Protect)
             {
                 WriteLogInfo("ENTRY: UnlockAllLockedObjects");
-                foreach (ILockProvider iLP in mUsingList)
+                foreach (ILockProvider iLP in new List<ILockProvider>(mUsingList))
                 {
                     iLP.Locks.UnLock(Parent);
                 }
