@@ -54,8 +54,22 @@ namespace Welrelia.Core.Common
 		#endregion
 
 		#region Private Methods
+		/// <summary>
+		/// Opens the file for appending (creating it and its folder); "\\" in the name is taken as
+		/// the folder separator of the running system.
+		/// </summary>
 		private void StartLogging(string fileName)
 		{
+			mFileName = fileName.Replace('\\', Path.DirectorySeparatorChar);
+			string folder = Path.GetDirectoryName(mFileName);
+			if (folder.Length > 0)
+			{
+				Directory.CreateDirectory(folder);
+			}
+			mFileStream = new FileStream(mFileName, FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite);
+			mFileStream.Seek(0, SeekOrigin.End);
+			mStreamWriter = new StreamWriter(mFileStream);
+			mStreamWriter.AutoFlush = true;
 		}
 		#endregion
 
@@ -64,8 +78,22 @@ namespace Welrelia.Core.Common
 		/// Writes a line to the log file.
 		/// </summary>
 		/// <param name="text">Text to write.</param>
+		/// <remarks>A file that has grown beyond MaxSize is emptied before the line is written.
+		/// After Close nothing is written.</remarks>
 		public void WriteLine(string text)
 		{
+			lock (this)
+			{
+				if (mStreamWriter == null)
+				{
+					return;
+				}
+				if (mFileStream.Length > mMaxSize)
+				{
+					mFileStream.SetLength(0);
+				}
+				mStreamWriter.WriteLine(text);
+			}
 		}
 
 		/// <summary>

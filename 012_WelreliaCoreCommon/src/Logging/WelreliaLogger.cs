@@ -340,12 +340,11 @@ namespace Welrelia.Core.Common.Logging  {
 		private static void DoGenerateLogChampions(bool active) {
 			int i = 0;
 			StackFrame stackFrame;
-			// Starts one frame above this method and steps outward while the frame's module is
-			// named LoggingFramework.dll, so the recorded location is the first frame outside that
-			// module.
+			// Starts one frame above this method and steps outward while the frame is in this
+			// library's module, so the recorded location is the first frame outside it.
 			do {
 				stackFrame = new StackFrame(i += 1, true);
-			} while (string.Compare(stackFrame.GetMethod().Module.Name, "LoggingFramework.dll", true) == 0);
+			} while (string.Compare(stackFrame.GetMethod().Module.Name, typeof(WelreliaLogger).Module.Name, true) == 0);
 			String location = stackFrame.ToString();
 			// The frame's text is the key, so each distinct call site gets its own pair of
 			// counters.

@@ -44,7 +44,7 @@ namespace Welrelia.Core.Common.Statemanagement
             if(isLocalizedResourceStringKey)
             {
                 // search in resources
-                string description = Localization.Res.Search(Description);
+                string description = Welrelia.Core.Localization.Res.Search(Description);
                 if (description != null)
                   this.mDescription = description;
                 else

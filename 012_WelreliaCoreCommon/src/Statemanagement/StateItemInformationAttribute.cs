@@ -5,8 +5,6 @@
  */
 using System;
 
-using Container = Welrelia.Core.DataStructures.Container;
-
 namespace Welrelia.Core.Common.Statemanagement
     {
     /// <summary>
@@ -59,7 +57,7 @@ namespace Welrelia.Core.Common.Statemanagement
                 // The given text is used as a key with no format arguments. When Search returns
                 // null the key itself is stored, so a failed lookup still leaves Information set.
                 // For example, a key with no entry is shown as the raw key.
-                string buf = Localization.Res.Search(information, new object[] { });
+                string buf = Welrelia.Core.Localization.Res.Search(information, new object[] { });
                 if(buf != null)
                     {
                     mInformation = buf;

@@ -54,6 +54,13 @@ namespace Welrelia.Core.Common.MessageExplorerBase.Sources
 
     #region ISource Members
 
+    // Add throws, so no entry is ever announced.
+    event MessageExplorerMessageHandler Interfaces.ISource.NewEntry
+    {
+      add { }
+      remove { }
+    }
+
     string Interfaces.ISource.ID
     {
       get

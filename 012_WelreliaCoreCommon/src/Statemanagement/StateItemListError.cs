@@ -1,0 +1,7 @@
+namespace Welrelia.Core.Common.Statemanagement
+{
+	public enum StateItemListError
+	{
+		RemoveRegisteredStateItemError,
+	}
+}

@@ -1,0 +1,8 @@
+namespace Welrelia.Core.Common.Statemanagement
+{
+	public enum StateItemType
+	{
+		None,
+		Exception,
+	}
+}
