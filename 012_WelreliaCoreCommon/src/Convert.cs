@@ -26,11 +26,6 @@ namespace Welrelia.Core.Common
             return System.Convert.ToString(value);
         }
 
-        public static char ToChar(object value)
-        {
-            return System.Convert.ToChar(value);
-        }
-
         public static string ToCultureInvariantString(double d)
         {
             return d.ToString(Convert.mNumberInfo);
@@ -39,6 +34,11 @@ namespace Welrelia.Core.Common
         public static string ToCultureInvariantString(float f)
         {
             return f.ToString(Convert.mNumberInfo);
+        }
+
+        public static double ToDouble(object value)
+        {
+            return System.Convert.ToDouble(value);
         }
     }
 }

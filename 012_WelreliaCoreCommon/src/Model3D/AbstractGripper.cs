@@ -56,6 +56,7 @@ namespace Welrelia.Core.Common.Model3D
             {
                 if (value == mLastPosition)
                 {
+                    mTargetPosition = value;
                     return;
                 }
                 if (value < MinPosition)

@@ -93,7 +93,10 @@ namespace Welrelia.Core.Common.Model3D
             set
             {
                 if (value == mLastPosition)
+                {
+                    mTargetPosition = value;
                     return;
+                }
 
                 if (value < MinPosition)
                     mTargetPosition = MinPosition;

@@ -1,7 +1,6 @@
 using System;
 using DRAVOLIO.XTrace.Rendering.Core;
 using DRAVOLIO.XTrace.Rendering.Renderer;
-using DRAVOLIO.XTrace.Rendering.Factories;
 
 namespace Welrelia.Core.Common.Model3D
 {

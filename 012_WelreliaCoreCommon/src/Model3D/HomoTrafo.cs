@@ -11,7 +11,6 @@
 using System;
 
 using DRAVOLIO.XTrace.Rendering;
-using Welrelia.Core.Common.Attribute;
 
 
 #endregion

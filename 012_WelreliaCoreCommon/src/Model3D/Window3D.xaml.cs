@@ -21,7 +21,6 @@ using System.Windows.Media.Media3D;
 using Media = System.Windows.Media; //to avoid removal of Effect
 using MediaEffect = System.Windows.Media.Effects.Effect;
 
-using Container = Welrelia.Core.DataStructures.Container;
 
 namespace Welrelia.Core.Common.Model3D
     {
@@ -37,18 +36,18 @@ namespace Welrelia.Core.Common.Model3D
         /// <summary>
         /// Latest pointer position in viewport coordinates, read during a drag.
         /// </summary>
-        private Point mMousePos;
+        private System.Windows.Point mMousePos;
         /// <summary>
         /// Reference point for the next drag step. It is set on button press and then moved to the
         /// current position after every move event, so each delta covers one move event rather than
         /// the whole drag.
         /// </summary>
-        private Point mMouseStart;
+        private System.Windows.Point mMouseStart;
         /// <summary>
         /// Movement since the previous event. Only its sign and which axis is larger are used,
         /// never its size.
         /// </summary>
-        private Vector mMouseDelta;
+        private System.Windows.Vector mMouseDelta;
         #endregion
         #region Properties
         /// <summary>

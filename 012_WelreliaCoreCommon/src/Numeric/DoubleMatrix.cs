@@ -402,7 +402,7 @@ namespace Welrelia.Core.Common.Numeric
 			SVD lSvd = new SVD(lArray);
 			DoubleMatrix lU = new DoubleMatrix(lSvd.U);
 			DoubleMatrix lV = new DoubleMatrix(lSvd.V);
-			DoubleMatrix lW = new DoubleMatrix(NumberOfRows, NumberOfColumns);
+			DoubleMatrix lW = new DoubleMatrix(NumberOfColumns, NumberOfColumns);
 			for (int lCount = 0; lCount < NumberOfColumns; lCount++)
 			{
 				if (Math.Abs(lSvd.W[lCount]) < 0.000000000001)
