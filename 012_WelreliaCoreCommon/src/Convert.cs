@@ -26,6 +26,11 @@ namespace Welrelia.Core.Common
             return System.Convert.ToString(value);
         }
 
+        public static char ToChar(object value)
+        {
+            return System.Convert.ToChar(value);
+        }
+
         public static string ToCultureInvariantString(double d)
         {
             return d.ToString(Convert.mNumberInfo);
