@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Butler.WSContracts.Processor.AgendaProcessor;
 using Butler.ClientHelper;
 using Butler.Library.WSContracts.Calender;
 using Butler.WSContracts.Processor.Calender;

@@ -99,7 +99,7 @@ namespace Butler.Library.Processors.GUI.Calender_GUI
                         }
                     }
                     else if (at.Maximum != null)
-                        l.YMin = (double)at.Maximum;
+                        l.YMax = (double)at.Maximum;
                 }
                 // The row is added before the chart is placed, and Charts.Count is still the old
                 // count, so the first scenario goes to row 0, the second to row 1.

@@ -19,7 +19,6 @@ using Butler.Library.Processors.GUI.Properties;
 using Butler.Library.Processors.GUI.ValidationRules;
 using Butler.WPFButlerGUI;
 using Butler.WSContracts.Forecast;
-using Butler.WSContracts.GUI;
 using System.Windows.Media;
 
 namespace Butler.Library.Processors.GUI.Forecast_GUI

@@ -296,8 +296,8 @@ namespace Butler.Library.Processors.GUI.WebBrowser_GUI
             System.Windows.Forms.WebBrowser browser = GetCurrentWebBrowser();
 
             XmlDocument xmldoc = new XmlDocument();
-            // The relative path resolves against the process's current directory.
-            xmldoc.Load("Favorites.xml");
+            // The same file that Add Favorite writes and the Favorites list reads.
+            xmldoc.Load(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\Welrelia\\HomeAutomation\\Favorites.xml");
             XmlNodeList homepage = xmldoc.SelectNodes("favorites/homepage");
 
             string name;
