@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using NUnit.Framework;
+
+namespace Welrelia.Core.Common.Tests
+{
+    [TestFixture]
+    public class LogFileTests
+    {
+        private string mDir;
+
+        [SetUp]
+        public void MakeFolder()
+        {
+            mDir = Path.Combine(Path.GetTempPath(), "w13logfile" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(mDir);
+        }
+
+        [TearDown]
+        public void RemoveFolder()
+        {
+            Directory.Delete(mDir, true);
+        }
+
+        private static string[] Lines(string path)
+        {
+            using (StreamReader r = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                return r.ReadToEnd().TrimEnd('\n').Split('\n');
+            }
+        }
+
+        [Test]
+        public void LogFileWritesAHeaderAndLinesAndStartsAgainBeyondMaxSize()
+        {
+            string path = Path.Combine(mDir, "sub\\plain.log");
+            LogFile log = new LogFile(path, true);
+            log.WriteLine("first");
+            log.Close();
+            log.WriteLine("after close");
+            string[] lines = Lines(Path.Combine(mDir, "sub", "plain.log"));
+            Assert.AreEqual(4, lines.Length);
+            Assert.AreEqual("###############################################", lines[0]);
+            Assert.AreEqual("first", lines[3]);
+
+            LogFile small = new LogFile(path, 20, false);
+            small.WriteLine("second");
+            small.WriteLine("third");
+            small.Close();
+            CollectionAssert.AreEqual(new[] { "second", "third" }, Lines(Path.Combine(mDir, "sub", "plain.log")));
+        }
+
+        [Test]
+        public void LogDebugWritesBesideTheProgramFolders()
+        {
+            string start = Path.Combine(mDir, "a", "b", "c");
+            Directory.CreateDirectory(start);
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = start;
+            try
+            {
+                Log.LogDebug("debug text");
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+            string[] lines = Lines(Path.Combine(mDir, "MiniOla", "Log", "debug.log"));
+            Assert.AreEqual(4, lines.Length);
+            StringAssert.EndsWith("\tdebug text", lines[3]);
+            Assert.AreEqual(3, Lines(Path.Combine(mDir, "MiniOla", "Log", "Main.log")).Length);
+        }
+
+        [Test]
+        public void GErrorWritesTimestampedAndCountedLines()
+        {
+            string path = Path.Combine(mDir, "error.log");
+            LogFile log = new LogFile(path, false);
+            GError error = new GError();
+            error.SetErrorLogFile(log);
+            error.LogA("plain");
+            error.LogB(5);
+            error.LogB(10, "ten");
+            error.LogB(0, "next");
+            log.Close();
+
+            string[] lines = Lines(path);
+            Assert.AreEqual(4, lines.Length);
+            string[] first = lines[0].Split('\t');
+            Assert.AreEqual(3, first.Length);
+            Assert.AreEqual(DateTime.Now.Ticks, long.Parse(first[1]), TimeSpan.TicksPerMinute);
+            Assert.AreEqual("plain", first[2]);
+            StringAssert.EndsWith("\t5\t", lines[1]);
+            StringAssert.EndsWith("\t10\tten", lines[2]);
+            StringAssert.EndsWith("\t11\tnext", lines[3]);
+        }
+    }
+}
