@@ -142,13 +142,18 @@ namespace Welrelia.Core.Common.Tests
         public void PlainLog4netGetsTheFieldsOfALogObject()
         {
             MemoryAppender plain = Capture("Test.Plain");
+            MemoryAppender gc = Capture("Logger.GC");
             WelreliaLogger lg = WelreliaLoggingManager.Logger["Test.Plain"];
             WelreliaLoggingManager.AddConfiguration("Test.Plain", new WelreliaLogConfiguration("PlainOne", 1));
             WelreliaLoggingManager.ActivateConfiguration("PlainOne");
             WelreliaLoggingManager.PlainLog4netEnabled = true;
             try
             {
-                lg.Log(1, new GCLogObject(new DateTime(2020, 1, 1, 10, 0, 0), new DateTime(2020, 1, 1, 10, 0, 1)));
+                GCLogObject o = new GCLogObject(new DateTime(2020, 1, 1, 10, 0, 0), new DateTime(2020, 1, 1, 10, 0, 1));
+                lg.Log(1, o);
+                GCLogObject.Log(o);
+                Assert.AreSame(o, gc.GetEvents().Single().MessageObject);
+                Assert.AreEqual(Level.Trace, gc.GetEvents().Single().Level);
             }
             finally
             {
