@@ -635,7 +635,7 @@ namespace Butler.GUI.WPF.ViewModels
 
         /// <summary>
         /// Disposes the nested part and line view models and detaches this object's handlers from
-        /// its lists, the model's logic devices, the section and, for the project part, the
+        /// its lists, the model's lines and logic devices, the section and, for the project part, the
         /// project. Logic device view models are only unhooked here, not disposed.
         /// </summary>
         protected override void Dispose(bool disposing)
@@ -665,6 +665,7 @@ namespace Butler.GUI.WPF.ViewModels
                     this.mLogicDevices.CollectionChanged -= LogicDevicesViewModels_CollectionChanged;
                 }
 
+                this.mBuildingPart.KnxLines.CollectionChanged -= this.Lines_CollectionChanged;
                 this.mBuildingPart.LogicDevices.CollectionChanged -= this.LogicDevices_CollectionChanged;
 
                 if (this.mSection != null)
