@@ -144,6 +144,17 @@ namespace Welrelia.Core.Common.Tests.Model3D
 		}
 
 		[Test]
+		public void JacobianInverseFailsWithoutPathOrDecomposition()
+		{
+			Jacobian jacobian = new Jacobian(2);
+			jacobian.PathJointFlag = new bool[] { true, true };
+			Assert.IsFalse(jacobian.InverseJacobian());
+			jacobian.PathTransFlag[0] = true;
+			jacobian.Trans[0].X = double.NaN;
+			Assert.IsFalse(jacobian.InverseJacobian());
+		}
+
+		[Test]
 		public void RobotForwardAndInverseKinematics()
 		{
 			ScaraRobot robot = new ScaraRobot();
