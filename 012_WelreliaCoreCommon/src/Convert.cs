@@ -16,6 +16,11 @@ namespace Welrelia.Core.Common
             return System.Convert.IsDBNull(value);
         }
 
+        public static short ToInt16(object value)
+        {
+            return System.Convert.ToInt16(value);
+        }
+
         public static int ToInt32(object value)
         {
             return System.Convert.ToInt32(value);

@@ -39,13 +39,14 @@ namespace Welrelia.Core.Common
                 if (mIsClientActive)
                     return;
 
+                mIsClientActive = true;
                 foreach (T item in mClients)
                 {
                     IMediator iMediator = (IMediator)item;
                     iMediator.MediatorCallback(sender);
                 }
 
-                mIsClientActive = true;
+                mIsClientActive = false;
             }
         }
 	}

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using log4net;
 
 namespace Welrelia.Core.Common
@@ -201,7 +201,7 @@ namespace Welrelia.Core.Common
             {
                 try
                 {
-                    _ZipOutputStream.Abort();
+                    _ZipOutputStream.Close();
                 }
                 catch (Exception ex)
                 {
@@ -291,9 +291,8 @@ namespace Welrelia.Core.Common
 
                 byte[] buffer = new byte[BUFFERSIZE];
 
-                ZipEntry entry = new ZipEntry(Filename);
+                ZipEntry entry = new ZipEntry(strippedFilename);
                 entry.DateTime = DateTime.Now;
-                entry.Name = strippedFilename;
                 entry.Size = Source.Length;
 
                 // Initially allocate the estimated uncompressed filesize to the scaled complete value
@@ -311,7 +310,7 @@ namespace Welrelia.Core.Common
 
                     SignalLongOperation(Filename, cnt, fcomplete);
 
-                    _crc.Update(buffer, 0, size);
+                    _crc.Update(new ArraySegment<byte>(buffer, 0, size));
                 } // while
 
                 entry.Crc = _crc.Value;
@@ -340,9 +339,8 @@ namespace Welrelia.Core.Common
                 byte[] BinaryData = new Byte[Source.Length];
                 Source.Read(BinaryData, 0, BinaryData.Length);
 
-                ZipEntry ZE = new ZipEntry(Filename);
+                ZipEntry ZE = new ZipEntry(strippedFilename);
                 ZE.DateTime = DateTime.Now;
-                ZE.Name = strippedFilename;
                 ZE.Size = Source.Length;
 
                 Source.Close();

@@ -1,5 +1,4 @@
 using System;
-using Welrelia.Core.Common.Container;
 using System.Runtime.Serialization;
 
 namespace Welrelia.Core.Common.Application.Recovery

@@ -1,4 +1,3 @@
-using Welrelia.Core.Properties;
 
 namespace Welrelia.Core.Localization
 {
