@@ -35,13 +35,19 @@ namespace Welrelia.Core.Common
 			IConstructionCallMessage ctorCall = msg as IConstructionCallMessage;
 			if (ctorCall != null)
 			{
-				// Builds the real object and runs its constructor on it (Mono passes no constructor
-				// arguments here: its default constructor), then hands out this proxy as the new object.
-				object[] args = ctorCall.Args;
-				ConstructorInfo ctor = args == null ? mType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) : (ConstructorInfo)ctorCall.MethodBase;
-				object real = FormatterServices.GetUninitializedObject(mType);
-				ctor.Invoke(real, args ?? new object[0]);
-				mTarget = (MarshalByRefObject)real;
+				// Runs the constructor on the real object, then hands out this proxy as the new object.
+				// Mono passes a call without constructor data (and can't initialize the target's own
+				// proxy): there the object is built here with its default constructor.
+				if (ctorCall.Args != null)
+				{
+					RemotingServices.GetRealProxy(mTarget).InitializeServerObject(ctorCall);
+				}
+				else
+				{
+					object real = FormatterServices.GetUninitializedObject(mType);
+					mType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(real, null);
+					mTarget = (MarshalByRefObject)real;
+				}
 				return new ConstructionReturnMessage(GetTransparentProxy());
 			}
 
