@@ -37,7 +37,7 @@ namespace Welrelia.Core.Common.Tests
                 mForm = new Form();
                 IntPtr handle = mForm.Handle; // makes the window, so Invoke works
                 ready.Set();
-                Application.Run();
+                System.Windows.Forms.Application.Run();
             });
             mGuiThread.SetApartmentState(ApartmentState.STA);
             mGuiThread.Start();
@@ -47,7 +47,7 @@ namespace Welrelia.Core.Common.Tests
         [OneTimeTearDown]
         public void StopGuiThread()
         {
-            mForm.BeginInvoke(new MethodInvoker(Application.ExitThread));
+            mForm.BeginInvoke(new MethodInvoker(System.Windows.Forms.Application.ExitThread));
             mGuiThread.Join(5000);
         }
 
