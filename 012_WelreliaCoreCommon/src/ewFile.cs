@@ -101,7 +101,7 @@ namespace Welrelia.Core.Common {
 		    if (!fMsgBox)
 		        return false;
 
-		    string sMessage = Welrelia.Core.Localization.Res.Search(typeof(CoreError).FullName + "." + CommonError.FileNotFound, sFile);
+		    string sMessage = Welrelia.Core.Localization.Res.Search(typeof(CommonError).FullName + "." + CommonError.FileNotFound, sFile);
 		    System.Windows.Forms.MessageBox.Show(sMessage, sCaption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 		    return  false;
 		}

@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
+using log4net;
+using log4net.Appender;
+using log4net.Repository.Hierarchy;
 using NUnit.Framework;
 using Welrelia.Core.Localization;
 
@@ -80,11 +83,28 @@ namespace Welrelia.Core.Common.Tests.Rest
         }
 
         [Test]
-        public void SearchWithoutTermDatabaseAnswersNull()
+        public void WithoutTermDatabaseSearchAnswersNullAndInitializeNeedsEveryPath()
         {
-            Assert.IsNull(Res.Search("Welrelia.Test.NoSuchKey"));
+            string key = "Welrelia.Test." + Guid.NewGuid().ToString("N");
+            MemoryAppender log = LoggingTests.Capture("Logger.Common");
+            try
+            {
+                Assert.IsNull(Res.Search(key));
+                Assert.IsNull(Res.Search(key));
+                Assert.AreEqual(1, log.GetEvents().Length, "a missing key is logged once");
+            }
+            finally
+            {
+                ((Logger)LogManager.GetLogger("Logger.Common").Logger).RemoveAppender(log);
+            }
             Assert.AreEqual("Welrelia.Test.NoSuchKey: missing", new LocalizedString("Welrelia.Test.NoSuchKey").Value);
             Assert.AreEqual("Welrelia.Core.Common.CoreError.ZipFileNotOpen, a", Res.Search(CoreError.ZipFileNotOpen, "a"));
+
+            TermsPaths paths = new TermsPaths();
+            paths.Items[TermsType.Core] = "";
+            WelreliaException e = Assert.Throws<WelreliaException>(delegate { Res.Initialize(paths, "English"); });
+            Assert.AreEqual(CoreError.InitializeCoreResources, e.ErrorCode);
+            StringAssert.Contains("TermsPathsNotInitialized", e.InnerException.Message);
         }
     }
 }
