@@ -8,15 +8,11 @@ using System.Windows;
 using System.Windows.Controls;
 using Butler.Core.Collections;
 using Butler.GUI.Core;
-using Butler.GUI.Core.Wpf;
 using Butler.GUI.WPF.Controls;
 using Butler.GUI.WPF.Properties;
 using Butler.Project.eib;
 using Butler.ProjectFile;
-using Butler.WSContracts.Configuration;
-using Butler.WSContracts.ParameterCore;
 using Welrelia.Core.Common.Configuration;
-using Welrelia.Core.GUI;
 
 namespace Butler.GUI.WPF.ParameterDialog
 {

@@ -1,7 +1,9 @@
 /*
  * Hosts the building-part tree and turns each building part view model into the children the tree
  * displays. The control owns the root collection of BuildingPartViewModel instances and handles F2
- * in the tree by switching the selected item into edit mode. BuildingPartConverter works one way
+ * in the tree by switching the selected item into edit mode; the selected item is published to
+ * BuildingPartService, and devices dropped from the device selector are added to the item they are
+ * dropped on. BuildingPartConverter works one way
  * only: for each BuildingPartViewModel it bundles sub-parts, lines, devices without a line and
  * logical devices into one CompositeCollection.
  */
@@ -18,19 +20,15 @@ using System.Collections.ObjectModel;
 
 using Butler.GUI.WPF.ViewModels;
 using Butler.GUI.WPF.Utilities;
-using Butler.GUI.WPF.Panes.BuildingStructure.Commands;
 using System.Globalization;
 using Butler.Project;
 using Butler.Project.eib;
 
-using Butler.GUI.WPF.Dialogs;
-using Lannoria.Common.WINControls;
 using Butler.ProjectFile.Structure;
 
-using Butler.GUI.Core.UserSelection;
 using Butler.GUI.Core.ViewModels;
-using Butler.Project.MDM;
-using Lannoria.Common.GUIControls.Dialogs;
+using Butler.GUI.Core.Services;
+using Butler.GUI.WPF.ObjectDictionaries;
 #endregion
 
 namespace Butler.GUI.WPF.Panes.BuildingStructure
@@ -60,6 +58,24 @@ namespace Butler.GUI.WPF.Panes.BuildingStructure
 
             // Must follow InitializeComponent, because mBuildingPartsTree is assigned only there.
             mBuildingPartsTree.KeyDown += new KeyEventHandler(BuildingPartsTree_KeyDown);
+            mBuildingPartsTree.SelectedItemChanged += BuildingPartsTree_SelectedItemChanged;
+            mBuildingPartsTree.Drop += BuildingPartsTree_Drop;
+        }
+
+        // The selected item is where the device selector pastes to.
+        private void BuildingPartsTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            BuildingPartService.SelectObject = e.NewValue;
+        }
+
+        // Devices dragged from the device selector are added to the item they are dropped on.
+        private void BuildingPartsTree_Drop(object sender, DragEventArgs e)
+        {
+            DragDropInfo info = e.Data.GetData(typeof(DragDropInfo)) as DragDropInfo;
+            FrameworkElement target = e.OriginalSource as FrameworkElement;
+            if (info == null || target == null) return;
+            foreach (object device in info.Items)
+                BuildingPartHelper.AddDevices(target.DataContext, device, e.Effects, 1, e.GetPosition(mBuildingPartsTree), true);
         }
 
         private void BuildingPartsTree_KeyDown(object sender, KeyEventArgs e)

@@ -3,7 +3,6 @@ namespace Butler.GUI.WPF.Panes.DeviceSelector {
     using Butler.GUI.Core;
     using Butler.ProjectFile.BaseData;
     using System.Collections.ObjectModel;
-    using Butler.Configurator.BaseData;
     using Butler.Project.eib;
 
     public class DeviceSelectorPane : AbstractPane<System.Windows.UIElement> {
