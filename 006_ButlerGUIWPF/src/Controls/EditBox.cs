@@ -3,9 +3,11 @@
  * when it appears, Enter or leaving it writes the text to the bound property, Escape drops the
  * edit, and either way the view model leaves edit mode. Bind Text with UpdateSourceTrigger=Explicit.
  */
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Threading;
 using Butler.GUI.Core.ViewModels;
 
 namespace Butler.GUI.WPF.Controls
@@ -19,10 +21,10 @@ namespace Butler.GUI.WPF.Controls
 
         private void EditBox_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
+            // Focused once the box is laid out; a box that has just become visible can't take the focus yet.
             if (IsVisible)
             {
-                Focus();
-                SelectAll();
+                Dispatcher.BeginInvoke(DispatcherPriority.Input, new Action(delegate { Focus(); SelectAll(); }));
             }
         }
 
