@@ -96,14 +96,6 @@ namespace Welrelia.Core.Common.Logging
 			}
 		}
 
-		/// <summary>
-		/// Makes the configuration active in the named logger; throws when the logger has none of that name.
-		/// </summary>
-		public static void ActivateConfiguration(string loggerName, WelreliaLogConfiguration configuration)
-		{
-			PreCreateLogger(loggerName).SetActiveLogConfiguration(configuration);
-		}
-
 		private static List<WelreliaLogger> Loggers()
 		{
 			lock (mLogger)

@@ -87,7 +87,7 @@ namespace Welrelia.Core.Common.Tests
                 lg.SetAppender(level);
                 lg.SetAppender(plainWriter);
                 WelreliaLoggingManager.AddConfiguration("Test.Appenders", new WelreliaLogConfiguration("AppendersOn", 1));
-                WelreliaLoggingManager.ActivateConfiguration("Test.Appenders", new WelreliaLogConfiguration("appenderson", 0));
+                WelreliaLoggingManager.ActivateConfiguration("AppendersOn");
                 lg.Log(1, "line one\r\nline two");
                 file.Close();
                 rolling.Close();
