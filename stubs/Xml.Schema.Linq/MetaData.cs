@@ -125,60 +125,36 @@ namespace Microsoft.Xml.Schema.Linq
 	{
 		public SingleTransition(WildCard wildCard, int nextState)
 		{
-			WildCard = wildCard;
-			NextState = nextState;
 		}
-
-		public WildCard WildCard { get; private set; }
-		public int NextState { get; private set; }
 	}
 
 	public class Transitions
 	{
 		public Transitions(params SingleTransition[] transitions)
 		{
-			Items = transitions;
 		}
-
-		public SingleTransition[] Items { get; private set; }
 	}
 
 	public class FSM
 	{
 		public FSM(int start, Set<int> accept, IDictionary<int, Transitions> transitions)
 		{
-			Start = start;
-			Accept = accept;
-			Trans = transitions;
 		}
-
-		public int Start { get; private set; }
-		public Set<int> Accept { get; private set; }
-		public IDictionary<int, Transitions> Trans { get; private set; }
 	}
 
 	[Flags]
 	public enum RestrictionFlags
 	{
-		Length = 0x1,
 		MinLength = 0x2,
-		MaxLength = 0x4,
 		Pattern = 0x8,
 		Enumeration = 0x10,
-		WhiteSpace = 0x20,
 		MaxInclusive = 0x40,
-		MaxExclusive = 0x80,
-		MinInclusive = 0x100,
-		MinExclusive = 0x200,
-		TotalDigits = 0x400,
-		FractionDigits = 0x800
+		MinInclusive = 0x100
 	}
 
 	public enum XmlSchemaWhiteSpace
 	{
-		Preserve,
-		Replace,
-		Collapse
+		Preserve
 	}
 
 	public class RestrictionFacets
@@ -187,32 +163,14 @@ namespace Microsoft.Xml.Schema.Linq
 			object maxExclusive, object maxInclusive, int maxLength, object minExclusive, object minInclusive,
 			int minLength, string[] patterns, int totalDigits, XmlSchemaWhiteSpace whiteSpace)
 		{
-			Flags = flags;
-			Enumeration = enumeration;
-			MinInclusive = minInclusive;
-			MaxInclusive = maxInclusive;
-			MinLength = minLength;
-			Patterns = patterns;
 		}
-
-		public RestrictionFlags Flags { get; private set; }
-		public object[] Enumeration { get; private set; }
-		public object MinInclusive { get; private set; }
-		public object MaxInclusive { get; private set; }
-		public int MinLength { get; private set; }
-		public string[] Patterns { get; private set; }
 	}
 
 	public abstract class SimpleTypeValidator
 	{
 		protected SimpleTypeValidator(XmlSchemaSimpleType type, RestrictionFacets facets)
 		{
-			DataType = type;
-			Facets = facets;
 		}
-
-		public XmlSchemaSimpleType DataType { get; private set; }
-		public RestrictionFacets Facets { get; private set; }
 	}
 
 	public class AtomicSimpleTypeValidator : SimpleTypeValidator
