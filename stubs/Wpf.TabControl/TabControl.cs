@@ -22,14 +22,13 @@ namespace Wpf.Controls
             ContextMenu.Items.Add(newTab);
         }
 
-        public TabItem AddTabItem()
+        private void AddTabItem()
         {
             TabItem item = new TabItem();
             if (TabItemAdded != null)
                 TabItemAdded(this, new TabItemEventArgs(item));
             Items.Add(item);
             SelectedItem = item;
-            return item;
         }
     }
 
