@@ -123,11 +123,12 @@ namespace IconConverter.Tests
         [Test]
         public void GenerateBinWritesEachFileAndPacksThemIntoRcconfig()
         {
-            string output = PathOf(Project("p", "Off", 9)).Output;
+            string element = Project("p", "Off", 9);
+            string output = PathOf(element).Output;
             byte[] packed;
             using (Converter form = new Converter())
             {
-                packed = Generate(form, Project("p", "Off", 9));
+                packed = Generate(form, element);
             }
 
             // pictures sorted by id; both are narrower than 9 px: 3x2 white (one run), 2x1 red + blue
