@@ -12,9 +12,7 @@ namespace Microsoft.Xml.Schema.Linq
 {
 	public static class XTypedServices
 	{
-		static readonly XName xsiType = XName.Get("type", XmlSchema.InstanceNamespace);
-
-		/// <summary>Wraps an element as T (or the xsi:type it names), reusing the object already linked to it.</summary>
+		/// <summary>Wraps an element as T, reusing the object already linked to it.</summary>
 		public static T ToXTypedElement<T>(this XElement xe, ILinqToXsdTypeManager typeManager) where T : XTypedElement
 		{
 			if (xe == null)
@@ -22,18 +20,7 @@ namespace Microsoft.Xml.Schema.Linq
 			T typed = xe.Annotations<XTypedElement>().OfType<T>().FirstOrDefault();
 			if (typed != null)
 				return typed;
-			Type type = typeof(T);
-			XAttribute xsi = xe.Attribute(xsiType);
-			if (xsi != null && typeManager != null)
-			{
-				string[] parts = xsi.Value.Split(':');
-				XNamespace ns = parts.Length == 2 ? xe.GetNamespaceOfPrefix(parts[0]) : xe.GetDefaultNamespace();
-				Type derived;
-				if (ns != null && typeManager.GlobalTypeDictionary.TryGetValue(ns + parts[parts.Length - 1], out derived)
-					&& type.IsAssignableFrom(derived))
-					type = derived;
-			}
-			typed = (T)Activator.CreateInstance(type);
+			typed = (T)Activator.CreateInstance(typeof(T));
 			typed.Untyped = xe;
 			return typed;
 		}
