@@ -90,6 +90,9 @@ namespace DRAVOLIO.Tests
 			doc.LoadXml(xml);
 			Assert.AreEqual("\"b\"", doc.SelectSingleNode("/root/o/s/o[f='Next']/s/o[f='Name']/s").InnerText.Trim());
 			Assert.AreEqual("m", doc.SelectSingleNode("/root/o[1]").InnerText);
+
+			doc.LoadXml(new Render("a", new { Id = 1 }).SetFormatter(new FormatterFactory(typeof(XmlFormatter))).ToString());
+			StringAssert.StartsWith("<>", doc.SelectSingleNode("/root/o/t").InnerText);
 		}
 
 		[Test]

@@ -63,7 +63,7 @@ namespace DRAVOLIO.XTrace.Rendering.Formatter
             _output.Append("<o><f>");
             _output.Append(BuildXmlEncodeText(ctx.FieldName ?? ""));
             _output.Append("</f><t>");
-            _output.Append(ctx.FieldValueTypeName);
+            _output.Append(BuildXmlEncodeText(ctx.FieldValueTypeName));
             _output.Append("</t><v>");
             _output.Append(BuildXmlEncodeText(ctx.ObjectName));
             _output.Append("</v><s>");
