@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using System.Threading;
 using Butler.Library.Processors.GUI.CommonControls;
@@ -55,6 +56,14 @@ namespace Butler.Library.GUI.Tests
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             Assert.AreEqual("1,5", UsefullStringOperations.ToCurrencySeparator("1.5"));
             Assert.IsTrue(UsefullStringOperations.CompareStrings("2.5", "2,25", 2, true));
+        }
+
+        [Test]
+        public void ToCurrencySeparatorRejectsAnUnreadableNumberWithItsOwnMessage()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            Exception e = Assert.Throws<Exception>(() => UsefullStringOperations.ToCurrencySeparator("1.2.3"));
+            StringAssert.StartsWith("Please use the ',' character", e.Message);
         }
     }
 }

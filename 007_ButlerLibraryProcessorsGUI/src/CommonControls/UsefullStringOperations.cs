@@ -155,8 +155,8 @@ namespace Butler.Library.Processors.GUI.CommonControls
         /// <summary>
         /// Only rewrites a value that lacks the culture's currency separator. Under ',' every '.'
         /// becomes ',', under '.' every ',' becomes '.', and any other separator leaves the text as
-        /// it is. The result must pass NumericUpDown.ValidateValueString, or an exception quoting
-        /// the original value is thrown. Null, empty and values that already hold the separator
+        /// it is. The result must pass NumericUpDown.ValidateValueString, or an exception naming
+        /// the separator is thrown. Null, empty and values that already hold the separator
         /// come back unchanged.
         /// </summary>
         public static string ToCurrencySeparator(string value)
@@ -183,7 +183,7 @@ namespace Butler.Library.Processors.GUI.CommonControls
 
                     throw new Exception(
                         string.Format(Resources.numericUpDown_error_decimal_separator, 
-                        value));
+                        info.NumberFormat.CurrencyDecimalSeparator, decimal.MinValue, decimal.MaxValue));
                 }
             }
 

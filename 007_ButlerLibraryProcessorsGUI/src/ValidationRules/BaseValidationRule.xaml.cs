@@ -50,7 +50,8 @@ namespace Butler.Library.Processors.GUI.ValidationRules
             // Digits only, with no sign and a first digit of 1–9: "42" and "10" pass, while "0",
             // "007" and "-5" fail.
             Pattern = "^[1-9]+[0-9]*$";
-            Error = Resources.validation_error_no_valid_positive_integer;
+            // {0}, the checked value, is left for Validate.
+            Error = string.Format(Resources.validation_error_no_valid_positive_integer, "{0}", 1, int.MaxValue);
         }
     }
 }

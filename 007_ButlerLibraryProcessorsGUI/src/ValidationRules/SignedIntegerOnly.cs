@@ -11,7 +11,9 @@ namespace Butler.Library.Processors.GUI.ValidationRules
         public SignedIntegerOnly()
         {
             Pattern = "^[-+]?\\d*$";
-            Error = Butler.Library.Processors.GUI.Properties.Resources.validation_error_no_valid_integer;
+            // {0}, the checked value, is left for Validate.
+            Error = string.Format(Butler.Library.Processors.GUI.Properties.Resources.validation_error_no_valid_integer,
+                "{0}", int.MinValue, int.MaxValue);
         }
     }
 }
