@@ -343,6 +343,7 @@ namespace Butler.Library.Processors.GUI.WebBrowser_GUI
                     XmlDocument tempFavFile = new XmlDocument();
                     string favoriteData = "<?xml version=\"1.0\" encoding=\"utf-8\"?><favorites><homepage name=\"homepage\" url=\"www.welrelia.example\" /></favorites>";
                     tempFavFile.LoadXml(favoriteData);
+                    System.IO.Directory.CreateDirectory(strFilePath + "\\Welrelia\\HomeAutomation");
                     tempFavFile.Save(strFilePath + "\\Welrelia\\HomeAutomation\\Favorites.xml");
 
                     xmlFavoritesDoc.Load(strFilePath + "\\Welrelia\\HomeAutomation\\Favorites.xml");
