@@ -403,7 +403,7 @@ namespace Butler.Library.Processors.GUI.Calender_GUI
             }
             
             // The chart converts X back into a clock time for the time field.
-            maskedTime.Text = mChart.FromPointSeconds(mPoint.X).ToShortTimeString();
+            maskedTime.Text = mChart.FromPointSeconds(mPoint.X).ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
             EditSwitchPointGrid.Width = new GridLength(160);
             expEdit.IsExpanded = true;
             //save it directly when it is a new point
