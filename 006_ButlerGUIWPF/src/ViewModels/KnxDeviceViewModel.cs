@@ -62,7 +62,10 @@ namespace Butler.GUI.WPF.ViewModels
                 {
                     foreach (RealDeviceViewModel device in e.NewItems)
                     {
-                        mKnxDevice.RealDeviceTemplates.Add(device.RealDevice);
+                        if (!mKnxDevice.RealDeviceTemplates.Contains(device.RealDevice))
+                        {
+                            mKnxDevice.RealDeviceTemplates.Add(device.RealDevice);
+                        }
                     }
                 }
             }
