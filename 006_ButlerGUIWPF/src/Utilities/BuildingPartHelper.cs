@@ -6,6 +6,7 @@
  * and StatusChanged with an error for the logic view's balloon.
  */
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Butler.Configurator.Events;
@@ -83,7 +84,7 @@ namespace Butler.GUI.WPF.Utilities
         /// <summary>
         /// A new device of the template's product, with a key of its own and its own parameter values.
         /// </summary>
-        private static Device CreateDevice(Device template)
+        internal static Device CreateDevice(Device template)
         {
             Device device = new Device
             {
@@ -98,18 +99,37 @@ namespace Butler.GUI.WPF.Utilities
                 ProductName = template.ProductName,
             };
             foreach (var medium in template.MediumTypes) device.MediumTypes.Add(medium.Key, medium.Value);
-            // The parameters share the template's descriptions and start at their default values.
+            foreach (DeviceCommunicationObject communicationObject in template.DeviceCommunicationObjects.Values)
+            {
+                device.DeviceCommunicationObjects.Add(communicationObject.Key, new DeviceCommunicationObject
+                {
+                    Key = communicationObject.Key,
+                    Name = communicationObject.Name,
+                    Description = communicationObject.Description,
+                    ShortName = communicationObject.ShortName,
+                });
+            }
+            // Each parameter gets a description of its own, depending on the device's own communication
+            // objects; parents and dependents are linked by key once all parameters are there.
+            var parentKeys = new Dictionary<string, string>();
+            var dependentKeys = new Dictionary<string, List<string>>();
             foreach (DeviceParameter parameter in template.DeviceParameters.Values)
             {
-                device.DeviceParameters.Add(parameter.Key, new DeviceParameter(device)
+                string parentKey;
+                List<string> keys;
+                parameter.CopyTo(device, out parentKey, out keys);
+                parentKeys.Add(parameter.Key, parentKey);
+                dependentKeys.Add(parameter.Key, keys);
+            }
+            List<UIParameter> copies = device.DeviceParameters.Values.Select(parameter => parameter.Parameter).ToList();
+            foreach (DeviceParameter parameter in device.DeviceParameters.Values)
+            {
+                string parentKey = parentKeys[parameter.Key];
+                parameter.Parameter.ParentParameter = parentKey == null ? null : copies.FirstOrDefault(copy => copy.Key == parentKey);
+                foreach (string key in dependentKeys[parameter.Key])
                 {
-                    Key = parameter.Key,
-                    Name = parameter.Name,
-                    Description = parameter.Description,
-                    Parameter = parameter.Parameter,
-                    Value = parameter.DefaultValue,
-                    Visible = parameter.Visible,
-                });
+                    parameter.Parameter.DependentParameters.AddRange(copies.Where(copy => copy.Key == key));
+                }
             }
             return device;
         }
