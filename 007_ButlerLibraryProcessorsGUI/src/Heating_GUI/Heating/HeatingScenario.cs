@@ -6,7 +6,8 @@
  * detach interval_PropertyChanged. When an interval's Start, End or Temperature changes, that
  * handler calls RefreshIntervals to trim, extend, insert or drop neighbours, and then raises a
  * change for Instance. Times also map onto 96 quarter-hour IntervalDivision cells, which
- * RefreshSubIntervals colours for display.
+ * RefreshSubIntervals colours for display; each of these changes runs it before raising Instance,
+ * so the grid's cell converters read the new cells.
  */
 using System;
 using System.Collections.Generic;
@@ -277,6 +278,7 @@ namespace Butler.Library.Processors.GUI.Heating_GUI.Heating
                 _intervals.Add(interval);
             
             interval.PropertyChanged += new PropertyChangedEventHandler(interval_PropertyChanged);
+            RefreshSubIntervals();
             OnPropertyChanged("Instance");                 
         }
 
@@ -286,6 +288,7 @@ namespace Butler.Library.Processors.GUI.Heating_GUI.Heating
             // delegate for the same target and method removes the one attached earlier.
             this._intervals[index].PropertyChanged -= new PropertyChangedEventHandler(interval_PropertyChanged);
             this._intervals.RemoveAt(index);
+            RefreshSubIntervals();
             OnPropertyChanged("Instance");
         }
 
@@ -294,6 +297,7 @@ namespace Butler.Library.Processors.GUI.Heating_GUI.Heating
             // Inserting does not run RefreshIntervals, so the neighbours are left as they are.
             this._intervals.Insert(index, ht);
             ht.PropertyChanged += new PropertyChangedEventHandler(interval_PropertyChanged);
+            RefreshSubIntervals();
             OnPropertyChanged("Instance");
         }
 
@@ -399,14 +403,15 @@ namespace Butler.Library.Processors.GUI.Heating_GUI.Heating
         void interval_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Any of these three changes runs RefreshIntervals for the sender, which is a
-            // HeatingInterval because only intervals are subscribed here, and then raises a change
-            // for Instance.
+            // HeatingInterval because only intervals are subscribed here, recolours the cells and
+            // then raises a change for Instance.
             switch (e.PropertyName)
             {
                 case "Start":
                 case "End":
                 case "Temperature":                    
                     RefreshIntervals((HeatingInterval)sender);
+                    RefreshSubIntervals();
                     OnPropertyChanged("Instance");                    
                     break;                    
             }
@@ -419,13 +424,10 @@ namespace Butler.Library.Processors.GUI.Heating_GUI.Heating
         /// <param name="interval"></param>
         public void RemoveInterval(HeatingInterval interval)
         {
-            // After a removal the quarter-hour cells are recoloured; the other mutators leave
-            // SubIntervals as they were.
             this._intervals.Remove(interval);
             interval.PropertyChanged -= new PropertyChangedEventHandler(interval_PropertyChanged);
-            OnPropertyChanged("Instance");
-
             RefreshSubIntervals();
+            OnPropertyChanged("Instance");
         }
 
         #endregion
