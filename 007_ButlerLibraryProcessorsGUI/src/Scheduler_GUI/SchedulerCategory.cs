@@ -20,11 +20,17 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
         public bool HasContinousState { get; set; }
 
         /// <summary>
-        /// A clone of the setup's template for this key, or an empty scenario of this category.
+        /// A clone of the setup's template for this key, or an empty scenario of this category. The
+        /// setup file keeps no interval values, so each interval gets a new value of
+        /// IntervalValueType, when the category names one, for the interval editor to edit.
         /// </summary>
         public SchedulerScenario CreateNewScenario()
         {
-            return SchedulerDefaultSetup.Instance.GetTemplateFromSetupFile(Key);
+            SchedulerScenario scenario = SchedulerDefaultSetup.Instance.GetTemplateFromSetupFile(Key);
+            if (IntervalValueType != null)
+                foreach (SchedulerInterval interval in scenario.Intervals)
+                    interval.Value = (ICloneable)Activator.CreateInstance(IntervalValueType);
+            return scenario;
         }
     }
 }
