@@ -134,9 +134,9 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI {
             var cats = CategoryDefinitions;
 
             // Explicit definitions take precedence; a null or empty collection falls back to
-            // categories derived from Scenarios.
+            // categories derived from Scenarios, which then also answer GetSchedulerCategory.
             if (cats == null || cats.Count == 0)
-                cats = GenerateCategoryDefinitions();
+                cats = CategoryDefinitions = GenerateCategoryDefinitions();
 
             CategoriesViewer.ItemsSource = cats;
 
