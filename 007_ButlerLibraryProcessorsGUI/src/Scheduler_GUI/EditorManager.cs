@@ -1,6 +1,7 @@
 /*
  * Builds the editor control for a scheduler value or reference type. Temperature values get a
- * IntervalValueEditor; any other type gets none (null), and the views then keep their plain presenters.
+ * IntervalValueEditor and ScenarioName references a ScenarioNameEditor; any other type gets none
+ * (null), and the views then keep their plain presenters.
  */
 using System;
 using System.Windows;
@@ -16,6 +17,8 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
         {
             if (type == typeof(Temperature))
                 return new IntervalValueEditor();
+            if (type == typeof(ScenarioName))
+                return new ScenarioNameEditor();
             return null;
         }
     }
@@ -42,6 +45,21 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
         {
             if (ContentValueChanged != null)
                 ContentValueChanged(this, e);
+        }
+    }
+
+    /// <summary>
+    /// Text box over the Name of its DataContext, the scenario's ScenarioName reference in the
+    /// category grid's Name column.
+    /// </summary>
+    public class ScenarioNameEditor : TextBox
+    {
+        public ScenarioNameEditor()
+        {
+            MinWidth = 50;
+            Binding binding = new Binding("Name");
+            binding.Mode = BindingMode.TwoWay;
+            SetBinding(TextBox.TextProperty, binding);
         }
     }
 }
