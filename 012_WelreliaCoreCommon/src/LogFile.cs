@@ -43,14 +43,6 @@ namespace Welrelia.Core.Common
 		{
 			MaxSize = maxSize;
 		}
-
-		/// <summary>
-		/// Destructor.
-		/// </summary>
-		~LogFile()
-		{
-			Close();
-		}
 		#endregion
 
 		#region Private Methods

@@ -1,5 +1,8 @@
 using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
 using System.IO;
+using Microsoft.CSharp;
 using NUnit.Framework;
 
 namespace Welrelia.Core.Common.Tests
@@ -48,6 +51,37 @@ namespace Welrelia.Core.Common.Tests
             small.WriteLine("third");
             small.Close();
             CollectionAssert.AreEqual(new[] { "second", "third" }, Lines(Path.Combine(mDir, "sub", "plain.log")));
+        }
+
+        [Test]
+        public void AProgramThatLeavesLogFilesOpenEndsCleanly()
+        {
+            string library = typeof(LogFile).Assembly.Location;
+            CompilerParameters options = new CompilerParameters(new[] { library }, Path.Combine(mDir, "leave.exe"));
+            options.GenerateExecutable = true;
+            CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(options,
+                "class P { static void Main() { new Welrelia.Core.Common.LogFile(\"one.log\", false).WriteLine(\"one\");"
+                + " new Welrelia.Core.Common.LogFile(\"two.log\", false).WriteLine(\"two\"); } }");
+            Assert.IsFalse(built.Errors.HasErrors);
+            // the finalizer order at exit varies; without the mend about half the runs crash
+            for (int run = 0; run < 10; run++)
+            {
+                File.Delete(Path.Combine(mDir, "one.log"));
+                File.Delete(Path.Combine(mDir, "two.log"));
+                ProcessStartInfo start = new ProcessStartInfo("mono", "leave.exe");
+                start.WorkingDirectory = mDir;
+                start.UseShellExecute = false;
+                start.RedirectStandardError = true;
+                start.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(library);
+                using (Process program = Process.Start(start))
+                {
+                    string errors = program.StandardError.ReadToEnd();
+                    program.WaitForExit();
+                    Assert.AreEqual(0, program.ExitCode, errors);
+                }
+                CollectionAssert.AreEqual(new[] { "one" }, Lines(Path.Combine(mDir, "one.log")));
+                CollectionAssert.AreEqual(new[] { "two" }, Lines(Path.Combine(mDir, "two.log")));
+            }
         }
 
         [Test]
