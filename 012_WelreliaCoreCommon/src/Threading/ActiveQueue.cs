@@ -192,7 +192,8 @@ namespace Welrelia.Core.Common.Threading {
         get {
           bool result;
           try {
-            result = !mActiveQueue.mQueueEvent.WaitOne();
+            // items left behind by a pass that ended with an exception are worked on at once
+            result = mActiveQueue.mQueue.Count == 0 && !mActiveQueue.mQueueEvent.WaitOne();
           } catch (Exception e) {
             IlogDone.Warn("Exception during mActiveQueue.mQueueEvent.WaitOne:", e);
             throw;

@@ -111,6 +111,34 @@ namespace Welrelia.Core.Common.Tests
         }
 
         [Test]
+        public void ActiveQueueGoesOnAfterAFailingItem()
+        {
+            ActiveQueue<string> queue = new ActiveQueue<string>("FailingQueue");
+            ManualResetEvent failing = new ManualResetEvent(false), go = new ManualResetEvent(false);
+            List<string> seen = new List<string>();
+            queue.Enqueued += delegate(string item)
+            {
+                if (item == "fail")
+                {
+                    failing.Set();
+                    go.WaitOne();
+                    throw new InvalidOperationException(item);
+                }
+                lock (seen) seen.Add(item);
+            };
+            queue.Enqueue("fail");
+            failing.WaitOne();
+            // all three come while the first is handled; the second failure ends the pass that takes them
+            queue.Enqueue("fail");
+            queue.Enqueue("c");
+            queue.Enqueue("d");
+            go.Set();
+            WaitFor(() => { lock (seen) return seen.Count == 2; });
+            queue.Abort();
+            CollectionAssert.AreEqual(new[] { "c", "d" }, seen);
+        }
+
+        [Test]
         public void ThreadPoolRunsCallbacksOneAtATime()
         {
             int running = 0, maxRunning = 0, done = 0;
