@@ -53,6 +53,25 @@ namespace Welrelia.Core.Common.Tests
         }
 
         [Test]
+        public void RaisedExceptionsReachTheExceptionProcessingSource()
+        {
+            List<MessageExplorerMessage> received = new List<MessageExplorerMessage>();
+            MessageExplorerMessageHandler handler = received.Add;
+            ExceptionProcessingSource.SingletonInstance.NewEntry += handler;
+            try
+            {
+                ExceptionProcessing.RaiseExceptionEvent(this, new InvalidOperationException("broken"));
+            }
+            finally
+            {
+                ExceptionProcessingSource.SingletonInstance.NewEntry -= handler;
+            }
+            Assert.AreEqual(1, received.Count);
+            Assert.AreEqual("broken", received[0].MessageString);
+            StringAssert.Contains("InvalidOperationException", received[0].Info);
+        }
+
+        [Test]
         public void AssertAndExceptionSourcesAnnounceTheirMessages()
         {
             List<MessageExplorerMessage> received = new List<MessageExplorerMessage>();
