@@ -27,9 +27,9 @@ namespace Welrelia.Core.Common.Numeric
 			{
 				lSvd = Matrix<double>.Build.DenseOfArray(array).Svd(true);
 			}
-			catch (NonConvergenceException ex)
+			catch (Exception ex)
 			{
-				throw new InvalidOperationException("no convergence in SVD()", ex);
+				throw new InvalidOperationException("decomposition failed in SVD()", ex);
 			}
 
 			mU = new double[lRows, lColumns];

@@ -155,6 +155,18 @@ namespace Welrelia.Core.Common.Tests.Model3D
 		}
 
 		[Test]
+		public void JacobianInverseFailsForAWideSystemThatCannotBeDecomposed()
+		{
+			Jacobian jacobian = new Jacobian(3);
+			jacobian.PathJointFlag = new bool[] { true, true, true };
+			jacobian.OptVelocityFlag = false;
+			jacobian.PathTransFlag[0] = true;
+			jacobian.PathTransFlag[1] = true;
+			jacobian.Trans[0].X = double.NaN;
+			Assert.IsFalse(jacobian.InverseJacobian());
+		}
+
+		[Test]
 		public void RobotForwardAndInverseKinematics()
 		{
 			ScaraRobot robot = new ScaraRobot();
