@@ -70,6 +70,11 @@ namespace Welrelia.Core.Common
                 button.Text = captions[i];
                 button.Location = new System.Drawing.Point(left + i * (button.Width + gap), top);
                 button.Visible = true;
+                // Escape answers Cancel, or No where there is no Cancel; else the first button
+                if (results[i] == MsgBoxResult.Cancel || results[i] == MsgBoxResult.No)
+                {
+                    form.CancelButton = button;
+                }
             }
             form.ClientSize = new System.Drawing.Size(form.ClientSize.Width, top + form._btn_0.Height + 12);
 

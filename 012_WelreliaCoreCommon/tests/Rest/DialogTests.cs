@@ -76,6 +76,25 @@ namespace Welrelia.Core.Common.Tests.Rest
             Assert.AreEqual(MsgBoxResult.Ok, Global.gobjMsgBoxes.MsgBoxX("Done."));
         }
 
+        /// <summary>Gives the message box an Escape key-down, as its message loop would.</summary>
+        private static void PressEscape()
+        {
+            frmMsgBox form = frmMsgBox.DefInstance;
+            Message key = Message.Create(form.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+            form.PreProcessMessage(ref key);
+        }
+
+        [Test, Timeout(30000)]
+        public void EscapeAnswersCancelOrNoOrTheOnlyButton()
+        {
+            Play(PressEscape);
+            Assert.AreEqual(MsgBoxResult.Cancel, new MsgBoxes().MsgBoxX("Overwrite target?", MsgBoxStyle.YesNoCancel, "Question"));
+            Play(PressEscape);
+            Assert.AreEqual(MsgBoxResult.No, new MsgBoxes().MsgBoxX("Go on?", MsgBoxStyle.YesNo, "Question"));
+            Play(PressEscape);
+            Assert.AreEqual(MsgBoxResult.Ok, new MsgBoxes().MsgBoxX("Done.", MsgBoxStyle.OkOnly, "Info"));
+        }
+
         [Test, Timeout(30000)]
         public void FormStateSavesOnCloseAndRestoresOnLoad()
         {
