@@ -20,5 +20,15 @@ namespace Butler.Core.Tests
             Assert.AreEqual("Hello", text.GetValue("fr"));
             Assert.IsFalse(text.Values.ContainsKey("fr"));
         }
+
+        [Test]
+        public void SpecificCultureFindsTheTextOfItsParentLanguage()
+        {
+            Manager.Add(new ResourceManager("Butler.Core.Tests.Texts", typeof(LocalizedButlerStringTests).Assembly));
+            Language.Default = "en";
+            Language.Active = "de-DE";
+
+            Assert.AreEqual("Hallo", new LocalizedButlerString(new ResourceId("Greeting")).Value);
+        }
     }
 }

@@ -21,18 +21,21 @@ namespace Butler.Core.Localisation
         }
 
         /// <summary>
-        /// Gets the string of the given culture itself (no fallback to other cultures), null if there is none.
+        /// Gets the string of the given culture or of its parent cultures (not the invariant one), null if there is none.
         /// </summary>
         public static string GetResString(string id, CultureInfo culture)
         {
             lock (mResources)
             {
-                foreach (ResourceManager resources in mResources)
+                for (CultureInfo c = culture; c != null; c = c.Parent.Name == "" ? null : c.Parent)
                 {
-                    ResourceSet set = resources.GetResourceSet(culture, true, false);
-                    string text = set == null ? null : set.GetString(id);
-                    if (text != null)
-                        return text;
+                    foreach (ResourceManager resources in mResources)
+                    {
+                        ResourceSet set = resources.GetResourceSet(c, true, false);
+                        string text = set == null ? null : set.GetString(id);
+                        if (text != null)
+                            return text;
+                    }
                 }
             }
             return null;
