@@ -69,6 +69,21 @@ namespace Butler.Core.Tests
         }
 
         [Test]
+        public void StopAllUnregistersTheStoppedWorkers()
+        {
+            Thread a = ThreadManager.Instance.Create("a", o => { while (true) Thread.Sleep(1); }, ThreadType.Worker, null);
+            Thread b = ThreadManager.Instance.Create("b", o => { while (true) Thread.Sleep(1); }, ThreadType.Worker, null);
+            Thread.Sleep(100);
+
+            ThreadManager.Instance.StopAll();
+            Assert.IsTrue(a.Join(2000) && b.Join(2000));
+
+            // a dead thread still registered would throw ThreadStateException here
+            Assert.DoesNotThrow(() => ThreadManager.Instance.SuspendAllWorker());
+            Assert.DoesNotThrow(() => ThreadManager.Instance.ResumeAllWorker());
+        }
+
+        [Test]
         public void ThreadManagerLogsThreadFaults()
         {
             var log = new MemoryAppender();

@@ -190,15 +190,17 @@ namespace Butler.Core.Threading
             {
                 LogHandler.Instance.LogFatal(info.name + ": unhandled exception", e);
             }
-
-            lock (mThreads)
+            finally
             {
-                // remove from list
-                mThreads.Remove(info);
+                lock (mThreads)
+                {
+                    // remove from list
+                    mThreads.Remove(info);
 
-                // for internal checks
-                if (mThreads.Count == 0)
-                    shutdown = false;
+                    // for internal checks
+                    if (mThreads.Count == 0)
+                        shutdown = false;
+                }
             }
 
         }
