@@ -95,6 +95,7 @@ namespace Butler.ClientHelper
             }
 
             this.FoundServers.Clear();
+            this.ActiveServer = null;
 
             this.mBroadcast.SendBroadcastToFindServers();
 

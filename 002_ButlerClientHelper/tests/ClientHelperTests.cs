@@ -89,6 +89,27 @@ namespace Butler.ClientHelper.Tests
         }
 
         [Test]
+        public void FindServerThatFindsNoneLeavesNoActiveServer()
+        {
+            Start("Home", true, 1, 0);
+            ServerManager sm = new ServerManager("client");
+            try
+            {
+                sm.FindServer("Home", TimeSpan.FromSeconds(1));
+                Assert.IsTrue(sm.OnServerSearchEnded.WaitOne(10000));
+                Assert.IsNotNull(sm.ActiveServer);
+
+                sm.FindServer("Nowhere", TimeSpan.FromSeconds(1));
+                Assert.IsTrue(sm.OnServerSearchEnded.WaitOne(10000));
+                Assert.IsNull(sm.ActiveServer);
+            }
+            finally
+            {
+                sm.Dispose();
+            }
+        }
+
+        [Test]
         public void ServerObjectReadsStateSettingsFileAndWritesPort()
         {
             StandInServer server = Start("Home", true, 1, 0);
