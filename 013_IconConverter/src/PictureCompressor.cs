@@ -54,6 +54,7 @@ namespace IconConverter
                     mPixelCount2 += count;
                     if (mPixelCount2 != (i / 2)) throw new System.ApplicationException("error in compression");
                     count = 0;
+                    if (i == pictureData.Length - 2) WriteDataToOutput(outputData, old, (byte)0, keyByte);
                 }
             }
             return outputData.ToArray();
