@@ -35,8 +35,8 @@ namespace Butler.Tests
 		{
 			const string parameter = " name='n' function='f' desc='' defaultvalue='0' parentparametervalue='' displayorder='1' ispageparam='false' isdownloadparam='true' highaccess='' lowaccess=''";
 			const string communicationObject = " number='0' uniquenumber='1' name='n' function='f' parentparametervalue='' datatypelength='1' read='false' write='true' communication='true' transmission='false'";
-			ParameterManager manager = ParameterManager.Load(WriteTemp("<Device xmlns='http://butler.com/ETSDom.xsd' key='D1' name='Dimmer' description='' classification='' manufacturer='Acme' sn='1'>"
-				+ "<Applications><Application key='A1' name='App'><Parameters><Parameter key='P1' text='Speed'" + parameter + "/><Parameter key='P2' text='Mode'" + parameter + "/></Parameters>"
+			ParameterManager manager = ParameterManager.Load(WriteTemp("<Device xmlns='http://butler.com/ETSDom.xsd' key='D1' name='Dimmer' description='' classification='' manufacturer='Acme' sn='1'><CatalogEntries/>"
+				+ "<Applications><Application key='A1' name='App'><TopLevelParameters/><TopLevelCommunicationObjects/><Parameters><Parameter key='P1' text='Speed'" + parameter + "/><Parameter key='P2' text='Mode'" + parameter + "/></Parameters>"
 				+ "<CommunicationObjects><CommunicationObject key='C1' text='Switch'" + communicationObject + "/></CommunicationObjects></Application></Applications></Device>"));
 			Assert.AreEqual("Mode", manager.FindParameterByKey("A1", "P2").text);
 			Assert.AreEqual("Switch", manager.FindCommunicationObjectByKey("A1", "C1").text);
@@ -48,16 +48,25 @@ namespace Butler.Tests
 		{
 			ChannelEvaluationManager manager = ChannelEvaluationManager.Load(WriteTemp("<ChannelEvaluation xmlns='http://butler.com/ChannelEvaluation.xsd'>"
 				+ "<Device key='D1' name='Dimmer' classification='' manufacturer='Acme' sn='1'><Applications/></Device></ChannelEvaluation>"));
-			manager.ChannelEvaluation.Device.Applications.Application.Add(new ApplicationType { key = "A1", name = "App" });
+			manager.ChannelEvaluation.Device.Applications.Application.Add(new ApplicationType { key = "A1", name = "App", Setups = new ApplicationType.SetupsLocalType() });
 			string saved = WriteTemp("");
 			manager.ChannelEvaluation.Save(saved);
 			Assert.AreEqual("App", ChannelEvaluationManager.Load(saved).ChannelEvaluation.Device.Applications.Application.Single().name);
 		}
 
+		static string Project(string version, string knxDeviceGuis, string dataBuffers)
+		{
+			return "<BLD xmlns='http://butler.com/ProjectFileV" + version + ".xsd' version='" + version + "'><Properties><Communication commType='' ip='' routerNumber='0'/>"
+				+ "<Redundancy MasterGroupAddress='' SlaveGroupAddress='' CheckTime='0'/><GroupAddressGeneration><MainGroup address='0'/></GroupAddressGeneration></Properties>"
+				+ "<EIB name='' modified=''><MainGroups/><Devices/><DeviceTemplates/><Areas/></EIB><KNXPorts/><ProcessorGUIs/><GroupAddressGUIs/><RealDeviceGUIs/>"
+				+ "<BuildingStructure type='' uuid=''><Name/><Help/><Vendor/><ButlerObject id='' uuid='' human=''/><KnxDevices modified='0'/>" + knxDeviceGuis
+				+ "<LogicDevices/><GroupAddressGUIs/><BuildingParts/></BuildingStructure>" + dataBuffers + "</BLD>";
+		}
+
 		[Test]
 		public void ProjectFileV1IsLoadedEditedAndSaved()
 		{
-			ProjectFileV1Manager manager = ProjectFileV1Manager.Load(WriteTemp("<BLD xmlns='http://butler.com/ProjectFileV1.xsd' version='1'><DataBuffers/></BLD>"));
+			ProjectFileV1Manager manager = ProjectFileV1Manager.Load(WriteTemp(Project("1", "<KnxDeviceGUIs/>", "<DataBuffers/>")));
 			V1.DataBufferType buffer = new V1.DataBufferType();
 			buffer.ButlerObject = new V1.ButlerObjectType { id = "1", uuid = "u1", human = "Temperature" };
 			buffer.Type = new V1.TypeType { type = "System.Double", assembly = "mscorlib" };
@@ -72,8 +81,7 @@ namespace Butler.Tests
 		[Test]
 		public void ProjectFileV2IsLoadedEditedAndSavedButRefusesV1()
 		{
-			string v2 = WriteTemp("<BLD xmlns='http://butler.com/ProjectFileV2.xsd' version='2'><DataBuffers>"
-				+ "<DataBuffer><ButlerObject id='1' uuid='u1' human='Temperature'/></DataBuffer></DataBuffers></BLD>");
+			string v2 = WriteTemp(Project("2", "", "<DataBuffers><DataBuffer><ButlerObject id='1' uuid='u1' human='Temperature'/></DataBuffer></DataBuffers>"));
 			ProjectFileManager manager = ProjectFileManager.Load(v2);
 			manager.Project.DataBuffers.DataBuffer[0].Type = new V2.TypeType { type = "System.Double", assembly = "mscorlib" };
 			manager.Project.Save(v2);

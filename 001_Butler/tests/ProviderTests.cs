@@ -38,7 +38,8 @@ namespace Butler.Tests
 			Directory.CreateDirectory(Path.Combine(dir, "RealDeviceTemplates", "Acme"));
 			File.WriteAllText(Path.Combine(dir, "Manufacturers.xml"), Manufacturers(Manufacturer("M-1", "Acme", 1, Device("D1", "B1", "Lamp actuator", "AB-1"))));
 			File.WriteAllText(Path.Combine(dir, "RealDeviceTemplates", "Acme", "D1.xml"), "<RDM xmlns='http://butler.com/RealDeviceTemplate.xsd'>"
-				+ "<Template key='T1' appProgKey='A1' name='Lamp' visible='true' rate='1'><Human><Language value='Lampe' xml:lang='de'/><Language value='Lamp' xml:lang='en'/></Human></Template></RDM>");
+				+ "<Template key='T1' appProgKey='A1' name='Lamp' visible='true' rate='1'><Human><Language value='Lampe' xml:lang='de'/><Language value='Lamp' xml:lang='en'/></Human>"
+				+ "<KnxDevice name='' manufacturer='' appProg=''><Ports/><Parameters/></KnxDevice><Channels/></Template></RDM>");
 			string config = Path.Combine(dir, "Config.xml");
 			File.WriteAllText(config, "<ServiceLayer xmlns='http://butler.com/Config.xsd'>"
 				+ "<Services><Service name='Storage' provider='Db'/><Service name='Templates' provider='Files'/></Services>"
