@@ -98,7 +98,11 @@ namespace Butler.Channels.LinqToXSD
 
             }
             // Parsing is handed to the base Load overload that takes a reader.
-            return Load(new XmlTextReader(stream));
+            using (stream)
+            using (var reader = new XmlTextReader(stream))
+            {
+                return Load(reader);
+            }
         }
 
 
