@@ -51,6 +51,14 @@ namespace Butler.Tests
 		}
 
 		[Test]
+		public void LoadFilteredLeavesTheFileFreeToWrite()
+		{
+			string file = WriteTemp(Spec);
+			ChannelsManager.LoadFiltered(file, "en");
+			File.WriteAllText(file, Spec);
+		}
+
+		[Test]
 		public void LanguageFilterNeedsAtLeastOneLanguage()
 		{
 			Assert.Throws<ArgumentNullException>(() => XmlLangFilterTextReader.Create("any.xml", (string[])null));

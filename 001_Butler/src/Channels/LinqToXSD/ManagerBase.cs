@@ -67,7 +67,8 @@ namespace Butler.Channels.LinqToXSD
         /// </summary>
         public static T LoadFiltered(string uri, string xmlLang)
         {
-            return Load(XmlLangFilterTextReader.Create(uri, xmlLang), (XmlValidationEventHandler)null);
+            using (var reader = XmlLangFilterTextReader.Create(uri, xmlLang))
+                return Load(reader, (XmlValidationEventHandler)null);
         }
 
         /// <summary>
@@ -75,7 +76,8 @@ namespace Butler.Channels.LinqToXSD
         /// </summary>
         public static T LoadFiltered(string uri, string[] xmlLangsOfInterest)
         {
-            return Load(XmlLangFilterTextReader.Create(uri, xmlLangsOfInterest), (XmlValidationEventHandler)null);
+            using (var reader = XmlLangFilterTextReader.Create(uri, xmlLangsOfInterest))
+                return Load(reader, (XmlValidationEventHandler)null);
         }
 
         /// <summary>
@@ -84,7 +86,8 @@ namespace Butler.Channels.LinqToXSD
         /// </summary>
         public static T LoadFiltered(string uri, string xmlLang, XmlValidationEventHandler validationEventHandler)
         {
-            return Load(XmlLangFilterTextReader.Create(uri, xmlLang), validationEventHandler);
+            using (var reader = XmlLangFilterTextReader.Create(uri, xmlLang))
+                return Load(reader, validationEventHandler);
         }
 
         /// <summary>
@@ -93,7 +96,8 @@ namespace Butler.Channels.LinqToXSD
         /// </summary>
         public static T LoadFiltered(string uri, string[] xmlLangsOfInterest, XmlValidationEventHandler validationEventHandler)
         {
-            return Load(XmlLangFilterTextReader.Create(uri, xmlLangsOfInterest), validationEventHandler);
+            using (var reader = XmlLangFilterTextReader.Create(uri, xmlLangsOfInterest))
+                return Load(reader, validationEventHandler);
         }
        #endregion
 
