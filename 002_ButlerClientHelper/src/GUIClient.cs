@@ -27,6 +27,8 @@ namespace Butler.ClientHelper
 
         public ChannelFactory<T> ChannelFactory { get; set; }
 
+        internal ChannelFactory<IServer> ServerChannelFactory { get; set; }
+
         public List<WSPort> AllPorts()
         {
             return All(this.ButlerServer.NPorts(), (n, m) => this.ButlerServer.PortIds(n, m), (l) => this.ButlerServer.Ports(l));
@@ -81,6 +83,7 @@ namespace Butler.ClientHelper
                 ep = new EndpointAddress(serverurl);
                 var iserverFactory = new ChannelFactory<IServer>(bind, ep);
                 iserverFactory.Open();
+                ret.ServerChannelFactory = iserverFactory;
 
                 ret.ButlerServer = iserverFactory.CreateChannel();
 
@@ -93,6 +96,8 @@ namespace Butler.ClientHelper
 
                     if (ret.MyProcessor == null)
                     {
+                        iserverFactory.Close();
+                        ret.ChannelFactory.Close();
                         throw new NullReferenceException("Could not get processor for client");
                     }
                 }
@@ -105,6 +110,8 @@ namespace Butler.ClientHelper
         public static void Disconnect<T>(ConnectClientInfo<T> client)
         {
             client.ChannelFactory.Close();
+            if (client.ServerChannelFactory != null)
+                client.ServerChannelFactory.Close();
         }
 
     }
