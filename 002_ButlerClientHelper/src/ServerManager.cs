@@ -148,9 +148,10 @@ namespace Butler.ClientHelper
 
         private void mBroadcast_OnServerFound(IPAddress local, IPAddress server)
         {
+            ServerObject serverobj = null;
             try
             {
-                var serverobj = new ServerObject(MyId, ConfigData.WebServicePort, server, local);
+                serverobj = new ServerObject(MyId, ConfigData.WebServicePort, server, local);
 
                 var state = serverobj.ConfigService.GetServerState();
 
@@ -181,10 +182,17 @@ namespace Butler.ClientHelper
                             this.OnServerFoundEvent(this.ActiveServer);
                     }
                 }
+                else
+                {
+                    serverobj.Dispose();
+                }
             }
             catch (Exception ex)
             {
                 LogHandler.Instance.LogException("Found Server ist not responding", ex);
+
+                if (serverobj != null && !FoundServers.Contains(serverobj))
+                    serverobj.Dispose();
             }
         }
 
