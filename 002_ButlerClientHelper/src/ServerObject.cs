@@ -100,6 +100,8 @@ namespace Butler.ClientHelper
                 // Get callback service  
                 WSDualHttpBinding bindcb = this.GetNewDualBinding();
                 
+                bool registered = false;
+                Exception lastError = null;
                 foreach (IPAddress ip in ips)
                 {
                     this.ClientURL = "http://" + ip.ToString() 
@@ -117,11 +119,19 @@ namespace Butler.ClientHelper
                             Language.Active);
 
                         // if no error then stop
+                        registered = true;
                         break;
                     }
-                    catch
-                    {                       
+                    catch (Exception ex)
+                    {
+                        lastError = ex;
+                        mCallbackDuplexChannelFactory.Abort();
                     }
+                }
+
+                if (!registered)
+                {
+                    throw new InvalidOperationException("Client registration failed on all addresses", lastError);
                 }
 
 
@@ -144,11 +154,14 @@ namespace Butler.ClientHelper
                 try
                 {
                     CallbackService.DeregisterClient(mID);
-                    mCallbackDuplexChannelFactory.Abort();
                 }
                 catch (Exception ex)
                 {
                     LogHandler.Instance.LogException("Callback Service abort", ex);
+                }
+                finally
+                {
+                    mCallbackDuplexChannelFactory.Abort();
                 }
 
                 CallbackService = null;
