@@ -43,6 +43,19 @@ namespace Butler.Core.Tests
         }
 
         [Test]
+        public void ActiveQueueWaitReturnsAfterTheLastItemIsHandled()
+        {
+            bool handled = false;
+            using (var queue = new ActiveQueue<int>("wait", ThreadType.Root))
+            {
+                queue.Handle += i => { Thread.Sleep(500); handled = true; };
+                queue.Add(1);
+                queue.Wait();
+                Assert.IsTrue(handled);
+            }
+        }
+
+        [Test]
         public void ThreadManagerSuspendsResumesAndStopsNamedWorkers()
         {
             string name = null;

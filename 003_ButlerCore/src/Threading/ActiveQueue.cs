@@ -69,6 +69,7 @@ namespace Butler.Core.Threading
         public void Dispose()
         {
             mThread.Abort();
+            mEvent.Close();
         }
         /// <summary>
         /// This funtion is the thread function, the threads handles requests.
@@ -95,6 +96,7 @@ namespace Butler.Core.Threading
                         {
                             // break loop
                             done = true;
+                            mBusy = true;
                             // read the value
                             req = mQueue.Dequeue();
                         }
@@ -111,12 +113,19 @@ namespace Butler.Core.Threading
                         if (Handle != null)
                             Handle(req);
                     }
+                    lock (mQueue)
+                        mBusy = false;
                  
             }
         }
 
 
         private Checker mChecker;
+
+        /// <summary>
+        /// true while the thread is handling a dequeued request
+        /// </summary>
+        private bool mBusy;
 
         private bool Check(REQUEST req)
         {
@@ -166,7 +175,8 @@ namespace Butler.Core.Threading
         {
             while (true)
             {
-                if (Count == 0) return;
+                lock (mQueue)
+                    if (mQueue.Count == 0 && !mBusy) return;
                 Thread.Sleep(100);
             }
         }
