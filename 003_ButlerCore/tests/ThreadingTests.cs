@@ -97,6 +97,21 @@ namespace Butler.Core.Tests
         }
 
         [Test]
+        public void ResumeAllWorkerSkipsAWorkerStartedAfterTheSuspend()
+        {
+            Thread a = ThreadManager.Instance.Create("a", o => { while (true) Thread.Sleep(1); }, ThreadType.Worker, null);
+            Thread.Sleep(100);
+            ThreadManager.Instance.SuspendAllWorker();
+            Thread b = ThreadManager.Instance.Create("b", o => { while (true) Thread.Sleep(1); }, ThreadType.Worker, null);
+            Thread.Sleep(100);
+
+            Assert.DoesNotThrow(() => ThreadManager.Instance.ResumeAllWorker());
+
+            ThreadManager.Instance.StopAll();
+            Assert.IsTrue(a.Join(2000) && b.Join(2000));
+        }
+
+        [Test]
         public void ThreadManagerLogsThreadFaults()
         {
             var log = new MemoryAppender();

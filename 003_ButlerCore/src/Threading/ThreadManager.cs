@@ -151,7 +151,7 @@ namespace Butler.Core.Threading
                 // resume all
                 foreach (Thread t in mThreads.Values)
                 {
-                    if (mMode[t] == ThreadType.Worker)
+                    if (mMode[t] == ThreadType.Worker && (t.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) != 0)
                         t.Resume();
                 }
             }
@@ -196,6 +196,7 @@ namespace Butler.Core.Threading
                 {
                     // remove from list
                     mThreads.Remove(info);
+                    mMode.Remove(Thread.CurrentThread);
 
                     // for internal checks
                     if (mThreads.Count == 0)
