@@ -139,6 +139,11 @@ namespace Butler.Core.Archive {
                         }
 
                         streamWriter.Close();
+                    } else {
+                        String dn = outputFolder + "\\" + theEntry.Name;
+                        if (!Path.GetFullPath(dn).StartsWith(outputRoot, StringComparison.OrdinalIgnoreCase))
+                            throw new System.Exception("Archive entry '" + theEntry.Name + "' lies outside the output folder!");
+                        Directory.CreateDirectory(dn);
                     }
 
                 }

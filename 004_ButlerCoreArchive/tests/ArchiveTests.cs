@@ -106,5 +106,16 @@ namespace Butler.Core.Archive.Tests {
             Assert.AreEqual("bravo", File.ReadAllText(At("dest/sub/b.txt")));
             Assert.AreEqual(!deleteZipFile, File.Exists(At("x.zip")));
         }
+
+        [Test]
+        public void ZipFiles_UnZipFiles_RestoresEmptyFolder() {
+            Write("src/a.txt", "alpha");
+            Directory.CreateDirectory(At("src/empty"));
+
+            SharpZipHandler.ZipFiles(At("src"), At("x.zip"));
+            SharpZipHandler.UnZipFiles(At("x.zip"), At("dest"), false);
+
+            Assert.IsTrue(Directory.Exists(At("dest/empty")));
+        }
     }
 }
