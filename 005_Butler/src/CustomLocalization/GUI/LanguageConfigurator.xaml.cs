@@ -151,6 +151,7 @@ namespace Butler.CustomLocalization.GUI
         private void deleteLanguage()
         {
             Record r = mGrid.ActiveRecord;
+            int idx = null != r ? r.Index : 0;
             Language l = ConvertRecord(r);
             if (null != l)
             {
@@ -158,7 +159,11 @@ namespace Butler.CustomLocalization.GUI
             }
             // Disables Delete once one record is left, which keeps at least one language.
             btnDel.IsEnabled = mGrid.Records.Count > 1;
-            mGrid.ActiveCell = mGrid.RecordManager.Sorted[mGrid.ActiveRecord.Index].Cells[0];
+            idx = Math.Min(idx, mGrid.RecordManager.Sorted.Count - 1);
+            if (idx >= 0)
+            {
+                mGrid.ActiveCell = mGrid.RecordManager.Sorted[idx].Cells[0];
+            }
         }
 
         private void btnAdd_Click(object sender, RoutedEventArgs e)
@@ -171,9 +176,9 @@ namespace Butler.CustomLocalization.GUI
             var tmpPos = btnAdd.TransformToAncestor(owner).Transform(new Point(0, 0));
             mSelect.Left = owner.Left + tmpPos.X;
             mSelect.Top = owner.Top + tmpPos.Y;
-            for (int x = 0; x < mGrid.Records.Count; x++)
+            for (int x = 0; x < _Languages.Count; x++)
             {
-                Language itm = ConvertRecord(mGrid.Records[x]);
+                Language itm = _Languages[x];
                 // Each listed Id must be a valid culture name; otherwise the CultureInfo
                 // constructor throws.
                 CultureInfo ci = new CultureInfo(itm.Id);
@@ -206,7 +211,7 @@ namespace Butler.CustomLocalization.GUI
                     deleteLanguage();
                 }
             }
-            if (e.Key == Key.Return)
+            if (e.Key == Key.Return && null != mGrid.ActiveRecord)
             {
                 mGrid.ActiveRecord.IsSelected = true;
             }
@@ -217,9 +222,9 @@ namespace Butler.CustomLocalization.GUI
         /// </summary>
         private void mGrid_PreviewGotKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
         {
-            // This is skipped when the grid already has focus. With no records, the active cell
+            // This is skipped when focus is already within the grid. With no records, the active cell
             // stays unchanged.
-            if (!mGrid.IsFocused)
+            if (!mGrid.IsKeyboardFocusWithin)
             {
                 mGrid.Records.RefreshSort();
                 if (mGrid.RecordManager.Sorted.Count > 0)
