@@ -111,6 +111,7 @@ namespace Butler.Library.CustomLocalization
         public object Clone()
         {
             LocalizedItem det = (LocalizedItem)this.MemberwiseClone();
+            det._PropertyChanged = null;
             if(null != this.Language)
             {
                 // Going through the setter makes the copy re-read its key and name from its own
