@@ -90,6 +90,28 @@ namespace Butler.GUI.WPF.Panes.DeviceSelector
             // failures reported by BuildingPartHelper show the error help line.
             BuildingPartService.SelectedObjectChanged += BuildingPartService_SelectedObjectChanged;
             BuildingPartHelper.DeviceErrorMessage += BuildingPartHelper_DeviceErrorMessage;
+            Loaded += DeviceSelectorControl_Loaded;
+            Unloaded += DeviceSelectorControl_Unloaded;
+        }
+
+        // The static service events are attached while the control is loaded and detached when it is unloaded.
+        private void DeviceSelectorControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            BuildingPartService.SelectedObjectChanged -= BuildingPartService_SelectedObjectChanged;
+            BuildingPartService.SelectedObjectChanged += BuildingPartService_SelectedObjectChanged;
+            BuildingPartHelper.DeviceErrorMessage -= BuildingPartHelper_DeviceErrorMessage;
+            BuildingPartHelper.DeviceErrorMessage += BuildingPartHelper_DeviceErrorMessage;
+            // A selection made while the control was unloaded becomes the paste target now.
+            if (BuildingPartService.SelectObject != null && SelectedBuildingPart.DataContext != BuildingPartService.SelectObject)
+            {
+                BuildingPartService_SelectedObjectChanged(this, EventArgs.Empty);
+            }
+        }
+
+        private void DeviceSelectorControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            BuildingPartService.SelectedObjectChanged -= BuildingPartService_SelectedObjectChanged;
+            BuildingPartHelper.DeviceErrorMessage -= BuildingPartHelper_DeviceErrorMessage;
         }
 
         // We change the SelectedBuildingPart text, depending on the selected building part.
