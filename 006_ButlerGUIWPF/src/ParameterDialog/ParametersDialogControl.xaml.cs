@@ -20,7 +20,7 @@ namespace Butler.GUI.WPF.ParameterDialog
     public partial class ParametersDialogControl: UserControl
     {
         public static readonly DependencyProperty DeviceTitleProperty = 
-            DependencyProperty.Register("Title", typeof(string), typeof(ParametersDialog));
+            DependencyProperty.Register("DeviceTitle", typeof(string), typeof(ParametersDialogControl));
 
         public ParametersDialogControl()
         {
