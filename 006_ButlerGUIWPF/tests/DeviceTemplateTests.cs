@@ -4,6 +4,7 @@ using Butler.GUI.WPF.ViewModels;
 using Butler.Project.Application;
 using Butler.Project.eib;
 using NUnit.Framework;
+using Welrelia.Core.Common.Configuration;
 
 namespace Butler.GUI.WPF.Tests
 {
@@ -29,6 +30,20 @@ namespace Butler.GUI.WPF.Tests
             device.RealDeviceTemplates.Add(new Sensor());
             Assert.AreEqual(3, device.RealDeviceTemplates.Count);
             Assert.AreEqual(3, vm.RealDeviceTemplates.Count);
+        }
+
+        [Test]
+        public void SectionChangeTakesTheNewNameAndShortNameTogether()
+        {
+            Device device = new Device { Name = "Dimmer", ShortName = "D" };
+            KnxDeviceViewModel vm = new KnxDeviceViewModel(device);
+            CfgSection section = vm.Section;
+
+            section.Parameters["ShortName"].SetValue("DL", true);
+            section.Parameters["Name"].Value = "Dimmer light";
+
+            Assert.AreEqual("Dimmer light", device.Name);
+            Assert.AreEqual("DL", device.ShortName);
         }
 
         [Test]

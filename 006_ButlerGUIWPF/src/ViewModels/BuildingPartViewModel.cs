@@ -580,8 +580,10 @@ namespace Butler.GUI.WPF.ViewModels
         /// </summary>
         public void ReadSettings()
         {
-            this.Name = this.mSection.Parameters["Name"].ValueAsString;
-            this.ShortName = this.mSection.Parameters["ShortName"].ValueAsString;
+            string name = this.mSection.Parameters["Name"].ValueAsString;
+            string shortName = this.mSection.Parameters["ShortName"].ValueAsString;
+            this.Name = name;
+            this.ShortName = shortName;
         }
 
         public Cfg.CfgSection Section

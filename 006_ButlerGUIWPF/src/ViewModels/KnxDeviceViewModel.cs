@@ -166,8 +166,10 @@ namespace Butler.GUI.WPF.ViewModels
         }
         public void ReadSettings()
         {
-            Name = mSection.Parameters["Name"].ValueAsString;
-            ShortName = mSection.Parameters["ShortName"].ValueAsString;
+            string name = mSection.Parameters["Name"].ValueAsString;
+            string shortName = mSection.Parameters["ShortName"].ValueAsString;
+            Name = name;
+            ShortName = shortName;
         }
 
         public CfgSection Section

@@ -191,8 +191,10 @@ namespace Butler.GUI.WPF.ViewModels {
         /// Reads settings from configuration.
         /// </summary>
         public void ReadSettings() {
-            this.Name = mSection.Parameters["Name"].ValueAsString;
-            this.Description = mSection.Parameters["Description"].ValueAsString;
+            string name = mSection.Parameters["Name"].ValueAsString;
+            string description = mSection.Parameters["Description"].ValueAsString;
+            this.Name = name;
+            this.Description = description;
         }
 
         /// <summary>
