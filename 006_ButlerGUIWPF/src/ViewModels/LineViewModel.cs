@@ -371,6 +371,12 @@ namespace Butler.GUI.WPF.ViewModels
                     foreach (KnxDeviceViewModel deviceViewModel in e.OldItems)
                     {
                         if (Line.Devices.Contains(deviceViewModel.KnxDevice)) Line.Devices.Remove(deviceViewModel.KnxDevice);
+                        found = mKnxDevicesOfBuildingPart.FirstOrDefault(existingModel => existingModel.KnxDevice == deviceViewModel.KnxDevice);
+                        if (found != null)
+                        {
+                            found.Dispose();
+                            mKnxDevicesOfBuildingPart.Remove(found);
+                        }
                         deviceViewModel.Dispose();
                     }
                     break;
@@ -393,6 +399,17 @@ namespace Butler.GUI.WPF.ViewModels
         /// <value>The building part.</value>
         public BuildingPart BuildingPart { get { return mBuildingPart; } }
         #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                // Dispose managed resources.
+                mBuildingPart.KnxDevices.CollectionChanged -= PartKnxDevices_CollectionChanged;
+                KnxDevices.CollectionChanged -= KnxDevices_CollectionChanged;
+            }
+            base.Dispose(disposing);
+        }
 
 
     }
