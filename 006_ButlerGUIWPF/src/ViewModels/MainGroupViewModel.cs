@@ -98,7 +98,6 @@ namespace Butler.GUI.WPF.ViewModels {
                         MiddleGroupViewModel middleGroupModel = this.mMiddleGroups.FirstOrDefault(model =>
                             model.MiddleGroup == middleGroup);
                         if (middleGroupModel != null) {
-                            middleGroupModel.Dispose();
                             this.mMiddleGroups.Remove(middleGroupModel);
                         }
                     }
