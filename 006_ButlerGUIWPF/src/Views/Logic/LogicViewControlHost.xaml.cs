@@ -32,6 +32,20 @@ namespace Butler.GUI.WPF.Views.Logic {
             this.mNotifyIcon.Visibility = Visibility.Hidden;
             WorkspaceService<UIElement>.Current.ActiveViewChanged += new WorkspaceViewEventHandler<UIElement>(Workspace_ActiveViewChanged);
             this.mLogicNodeView.SelectionChanged += new EventHandler(LogicNodeView_SelectionChanged);
+            this.Loaded += new RoutedEventHandler(LogicViewControlHost_Loaded);
+            this.Unloaded += new RoutedEventHandler(LogicViewControlHost_Unloaded);
+        }
+
+        private void LogicViewControlHost_Loaded(object sender, RoutedEventArgs e) {
+            BuildingPartHelper.StatusChanged -= new Butler.Configurator.Events.StatusEventHandler(StatusChanged_EventHandler);
+            BuildingPartHelper.StatusChanged += new Butler.Configurator.Events.StatusEventHandler(StatusChanged_EventHandler);
+            WorkspaceService<UIElement>.Current.ActiveViewChanged -= new WorkspaceViewEventHandler<UIElement>(Workspace_ActiveViewChanged);
+            WorkspaceService<UIElement>.Current.ActiveViewChanged += new WorkspaceViewEventHandler<UIElement>(Workspace_ActiveViewChanged);
+        }
+
+        private void LogicViewControlHost_Unloaded(object sender, RoutedEventArgs e) {
+            BuildingPartHelper.StatusChanged -= new Butler.Configurator.Events.StatusEventHandler(StatusChanged_EventHandler);
+            WorkspaceService<UIElement>.Current.ActiveViewChanged -= new WorkspaceViewEventHandler<UIElement>(Workspace_ActiveViewChanged);
         }
 
         void LogicNodeView_SelectionChanged(object sender, EventArgs e) {
