@@ -51,6 +51,13 @@ namespace Butler.Library.GUI.Tests
         }
 
         [Test]
+        public void CompareStringsFindsAZeroFractionEqual()
+        {
+            Assert.IsFalse(UsefullStringOperations.CompareStrings("3.0", "3", 2));
+            Assert.IsFalse(UsefullStringOperations.CompareStrings("-3", "-3.0", 2));
+        }
+
+        [Test]
         public void ToCurrencySeparatorFollowsTheCulture()
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");

@@ -101,6 +101,10 @@ namespace Butler.Library.Processors.GUI.CommonControls
                         // sign, so the result is true.
                         string firstDecimal = NumericUpDown.GetIntegerValue(first);
                         string second_decimal = second;
+                        double firstFraction = 0.0;
+                        double.TryParse(NumericUpDown.GetFractionalValue(first), out firstFraction);
+                        if (firstFraction == 0.0)
+                            return CompareStrings(firstDecimal, second_decimal, decimalPlaces, false);
 
                         return CompareIntegerWithDecimal(firstDecimal, second_decimal);
                     }
@@ -110,6 +114,10 @@ namespace Butler.Library.Processors.GUI.CommonControls
                         {
                             string first_decimal = first;
                             string secondDecimal = NumericUpDown.GetIntegerValue(second);
+                            double secondFraction = 0.0;
+                            double.TryParse(NumericUpDown.GetFractionalValue(second), out secondFraction);
+                            if (secondFraction == 0.0)
+                                return CompareStrings(first_decimal, secondDecimal, decimalPlaces, false);
 
                             // The roles are swapped, so the answer is negated. For example, "4"
                             // against "3.5", with 3 as the integer part of "3.5", gives
