@@ -113,9 +113,10 @@ namespace Butler.Library.Processors.GUI.Forecast_GUI
       else
       {
         MessageBox.Show( Properties.Resources.forecast_msg_no_geodata_available);
-        // Only the data list is replaced here with NumberOfDays default days; the stack panel is
-        // left as it is.
+        // The data list is replaced here with NumberOfDays default days, and the stack panel is
+        // rebuilt from that list.
         GUIData.ForecastData.ForecastedDays = CreateDefaultForecastDays( GUIData.NumberOfDays );
+        InitializeForecastDays( GUIData.ForecastData.ForecastedDays );
       }
     }
     #endregion
@@ -147,11 +148,12 @@ namespace Butler.Library.Processors.GUI.Forecast_GUI
     {
 
       InitializeForecastSettings( forecastData );
+      // This reads the list before InitializeForecastDays, which stores default days in place
+      // of a null or empty list.
+      bool hasNoForecastedDays = forecastData.ForecastedDays == null || forecastData.ForecastedDays.Count == 0;
       InitializeForecastDays( forecastData.ForecastedDays );
 
-      // This reads the list as InitializeForecastDays left it, which stores default days in place
-      // of a null or empty list.
-      if( forecastData.ForecastedDays == null || forecastData.ForecastedDays.Count == 0 )
+      if( hasNoForecastedDays )
       {
         tabControlDays.SelectedItem = tabItemSettings;
       }
