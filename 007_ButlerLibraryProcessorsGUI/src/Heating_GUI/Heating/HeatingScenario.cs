@@ -325,8 +325,21 @@ namespace Butler.Library.Processors.GUI.Heating_GUI.Heating
                 if (newStart > start && newStart < end)
                 {
                     HeatingInterval newInterval = new HeatingInterval(_intervals[i].Start, interval.Start, _intervals[i].Temperature);
+                    newInterval.PropertyChanged += new PropertyChangedEventHandler(interval_PropertyChanged);
+                    // When the same interval also strictly contains the new end slot, its right
+                    // part and the new interval follow the left part.
+                    bool endInside = newEnd > newStart && newEnd < end;
+                    if (endInside)
+                    {
+                        HeatingInterval rightInterval = new HeatingInterval(interval.End, _intervals[i].End, _intervals[i].Temperature);
+                        rightInterval.PropertyChanged += new PropertyChangedEventHandler(interval_PropertyChanged);
+                        _intervals.Insert(i + 1, rightInterval);
+                        _intervals.Insert(i + 1, interval);
+                    }
                     _intervals.RemoveAt(i);
                     _intervals.Insert(i, newInterval);
+                    if (endInside)
+                        return true;
                     flag = true;
                     firstIndex = i;
                     break;
@@ -345,6 +358,7 @@ namespace Butler.Library.Processors.GUI.Heating_GUI.Heating
                 if (newEnd > start && newEnd < end)
                 {
                     HeatingInterval newInterval = new HeatingInterval(interval.End, _intervals[i].End, _intervals[i].Temperature);
+                    newInterval.PropertyChanged += new PropertyChangedEventHandler(interval_PropertyChanged);
                     _intervals.RemoveAt(i);
                     _intervals.Insert(i, newInterval);
                     lastIndex = i;
@@ -362,6 +376,8 @@ namespace Butler.Library.Processors.GUI.Heating_GUI.Heating
                 HeatingInterval leftPart = new HeatingInterval(interval.Start, new TimeSpan(23, 59, 50), interval.Temperature);
                 HeatingInterval rightPart = new HeatingInterval(new TimeSpan(0, 0, 0), interval.End, interval.Temperature);                
 
+                rightPart.PropertyChanged += new PropertyChangedEventHandler(interval_PropertyChanged);
+                leftPart.PropertyChanged += new PropertyChangedEventHandler(interval_PropertyChanged);
                 _intervals.Insert(0, rightPart);
                 _intervals.Insert(_intervals.Count, leftPart);
 
@@ -378,13 +394,22 @@ namespace Butler.Library.Processors.GUI.Heating_GUI.Heating
             if (firstIndex != 0 && lastIndex != 0 && firstIndex != lastIndex)
                 RemoveIntervals(smallerIndex + 1, biggerIndex - 1);
 
-            // If only the start split is recorded, the last interval is removed; if only the end
-            // split is recorded, the first one is.
-            if (firstIndex != 0 && lastIndex == 0)
+            // If only the start split is recorded, the last interval is removed unless it is that
+            // split; if only the end split is recorded, the first one is.
+            if (firstIndex != 0 && lastIndex == 0 && firstIndex != _intervals.Count - 1)
                 RemoveIntervals(_intervals.Count - 1, _intervals.Count - 1);
 
             if (firstIndex == 0 && lastIndex != 0)
                 RemoveIntervals(0, 0);                       
+
+            // A split interval is stored in Start order, after the parts that begin before it.
+            if (flag && newStart <= newEnd)
+            {
+                int position = 0;
+                while (position < _intervals.Count && TimeSpan.Compare(_intervals[position].Start, interval.Start) < 0)
+                    position++;
+                _intervals.Insert(position, interval);
+            }
 
             return flag;
         }
