@@ -360,10 +360,10 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
                 }
                 else
                 {
-                    if (timespan.Minutes == 45)
+                    if (timespan.Minutes >= 45)
                     {
-                        hours = timespan.Hours + 1;
-                        minutes = 0;
+                        hours = (timespan.Hours + 1) % 24;
+                        minutes = timespan.Minutes - 45;
                     }
                     else
                     {
@@ -405,10 +405,10 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
                 }
                 else
                 {
-                    if (timespan.Minutes == 0)
+                    if (timespan.Minutes < 15)
                     {
-                        hours = timespan.Hours - 1;
-                        minutes = 45;
+                        hours = (timespan.Hours + 23) % 24;
+                        minutes = timespan.Minutes + 45;
                     }
                     else
                     {

@@ -47,13 +47,13 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
             try
             {
                 TimeSpan currentTimeSpan = TimeSpan.Parse(time);
-                // A minute value of 45 carries into the next hour and any other value adds 15, so
-                // 08:30:00 becomes 08:45:00 and 08:45:00 becomes 09:00:00. Seconds are dropped:
-                // 08:10:30 becomes 08:25:00.
-                if (currentTimeSpan.Minutes == 45)
+                // A minute value of 45 or more carries into the next hour (23 wraps to 00) and any
+                // lower value adds 15, so 08:30:00 becomes 08:45:00 and 08:45:00 becomes 09:00:00.
+                // Seconds are dropped: 08:10:30 becomes 08:25:00.
+                if (currentTimeSpan.Minutes >= 45)
                 {
-                    hours = currentTimeSpan.Hours + 1;
-                    minutes = 0;
+                    hours = (currentTimeSpan.Hours + 1) % 24;
+                    minutes = currentTimeSpan.Minutes - 45;
                 }
                 else
                 {
@@ -89,12 +89,12 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
             try
             {
                 TimeSpan currentTimeSpan = TimeSpan.Parse(time);
-                // A minute value of 0 borrows from the hour and any other value subtracts 15, so
-                // 09:00:00 becomes 08:45:00 and 08:30:00 becomes 08:15:00.
-                if (currentTimeSpan.Minutes == 0)
+                // A minute value below 15 borrows from the hour (00 wraps to 23) and any other value
+                // subtracts 15, so 09:00:00 becomes 08:45:00 and 08:30:00 becomes 08:15:00.
+                if (currentTimeSpan.Minutes < 15)
                 {
-                    hours = currentTimeSpan.Hours - 1;
-                    minutes = 45;
+                    hours = (currentTimeSpan.Hours + 23) % 24;
+                    minutes = currentTimeSpan.Minutes + 45;
                 }
                 else
                 {
