@@ -110,7 +110,6 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
             {
                 // On a parse failure the text is left as typed; the validate call that follows in
                 // the click handlers then reports the error and restores the bound value.
-                MessageBox.Show(Properties.Resources.scheduler_msg_timeline_error);
                 return;
             }
         }
@@ -154,7 +153,6 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
             }
             catch (Exception)
             {
-                MessageBox.Show(Properties.Resources.scheduler_msg_timeline_error);
                 return;
             }
         }
@@ -240,6 +238,11 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
                 ((ICustomEditor)intervalEditor).ContentValueChanged += new EventHandler(IntervalEditor_ContentValueChanged);
             }
             SetNoActionVisibility();
+            if (ValueEditorDock.Children.Count > 1)
+            {
+                ValueEditorDock.Children.RemoveAt(ValueEditorDock.Children.Count - 1);
+            }
+            AddIntervalEditor(intervalEditor);
         }
 
         /// <summary>
