@@ -30,8 +30,9 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
         {
             InitializeComponent();
             // The workspace is a singleton, so this subscription outlives any one selection and
-            // drives the whole control from then on.
+            // drives the whole control while it is loaded; Loaded subscribes again after Unloaded.
             SchedulerWorkspace.Instance.PropertyChanged += new PropertyChangedEventHandler(Scheduler_PropertyChanged);
+            this.Unloaded += (s, args) => SchedulerWorkspace.Instance.PropertyChanged -= new PropertyChangedEventHandler(Scheduler_PropertyChanged);
             this.DataContextChanged += new DependencyPropertyChangedEventHandler(IntervalEditor_DataContextChanged);
 
             Type valueType = IntervalValueType;
@@ -228,6 +229,8 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
         /// </summary>
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
+            SchedulerWorkspace.Instance.PropertyChanged -= new PropertyChangedEventHandler(Scheduler_PropertyChanged);
+            SchedulerWorkspace.Instance.PropertyChanged += new PropertyChangedEventHandler(Scheduler_PropertyChanged);
             this.DataContext = SchedulerWorkspace.Instance.SelectedInterval;
 
             Type valueType = IntervalValueType;

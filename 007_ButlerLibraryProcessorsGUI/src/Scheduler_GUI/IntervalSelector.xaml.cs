@@ -45,27 +45,26 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
                     SchedulerScenario scenario = SchedulerWorkspace.Instance.SelectedScenario;
                     if (scenario != null )
                     {
-                        // The scenario returned by GetLastScenario(false) is the one compared for
-                        // the left end, and the one from GetLastScenario(true) for the right end.
-                        SchedulerScenario firstScenario = SchedulerWorkspace.Instance.GetLastScenario(false);
-                        SchedulerScenario lastScenario = SchedulerWorkspace.Instance.GetLastScenario(true);
+                        // The first scenario of the selected scenario's category is the one compared
+                        // for the left end, and its last scenario for the right end.
+                        IEnumerable<SchedulerScenario> categoryScenarios = SchedulerWorkspace.Instance.GetScenariosForCategory(scenario.Category) ?? Enumerable.Empty<SchedulerScenario>();
+                        SchedulerScenario firstScenario = categoryScenarios.FirstOrDefault();
+                        SchedulerScenario lastScenario = categoryScenarios.LastOrDefault();
                         for (int i = 0; i < scenario.Intervals.Count; i++)
                         {
                             if (scenario.Intervals[i] == SchedulerWorkspace.Instance.SelectedInterval)
                             {
                                 // Right is disabled only when all three hold: the interval is the
-                                // last of its scenario, the scenario's category has no later
-                                // category, and the scenario is the one GetLastScenario(true)
-                                // returned.
-                                if (i == scenario.Intervals.Count - 1 && GetNextCategory(scenario.Category) == null && scenario == lastScenario)
+                                // last of its scenario, no later category has scenarios, and the
+                                // scenario is the last of its category.
+                                if (i == scenario.Intervals.Count - 1 && !HasScenariosBeyond(scenario.Category, true) && scenario == lastScenario)
                                 {
                                     this.btnShiftRight.IsEnabled = false;
                                     this.btnShiftLeft.IsEnabled = true;
                                 }
-                                if (i == 0 && GetPreviousCategory(scenario.Category) == null && scenario == firstScenario)
+                                if (i == 0 && !HasScenariosBeyond(scenario.Category, false) && scenario == firstScenario)
                                 {
                                     this.btnShiftLeft.IsEnabled = false;
-                                    this.btnShiftRight.IsEnabled = true;
                                 }
                             }
                         }
@@ -80,7 +79,28 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
             // Subscribing to the singleton makes each IntervalSelector react to selections made by
             // any code that sets the workspace properties, not only to its own buttons.
             SchedulerWorkspace.Instance.PropertyChanged += new PropertyChangedEventHandler(Scheduler_PropertyChanged);
+            this.Loaded += (s, args) =>
+            {
+                SchedulerWorkspace.Instance.PropertyChanged -= Scheduler_PropertyChanged;
+                SchedulerWorkspace.Instance.PropertyChanged += Scheduler_PropertyChanged;
+                Scheduler_PropertyChanged(this, new PropertyChangedEventArgs("SelectedInterval"));
+            };
+            this.Unloaded += (s, args) => SchedulerWorkspace.Instance.PropertyChanged -= Scheduler_PropertyChanged;
         }        
+
+        /// <summary>
+        /// <para>Returns whether any later (or earlier) category has scenarios.</para>
+        /// </summary>
+        private Boolean HasScenariosBeyond(String category, Boolean next)
+        {
+            for (string cat = next ? GetNextCategory(category) : GetPreviousCategory(category); cat != null;
+                 cat = next ? GetNextCategory(cat) : GetPreviousCategory(cat))
+            {
+                if (SchedulerWorkspace.Instance.GetScenariosForCategory(cat).Count() > 0)
+                    return true;
+            }
+            return false;
+        }
 
         /// <summary>
         /// <para>Sets the selected interval to previous object in the list.</para>
