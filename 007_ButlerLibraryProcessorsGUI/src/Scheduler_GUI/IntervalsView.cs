@@ -37,6 +37,13 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
             // The workspace is a shared singleton, so selection and timeline changes made
             // elsewhere also redraw this view through Scheduler_PropertyChanged.
             SchedulerWorkspace.Instance.PropertyChanged += new PropertyChangedEventHandler(Scheduler_PropertyChanged);
+            this.Loaded += (s, e) =>
+            {
+                SchedulerWorkspace.Instance.PropertyChanged -= new PropertyChangedEventHandler(Scheduler_PropertyChanged);
+                SchedulerWorkspace.Instance.PropertyChanged += new PropertyChangedEventHandler(Scheduler_PropertyChanged);
+                DrawIntervals();
+            };
+            this.Unloaded += (s, e) => SchedulerWorkspace.Instance.PropertyChanged -= new PropertyChangedEventHandler(Scheduler_PropertyChanged);
 
             this.DataContextChanged += new DependencyPropertyChangedEventHandler(IntervalsView_DataContextChanged);
             // PreviewMouseDown is the tunnelling event, so the selection is taken before child
@@ -238,20 +245,21 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
                 isTimelineStart = true;
             }
             // Clipping at the timeline end: the length becomes the timeline end minus the interval
-            // start, so the bar stops at the right edge of the view. This check runs after the
-            // start clipping.
+            // start (or the timeline start when the bar is pinned at zero), so the bar stops at the
+            // right edge of the view. This check runs after the start clipping.
+            var clipStart = isTimelineStart ? SchedulerWorkspace.Instance.Timeline.Start : si.Start;
             if (TimeSpan.Compare(SchedulerWorkspace.Instance.Timeline.End, si.Start) > 0 && TimeSpan.Compare(SchedulerWorkspace.Instance.Timeline.End, si.End) < 0)
             {
-                if (SchedulerWorkspace.Instance.Timeline.End.Minutes < si.Start.Minutes)
+                if (SchedulerWorkspace.Instance.Timeline.End.Minutes < clipStart.Minutes)
                 {
-                    x1 = SchedulerWorkspace.Instance.Timeline.End.Hours - si.Start.Hours - 1;
-                    x2 = (SchedulerWorkspace.Instance.Timeline.End.Minutes + 60) - si.Start.Minutes;
+                    x1 = SchedulerWorkspace.Instance.Timeline.End.Hours - clipStart.Hours - 1;
+                    x2 = (SchedulerWorkspace.Instance.Timeline.End.Minutes + 60) - clipStart.Minutes;
                     length = new TimeSpan(x1, x2, 0);
                 }
                 else
                 {
-                    x1 = SchedulerWorkspace.Instance.Timeline.End.Hours - si.Start.Hours;
-                    x2 = SchedulerWorkspace.Instance.Timeline.End.Minutes - si.Start.Minutes;
+                    x1 = SchedulerWorkspace.Instance.Timeline.End.Hours - clipStart.Hours;
+                    x2 = SchedulerWorkspace.Instance.Timeline.End.Minutes - clipStart.Minutes;
                     length = new TimeSpan(x1, x2, 0);
                 }
 
