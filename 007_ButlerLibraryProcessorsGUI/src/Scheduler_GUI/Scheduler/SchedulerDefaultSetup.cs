@@ -97,9 +97,9 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI.Scheduler
 							_Instance = GenerateDefaultSetup();
 						}
 
-						// A setup from the resource or from code is always written out so the next
-						// start finds a file.
-						saveRequired = true;
+						// A setup from the resource or from code is written out only when no file
+						// exists yet, so the next start finds a file.
+						saveRequired = !File.Exists(GetSetupFile());
                     }
 
 					if (saveRequired)
