@@ -48,7 +48,22 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI {
 			SchedulerConfiguratorGrid.FieldLayoutInitialized += new EventHandler<FieldLayoutInitializedEventArgs>(SchedulerConfiguratorGrid_FieldLayoutInitialized);
             
 			SchedulerWorkspace.Instance.ControlReference.PropertyChanged += new PropertyChangedEventHandler(ControlReference_PropertyChanged);
+
+			this.Loaded += new RoutedEventHandler(SchedulerCategoryControl_Loaded);
+			this.Unloaded += new RoutedEventHandler(SchedulerCategoryControl_Unloaded);
         }
+
+		private void SchedulerCategoryControl_Loaded(object sender, RoutedEventArgs e) {
+			SchedulerWorkspace.Instance.PropertyChanged -= new PropertyChangedEventHandler(Scheduler_PropertyChanged);
+			SchedulerWorkspace.Instance.ControlReference.PropertyChanged -= new PropertyChangedEventHandler(ControlReference_PropertyChanged);
+			SchedulerWorkspace.Instance.PropertyChanged += new PropertyChangedEventHandler(Scheduler_PropertyChanged);
+			SchedulerWorkspace.Instance.ControlReference.PropertyChanged += new PropertyChangedEventHandler(ControlReference_PropertyChanged);
+		}
+
+		private void SchedulerCategoryControl_Unloaded(object sender, RoutedEventArgs e) {
+			SchedulerWorkspace.Instance.PropertyChanged -= new PropertyChangedEventHandler(Scheduler_PropertyChanged);
+			SchedulerWorkspace.Instance.ControlReference.PropertyChanged -= new PropertyChangedEventHandler(ControlReference_PropertyChanged);
+		}
 
         void ControlReference_PropertyChanged(object sender, PropertyChangedEventArgs e) {
 			switch (e.PropertyName) {
