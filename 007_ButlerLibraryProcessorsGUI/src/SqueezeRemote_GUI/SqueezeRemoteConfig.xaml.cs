@@ -54,12 +54,14 @@ namespace Butler.Library.Processors.GUI.SqueezeRemote_GUI
 
         private bool SaveGUIInfo()
         {
-            // The flag is cleared before sending, so a second save with no new edits returns false
-            // without calling the server.
+            // The flag is cleared once the server accepts the settings, so a second save with no new
+            // edits returns false without calling the server.
             if (SqueezeRemoteGUI.TextChanged == true)
             {
-                SqueezeRemoteGUI.TextChanged = false;
-                return mClient.ProcClient.SetSqueezeServer(SqueezeRemoteGUI.SqueezeConfigData.MySettings);
+                bool saved = mClient.ProcClient.SetSqueezeServer(SqueezeRemoteGUI.SqueezeConfigData.MySettings);
+                if (saved)
+                    SqueezeRemoteGUI.TextChanged = false;
+                return saved;
             }
             return false;
         }
