@@ -10,7 +10,7 @@ namespace Butler.Library.Processors.GUI.ValidationRules
     {
         public SignedIntegerOnly()
         {
-            Pattern = "^[-+]?\\d*$";
+            Pattern = "^([-+]?\\d+)?$";
             // {0}, the checked value, is left for Validate.
             Error = string.Format(Butler.Library.Processors.GUI.Properties.Resources.validation_error_no_valid_integer,
                 "{0}", int.MinValue, int.MaxValue);
