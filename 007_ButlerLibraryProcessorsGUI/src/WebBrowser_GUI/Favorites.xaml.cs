@@ -31,8 +31,10 @@ namespace Butler.Library.Processors.GUI.WebBrowser_GUI
             // A missing file is not an error; the view model then stays as newly constructed.
             if (File.Exists(path + @"\Welrelia\HomeAutomation\Favorites.xml"))
             {
-                favs.LoadFromXML(
-                    new FileStream(path + @"\Welrelia\HomeAutomation\Favorites.xml", FileMode.Open, FileAccess.Read));
+                using (FileStream stream = new FileStream(path + @"\Welrelia\HomeAutomation\Favorites.xml", FileMode.Open, FileAccess.Read))
+                {
+                    favs.LoadFromXML(stream);
+                }
             }
             // Set in both branches, so bindings always have a source.
             DataContext = favs;
