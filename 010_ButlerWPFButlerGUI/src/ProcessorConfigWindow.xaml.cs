@@ -68,6 +68,9 @@ namespace Butler.WPFButlerGUI {
                             MessageBox.Show(Properties.Resources.msg_error_nogui);
                             return false;
                         }
+                    } else {
+                        MessageBox.Show(Properties.Resources.msg_error_nogui);
+                        return false;
                     }
                 }
 
