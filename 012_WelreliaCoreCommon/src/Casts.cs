@@ -203,7 +203,7 @@ namespace Welrelia.Core.Common
                     {
                         if (dVal <= long.MaxValue && dVal >= long.MinValue)
                         {
-                            return (long)Math.Round(dVal);
+                            return dVal >= long.MaxValue ? long.MaxValue : (long)Math.Round(dVal);
                         }
                         else
                         {
