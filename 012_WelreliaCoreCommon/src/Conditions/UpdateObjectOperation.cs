@@ -37,7 +37,7 @@ namespace Welrelia.Core.Common.Conditions
             mValue = updateValue; 
 
             //might happen if property type is object -> but should be OK...
-            if (mValue != null && mPropertyInfo.PropertyType != mValue.GetType() && (!mValue.GetType().IsSubclassOf(mPropertyInfo.PropertyType)))
+            if (mValue != null && !mPropertyInfo.PropertyType.IsAssignableFrom(mValue.GetType()))
                 throw new Exception("The property to update and the UpdateValue are not of the same type.");
         }
 
