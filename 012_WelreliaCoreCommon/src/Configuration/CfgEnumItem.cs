@@ -52,6 +52,7 @@ namespace Welrelia.Core.Common.Configuration
             pItem.Name = mName;
             pItem.DscrpID = mDscrpID;
             pItem.Value = Value;
+            pItem.Parent = pParent;
 
             return pItem;
         }
