@@ -57,12 +57,13 @@ namespace Welrelia.Core.Common.Configuration
         {
             CfgItemDepends copy = null;
 
-            // The copy takes the given configuration and owner and the same condition name; the
-            // cached parameter is not carried over, so the copy resolves its own on first read.
+            // The copy takes the given configuration and owner and the same condition name and full
+            // path; the cached parameter is not carried over, so the copy resolves its own on first read.
             copy = new CfgItemDepends();
             copy.Configuration = pCfgConfig;
             copy.Owner = pOwner;
             copy.ConditionName = mConditionName;
+            copy.FullPath = mFullPath;
 
             return copy;
         }

@@ -138,6 +138,17 @@ namespace Welrelia.Core.Common.Tests.Configuration
         }
 
         [Test]
+        public void CopyOfDependenciesKeepsTheirPaths()
+        {
+            CfgItemsDepends depends = new CfgItemsDepends();
+            depends.Add("\\Axis\\Sim").ConditionName = "Sim";
+
+            CfgItemsDepends copy = depends.Copy(null, null);
+
+            Assert.IsTrue(copy.Exists("\\Axis\\Sim"));
+        }
+
+        [Test]
         public void SavedValuesAndDefinitionsLoadAgain()
         {
             mFolder.Write("Axis.cfgDef", CfgTestFolder.AxisDef);
