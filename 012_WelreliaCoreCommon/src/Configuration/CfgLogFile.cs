@@ -12,7 +12,7 @@ namespace Welrelia.Core.Common.Configuration
 
         public void LogMessage(string sLoginName, string sUserGroup, string sParamFile, object vValOld, object vValNew)
         {
-            mTxtStream.WriteLine(VB.DateAndTime.Today + "\t" + VB.DateAndTime.TimeOfDay + "\t" +
+            mTxtStream.WriteLine(VB.DateAndTime.Today + "\t" + VB.DateAndTime.TimeOfDay + "\t" + "\t" +
                                  Casts.CStr(vValOld) + "\t" + Casts.CStr(vValNew) + "\t" +
                                  sParamFile + "\t" + sLoginName + "\t" + sUserGroup);
         }
@@ -48,6 +48,7 @@ namespace Welrelia.Core.Common.Configuration
 
             if ((mFileName != ""))
             {
+                CloseFile();
                 if (VB.FileSystem.Dir(mFileName, VB.FileAttribute.Normal) == "")
                 {
                     // file does not exist => create it
@@ -66,7 +67,10 @@ namespace Welrelia.Core.Common.Configuration
         public void CloseFile()
         {
             if (!(this.mTxtStream == null))
+            {
                 mTxtStream.Close();
+                mTxtStream = null;
+            }
         }
 
         ~CfgLogFile()
