@@ -89,6 +89,8 @@ namespace Welrelia.Core.Common.Configuration
                         obj = (object)GUtils.ToDbl(Casts.CStr(this.mValue));
                     else if (Information.VarType(this.mValue) == VariantType.Double)
                         obj = this.mValue;
+                    else if (Information.VarType(this.mValue) == VariantType.Integer || Information.VarType(this.mValue) == VariantType.Short)
+                        obj = (object)(double)Casts.CDbl(this.mValue);
                 }
                 else
                     obj = (object)Casts.CStr(this.mValue);
@@ -136,6 +138,8 @@ namespace Welrelia.Core.Common.Configuration
                             obj = (object)GUtils.ToDbl(Casts.CStr(this.mDefaultValue));
                         else if (Information.VarType(this.mDefaultValue) == VariantType.Double)
                             obj = this.mDefaultValue;
+                        else if (Information.VarType(this.mDefaultValue) == VariantType.Integer || Information.VarType(this.mDefaultValue) == VariantType.Short)
+                            obj = (object)(double)Casts.CDbl(this.mDefaultValue);
                     }
                     else
                         obj = (object)Casts.CStr(this.mDefaultValue);
@@ -482,8 +486,12 @@ namespace Welrelia.Core.Common.Configuration
         {
             if (Casts.CStr(this.mDefaultValue).Length > 0)
             {
-                CfgCheck.CheckDataType(this.mDataType, this.mDefaultValue);
-                CfgCheck.CheckMinMax(this.mDefaultValue, this.mMin, this.mMax);
+                CfgDecl.enmErrorType enmErrorType = CfgCheck.CheckDataType(this.mDataType, this.mDefaultValue);
+                if (enmErrorType != CfgDecl.enmErrorType.errNoError)
+                    return enmErrorType;
+                enmErrorType = CfgCheck.CheckMinMax(this.mDefaultValue, this.mMin, this.mMax);
+                if (enmErrorType != CfgDecl.enmErrorType.errNoError)
+                    return enmErrorType;
             }
             return CfgDecl.enmErrorType.errNoError;
         }
@@ -492,8 +500,12 @@ namespace Welrelia.Core.Common.Configuration
         {
             if (this.mRequired | Casts.CStr(this.mDefaultValue).Length > 0)
             {
-                CfgCheck.CheckDataType(this.mDataType, this.mValue);
-                CfgCheck.CheckMinMax(this.mValue, this.mMin, this.mMax);
+                CfgDecl.enmErrorType enmErrorType = CfgCheck.CheckDataType(this.mDataType, this.mValue);
+                if (enmErrorType != CfgDecl.enmErrorType.errNoError)
+                    return enmErrorType;
+                enmErrorType = CfgCheck.CheckMinMax(this.mValue, this.mMin, this.mMax);
+                if (enmErrorType != CfgDecl.enmErrorType.errNoError)
+                    return enmErrorType;
             }
             return CfgDecl.enmErrorType.errNoError;
         }

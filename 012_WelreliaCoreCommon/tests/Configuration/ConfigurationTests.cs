@@ -149,6 +149,16 @@ namespace Welrelia.Core.Common.Tests.Configuration
         }
 
         [Test]
+        public void DoubleParameterHoldingAnIntegerReadsAsDouble()
+        {
+            CfgParameter length = new CfgParameters().Add("Length", null, CfgDecl.enmParamDataType.PDT_DBL);
+
+            length.Value = 3;
+
+            Assert.AreEqual(3.0, length.ValueAsDouble);
+        }
+
+        [Test]
         public void SavedValuesAndDefinitionsLoadAgain()
         {
             mFolder.Write("Axis.cfgDef", CfgTestFolder.AxisDef);
