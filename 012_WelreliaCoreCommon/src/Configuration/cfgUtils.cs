@@ -79,7 +79,7 @@ namespace Welrelia.Core.Common.Configuration
                         else
                         {
                             FileInfo fileinfo = new FileInfo(tmp);
-                            if (fileinfo.Length > 253)
+                            if (fileinfo.Name.Length > 253)
                             {
                                 File.Delete(sBackup);
                                 break;
