@@ -31,9 +31,9 @@ namespace Welrelia.Core.Common
 		
 		public static void LogError(string error)
 		{			
-			if(mLoggerAdapter.IsInfoEnabled)
+			if(mLoggerAdapter.IsErrorEnabled)
 			{
-				mLoggerAdapter.Info(error);				
+				mLoggerAdapter.Error(error);				
 			}
 
 			if(mTraceSwitch.TraceError && !mNoLog)
