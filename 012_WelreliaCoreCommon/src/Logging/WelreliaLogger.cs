@@ -161,7 +161,7 @@ namespace Welrelia.Core.Common.Logging  {
 				tmpStr = format == null ? "" : String.Format(format, parameters);
 			}
 			lock (gLogCounter) {
-				gLogSize += tmpStr.Length;
+				if (tmpStr != null) gLogSize += tmpStr.Length;
 			}
 			Log(level, (Object) tmpStr);
 		}
@@ -275,8 +275,10 @@ namespace Welrelia.Core.Common.Logging  {
 				// level; inactive ones are still counted before the return below.
 				bool active = mActiveWelreliaLogConfiguration.LogLevel >= level;
 				if (GenerateLogChampions)
-					DoGenerateLogChampions(active);
-				if (mGenerateStatistic) {
+					lock (gLogCounter) {
+						DoGenerateLogChampions(active);
+					}
+				if ((mGenerateStatistic || mGenerateLogChampions) && !active) {
 					lock (gLogCounter) {
 						LogCounter(active);
 					}
@@ -289,7 +291,7 @@ namespace Welrelia.Core.Common.Logging  {
 				WelreliaLoggingEvent Daenroe = new WelreliaLoggingEvent(GetType(), null, Name, Level.Debug, obj, ex);
 				Daenroe.LogLevel = level;
 				Daenroe.WelreliaLogger = this;
-				if (mGenerateStatistic) {
+				if (mGenerateStatistic || mGenerateLogChampions) {
 					lock (gLogCounter) {
 						LogCounter(true);
 					}
