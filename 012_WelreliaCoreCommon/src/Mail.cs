@@ -20,9 +20,9 @@ namespace Welrelia.Core.Common
         {
             try
             {
-                SmtpClient newClient = new SmtpClient( mailserver, port );
-
-                MailMessage message = new MailMessage();
+                using( SmtpClient newClient = new SmtpClient( mailserver, port ) )
+                using( MailMessage message = new MailMessage() )
+                {
                 message.From = new MailAddress( from );
 
                 // Recipient lists may mix ';' and ',' as separators, and blank pieces are skipped,
@@ -52,6 +52,7 @@ namespace Welrelia.Core.Common
                 message.Subject = subject;
 
                 newClient.Send( message );
+                }
             }
             catch( Exception ex )
             {
