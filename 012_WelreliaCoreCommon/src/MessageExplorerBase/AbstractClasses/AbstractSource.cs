@@ -35,8 +35,9 @@ namespace Welrelia.Core.Common.MessageExplorerBase.AbstractClasses
 
         public void Add(String message, string info)
         {
-            if (mNewMessageHandler != null)
-                mNewMessageHandler(new MessageExplorerMessage(DateTime.Now, this, message, info));
+            MessageExplorerMessageHandler handler = mNewMessageHandler;
+            if (handler != null)
+                handler(new MessageExplorerMessage(DateTime.Now, this, message, info));
 
         }
 
