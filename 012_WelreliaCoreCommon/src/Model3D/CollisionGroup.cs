@@ -154,8 +154,15 @@ namespace Welrelia.Core.Common.Model3D {
 			ILog log = LogManager.GetLogger("PC.CollisionGroup.CheckGroupCollision");
 			log.Debug( new Render(new Render[]{new Render("group0", group0), new Render("group1", group1)}).SetMessage("check collision for groups") );
 			bool bcoll = false;
-			foreach(CollisionObject co0 in group0.CollisionObjects){
-				foreach(CollisionObject co1 in group1.CollisionObjects){
+			List<CollisionObject> objs0, objs1;
+			lock(group0.mCollisionObjects){
+				objs0 = new List<CollisionObject>(group0.mCollisionObjects);
+			}
+			lock(group1.mCollisionObjects){
+				objs1 = new List<CollisionObject>(group1.mCollisionObjects);
+			}
+			foreach(CollisionObject co0 in objs0){
+				foreach(CollisionObject co1 in objs1){
 					if( CollisionObject.CheckObjectCollision( co0, co1, extend0, extend1 ) )
 						bcoll = true;
 				}
