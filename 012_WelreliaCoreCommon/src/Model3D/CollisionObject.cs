@@ -114,6 +114,10 @@ namespace Welrelia.Core.Common.Model3D
                     {
                         CoordSystem.Parent = mParent.CoordSystem;
                     }
+                    else
+                    {
+                        CoordSystem.Parent = null;
+                    }
                 }
             }
         }

@@ -63,6 +63,17 @@ namespace Welrelia.Core.Common.Tests.Model3D
 		}
 
 		[Test]
+		public void AnObjectLeftByItsParentNoLongerFollowsIt()
+		{
+			CollisionObject parent = Cube("parent", 0);
+			CollisionObject child = new CollisionObject(parent, "child");
+			child.Parent = null;
+			parent.CoordSystem.RelativeTransX = 30;
+			Assert.IsNull(child.CoordSystem.Parent);
+			Assert.AreEqual(0, child.CoordSystem.AbsoluteTransX);
+		}
+
+		[Test]
 		public void GroupsCollideAndClear()
 		{
 			CollisionGroup g0 = new CollisionGroup("g0");
