@@ -324,15 +324,18 @@ namespace Welrelia.Core.Common.Model3D
       // Starting the inner index at firstIndex + 1 tests each unordered pair once: 4 groups give 6
       // checks (0-1, 0-2, 0-3, 1-2, 1-3, 2-3). The loop does not stop at the first hit, so every
       // pair is checked, and the same extend is passed for both groups.
-      for (int firstIndex = 0; firstIndex < CollisionGroups.Count; firstIndex++)
+      lock (mCollisionGroups)
       {
-        for (int secondIndex = firstIndex + 1; 
-          secondIndex < CollisionGroups.Count; secondIndex++)
+        for (int firstIndex = 0; firstIndex < CollisionGroups.Count; firstIndex++)
         {
-          if (CollisionGroup.CheckGroupCollision(CollisionGroups[firstIndex], 
-            CollisionGroups[secondIndex], extend, extend))
+          for (int secondIndex = firstIndex + 1; 
+            secondIndex < CollisionGroups.Count; secondIndex++)
           {
-            Collision = true;
+            if (CollisionGroup.CheckGroupCollision(CollisionGroups[firstIndex], 
+              CollisionGroups[secondIndex], extend, extend))
+            {
+              Collision = true;
+            }
           }
         }
       }
@@ -349,15 +352,18 @@ namespace Welrelia.Core.Common.Model3D
       ILog logger = LogManager.GetLogger("PC.CollisionScene.CheckCollision");
       logger.Debug("check collision in scene");
 
-      for (int index = 0; index < CollisionGroups.Count; index++)
+      lock (mCollisionGroups)
       {
-        // Skips the given group by reference so it is not tested against itself. The group need
-        // not be in the scene; if it is not, it is tested against every group.
-        if (group != CollisionGroups[index] && 
-          CollisionGroup.CheckGroupCollision(group, CollisionGroups[index],
-          extend, extend))
+        for (int index = 0; index < CollisionGroups.Count; index++)
         {
-          Collision = true;
+          // Skips the given group by reference so it is not tested against itself. The group need
+          // not be in the scene; if it is not, it is tested against every group.
+          if (group != CollisionGroups[index] && 
+            CollisionGroup.CheckGroupCollision(group, CollisionGroups[index],
+            extend, extend))
+          {
+            Collision = true;
+          }
         }
       }
 
