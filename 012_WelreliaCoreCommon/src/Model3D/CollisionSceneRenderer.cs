@@ -26,7 +26,7 @@ namespace Welrelia.Core.Common.Model3D
             }
             else
             {
-                ctx.EmitError("<<< " + ctx.FieldValue.GetType().AssemblyQualifiedName + " is not a CollisionScene >>>");
+                ctx.EmitError("<<< " + (ctx.FieldValue == null ? "null" : ctx.FieldValue.GetType().AssemblyQualifiedName) + " is not a CollisionScene >>>");
             }
         }
 
