@@ -121,7 +121,7 @@ namespace Welrelia.Core.Common.Model3D {
 				if(Parent!=null)
 					mRelativeTrafo = Parent.AbsoluteTrafo.GetInverse() * value;
 				else
-					mRelativeTrafo = value;
+					mRelativeTrafo = new HomoTrafo() * value;
 
 				CalcCoordSystem();
 			}	

@@ -93,6 +93,16 @@ namespace Welrelia.Core.Common.Tests.Model3D
 		}
 
 		[Test]
+		public void AFrameGivenAnotherFramesPoseMovesAlone()
+		{
+			CoordSystem first = new CoordSystem(null, "first");
+			CoordSystem second = new CoordSystem(null, "second");
+			second.AbsoluteTrafo = first.AbsoluteTrafo;
+			second.AbsoluteTransX = 5;
+			Assert.AreEqual(0, first.AbsoluteTransX);
+		}
+
+		[Test]
 		public void HomoTrafoInverseAndInterpolation()
 		{
 			HomoTrafo trafo = new HomoTrafo();
