@@ -341,9 +341,9 @@ namespace Welrelia.Core.Common.Model3D
 
 		public override int GetHashCode()
 		{
-			// Points with the same coordinate sum share a hash code, for example (1,2,3) and
-			// (3,2,1).
-			return Casts.CInt(X + Y + Z);
+			// Equality uses a per-coordinate tolerance, so points that compare equal may have
+			// different coordinates; every point therefore shares one hash code.
+			return 0;
 		}
 
 		/// <summary>
