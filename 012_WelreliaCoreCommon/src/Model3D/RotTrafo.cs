@@ -319,14 +319,26 @@ namespace Welrelia.Core.Common.Model3D
 					// k and −k give the same half-turn, so only relative signs matter. Example:
 					// axis (1, 1, −1)/√3 gives y·z < 0, x·z < 0 and x·y > 0, so only k[2] flips
 					// and (1, 1, −1) is restored before normalizing.
-					if ( ( kXZ < 0 ) || ( kZY < 0 ) || ( kXY < 0 ) )
+					if ( ( k.mCoeffArray[0] >= k.mCoeffArray[1] ) && ( k.mCoeffArray[0] >= k.mCoeffArray[2] ) )
 					{
-						if ( kXZ > 0 )
-						{	k.mCoeffArray[0] *= -1; }
-						if ( kZY > 0 )
+						if ( kXY < 0 )
 						{	k.mCoeffArray[1] *= -1; }
-						if ( kXY > 0 )
+						if ( kZY < 0 )
 						{	k.mCoeffArray[2] *= -1; }
+					}
+					else if ( k.mCoeffArray[1] >= k.mCoeffArray[2] )
+					{
+						if ( kXY < 0 )
+						{	k.mCoeffArray[0] *= -1; }
+						if ( kXZ < 0 )
+						{	k.mCoeffArray[2] *= -1; }
+					}
+					else
+					{
+						if ( kZY < 0 )
+						{	k.mCoeffArray[0] *= -1; }
+						if ( kXZ < 0 )
+						{	k.mCoeffArray[1] *= -1; }
 					}
 					k.Normalize();
 					k *= theta;
@@ -355,11 +367,11 @@ namespace Welrelia.Core.Common.Model3D
 			// where they would give NaN.
 			if ( mAxisArray[0].mCoeffArray[2] > 1.0f )
 			{
-				rpy[1] = Math.PI;
+				rpy[1] = -Math.PI / 2;
 			}
 			else if ( mAxisArray[0].mCoeffArray[2] < -1.0f )
 			{
-				rpy[1] = 0.0f;
+				rpy[1] = Math.PI / 2;
 			}
 			else
 			{
@@ -441,11 +453,11 @@ namespace Welrelia.Core.Common.Model3D
 
 			if ( mAxisArray[2].mCoeffArray[2] > 1.0f )
 			{
-				euler.mCoeffArray[1] = Math.PI / 2;
+				euler.mCoeffArray[1] = 0.0f;
 			}
-			else if ( mAxisArray[0].mCoeffArray[2] < -1.0f )
+			else if ( mAxisArray[2].mCoeffArray[2] < -1.0f )
 			{
-				euler.mCoeffArray[1] = -Math.PI / 2;
+				euler.mCoeffArray[1] = Math.PI;
 			}
 			else
 			{
@@ -517,11 +529,11 @@ namespace Welrelia.Core.Common.Model3D
 
 			if ( mAxisArray[2].mCoeffArray[2] > 1.0f )
 			{
-				euler.mCoeffArray[1] = Math.PI / 2;
+				euler.mCoeffArray[1] = 0.0f;
 			}
-			else if ( mAxisArray[0].mCoeffArray[2] < -1.0f )
+			else if ( mAxisArray[2].mCoeffArray[2] < -1.0f )
 			{
-				euler.mCoeffArray[1] = -Math.PI / 2;
+				euler.mCoeffArray[1] = Math.PI;
 			}
 			else
 			{
@@ -542,11 +554,11 @@ namespace Welrelia.Core.Common.Model3D
 				}
 			}
 
-			// At θ = 0, column 0 holds (cos(φ + ψ), sin(φ + ψ)), so the combined angle goes into
-			// [0] and [2] is 0.
+			// At θ = 0 and at θ = π, column 1 holds (−sin a, cos a) with a = φ + ψ or φ − ψ, so the
+			// combined angle goes into [0] and [2] is 0.
 			if ( ( euler.mCoeffArray[1] == 0 ) || ( euler.mCoeffArray[1] == Math.PI ) )
 			{
-				euler.mCoeffArray[0] = Math.Atan2 ( mAxisArray[0].mCoeffArray[1], mAxisArray[0].mCoeffArray[0] );
+				euler.mCoeffArray[0] = Math.Atan2 ( -mAxisArray[1].mCoeffArray[0], mAxisArray[1].mCoeffArray[1] );
 				euler.mCoeffArray[2] = 0.0f;
 			}
 			else

@@ -93,6 +93,15 @@ namespace Welrelia.Core.Common.Tests.Model3D
 		}
 
 		[Test]
+		public void HalfTurnsReadBackTheirRotation()
+		{
+			RotTrafo halfTurn = new RotTrafo().SetRotK(new Vector(1, -1, 0), Math.PI);
+			Assert.IsTrue(halfTurn == new RotTrafo().SetRotK(halfTurn.GetRotK()));
+			RotTrafo eulerY = new RotTrafo().SetEulerY(0.3, Math.PI, 0.2);
+			Assert.IsTrue(eulerY == new RotTrafo().SetEulerY(eulerY.GetEulerY()));
+		}
+
+		[Test]
 		public void AFrameGivenAnotherFramesPoseMovesAlone()
 		{
 			CoordSystem first = new CoordSystem(null, "first");
