@@ -1,7 +1,7 @@
 /*
  * Shows a collision scene in a Window3D, creating the window on first use and redrawing the scene
- * before each show. If the window fails to show, Execute discards it and runs again, so a fresh
- * window is created.
+ * before each show. If the window fails to show, Execute discards it and shows a fresh window
+ * once.
  */
 using System.Windows;
 
@@ -34,16 +34,17 @@ namespace Welrelia.Core.Common.Model3D
 			CollisionScene.DrawScene();
 			
 			// Fix for windows which are closed but not disposed correctly.
-			// Try to show the window. On an exception, set the window to null
-			// and call execute again in order to create a new instance
+			// Try to show the window. On an exception, replace the window
+			// with a new instance and show it once
 			try
 			{
 				CollisionScene.Window.Show();
 			}
 			catch
 			{
-				CollisionScene.Window = null;
-				return Execute();
+				CollisionScene.Window = new Window3D();
+				CollisionScene.DrawScene();
+				CollisionScene.Window.Show();
 			}
 
 			return true;
