@@ -291,7 +291,8 @@ namespace Welrelia.Core.Common.Model3D
     
     public override int GetHashCode()
     {
-        return Casts.CInt(this.X + this.Y + this.Z);
+        // Equality uses a tolerance, so only a constant hash stays consistent with ==.
+        return 0;
     }
     
       public Vector Null()
