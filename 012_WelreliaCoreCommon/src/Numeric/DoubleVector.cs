@@ -67,6 +67,10 @@ namespace Welrelia.Core.Common.Numeric
 		}//operator /(vector,scalar)
 		public static DoubleVector operator +(DoubleVector firstVector, DoubleVector secondVector)
 		{
+			if (firstVector.NumberOfCoeffs != secondVector.NumberOfCoeffs)
+			{
+				throw new System.IndexOutOfRangeException("non equal index in operator+");
+			}
 			DoubleVector copy = new DoubleVector(secondVector.NumberOfCoeffs);
 			for (int i = 0; i < secondVector.NumberOfCoeffs; ++i)
 			{
@@ -76,6 +80,10 @@ namespace Welrelia.Core.Common.Numeric
 		}//operator + (firstvector,secondVector)
 		public static DoubleVector operator -(DoubleVector firstVector, DoubleVector secondVector)
 		{
+			if (firstVector.NumberOfCoeffs != secondVector.NumberOfCoeffs)
+			{
+				throw new System.IndexOutOfRangeException("non equal index in operator-");
+			}
 			DoubleVector copy = new DoubleVector(secondVector.NumberOfCoeffs);
 			for (int i = 0; i < secondVector.NumberOfCoeffs; ++i)
 			{
