@@ -31,7 +31,7 @@ using Welrelia.Core.Common.Threading;
       void Application_Idle(object sender, EventArgs e)
       {
         TimeSpan diff = System.DateTime.Now.Subtract(mLastTime);
-        if (diff.Minutes > 2)
+        if (diff.TotalMinutes > 2)
         {
           runUpdate.Enqueue(new object());
           mLastTime = System.DateTime.Now;
@@ -44,7 +44,7 @@ using Welrelia.Core.Common.Threading;
     }
 
 
-    static Protector mProtector = new Protector(false);
+    static Protector mProtector = new Protector(true);
     static List<ObjectInfo> mRegisteredObjects = new List<ObjectInfo>();
     static ObjectWatcherManager mManager = new ObjectWatcherManager();
     static int mNumberOfObjectsTotal = 0;
@@ -170,7 +170,11 @@ using Welrelia.Core.Common.Threading;
     /// <returns></returns>
     public static ObjectInfo GetObjectInfo(int index)
     {
-      return mRegisteredObjects[index];
+      using (Protect p = Protector.Protect)
+      {
+        if (index >= mRegisteredObjects.Count) return null;
+        return mRegisteredObjects[index];
+      }
     }
     private static void RemoveInfosOfNotLivingObjects()
     {
