@@ -575,7 +575,7 @@ namespace Welrelia.Core.Common.Statemanagement
 	{
 		public new V Value
 		{
-			get { return ( V ) base.Value; }
+			get { return base.Value == null ? default( V ) : ( V ) base.Value; }
 			set { base.Value = value; }
 		}
 	}

@@ -40,6 +40,13 @@ namespace Welrelia.Core.Common.Tests
         }
 
         [Test]
+        public void AValueTypeItemReadsItsDefaultBeforeAnyValue()
+        {
+            Assert.AreEqual(Lamp.Off, new GenericStateItem<Lamp>().Value);
+            Assert.AreEqual(0, new GenericTraceStateItem<int>().Value);
+        }
+
+        [Test]
         public void TraceItemsKeepTheChangesInOrder()
         {
             GenericTraceStateItem<Lamp> item = new GenericTraceStateItem<Lamp>();
