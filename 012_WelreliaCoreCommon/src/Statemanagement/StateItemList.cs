@@ -71,7 +71,13 @@ namespace Welrelia.Core.Common.Statemanagement
     /// </summary>
     public IStateItem this[int index]
     {
-      get { return (IStateItem)mList[index]; }
+      get
+      {
+        IStateItem result;
+        using (Protector.Protect)
+          result = (IStateItem)mList[index];
+        return result;
+      }
     }
 
     /// <summary>
@@ -98,8 +104,8 @@ namespace Welrelia.Core.Common.Statemanagement
 
     public void AddRange(StateItemList values)
     {
-      for (int i = 0; i < values.Count; i++)
-        Add(values[i]);
+      foreach (IStateItem value in values)
+        Add(value);
     }
 
     public bool Contains(IStateItem value)
@@ -267,7 +273,10 @@ namespace Welrelia.Core.Common.Statemanagement
       if (IsRegistered(value))
         throw new InvalidOperationException(WelreliaException.RetrieveErrorText(StateItemListError.RemoveRegisteredStateItemError, new object[0]));
       using (Protector.Protect)
+      {
         mList.Remove(value);
+        value.Handled -= new EventHandler(StateItemHandledEventHandler);
+      }
       OnItemRemoved(new StateItemEventArgs(value));
     }
 
@@ -336,9 +345,8 @@ namespace Welrelia.Core.Common.Statemanagement
       // Only items present now are copied; items added to sourceList later are not.
       lock(sourceList.SyncRoot)
       {
-        for (int aIndex = 0; aIndex < sourceList.Count; aIndex++)
+        foreach (IStateItem aStateItem in sourceList)
         {
-          IStateItem aStateItem = sourceList[aIndex];
           AddStateItemFromSourceList(aStateItem, sourceList);
         }
       }
