@@ -116,7 +116,7 @@ namespace Welrelia.Core.Common.Threading {
     public List<T> Pending {
       get {
         List<T> result = new List<T>();
-        foreach (T item in mQueue) {
+        foreach (T item in mQueue.ToArray()) {
           result.Add((T) item);
         }
         return result;
@@ -222,7 +222,13 @@ namespace Welrelia.Core.Common.Threading {
 
       public void Work() {
         while (mActiveQueue.mQueue.Count > 0) {
-          object item = mActiveQueue.mQueue.Dequeue();
+          object item;
+          lock (mActiveQueue.mQueue.SyncRoot) {
+            if (mActiveQueue.mQueue.Count == 0) {
+              break;
+            }
+            item = mActiveQueue.mQueue.Dequeue();
+          }
           Trace.Assert(item != null, "ActiveQueue: Null item was contained in queue! Queue lenght was " + mActiveQueue.mQueue.Count);
 
           IlogWork.Debug(new Render(new Render[] { new Render("mActiveQueue", mActiveQueue), new Render("item", item) }).SetMessage("Item dequeued at: " + DateTime.Now.Millisecond));
