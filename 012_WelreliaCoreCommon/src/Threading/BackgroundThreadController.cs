@@ -114,6 +114,7 @@ namespace Welrelia.Core.Common.Threading
 			catch ( System.Exception e )
 			{
 				HandleException( e );
+				throw;
 			}
 		}
 
@@ -213,7 +214,17 @@ namespace Welrelia.Core.Common.Threading
 			// has created it
 			if ( mBackgroundJob is IBackgroundJob )
 			{
-				( ( IBackgroundJob )mBackgroundJob ).Start();
+				try
+				{
+					( ( IBackgroundJob )mBackgroundJob ).Start();
+				}
+				catch ( System.Exception e )
+				{
+					HandleException( e );
+					mState = ThreadState.stopped;
+					mBarrier.Await();
+					return;
+				}
 			}
 			
 			// state set to started must be set from within the thread
@@ -306,7 +317,8 @@ namespace Welrelia.Core.Common.Threading
 		{
 			if ( mState == ThreadState.stopped ||
 			     mState == ThreadState.destroyed ||
-			     mState == ThreadState.underConstruction )
+			     mState == ThreadState.underConstruction ||
+			     mThread == null )
 			{
 				throw new ThreadStateException( 
 				              WelreliaException.RetrieveErrorText( Error.ThreadBadStateTransition, 

@@ -138,6 +138,20 @@ namespace Welrelia.Core.Common.Tests
             CollectionAssert.AreEqual(new[] { "c", "d" }, seen);
         }
 
+        private class FailingStartJob : TestBackgroundJob, IBackgroundJob
+        {
+            public new void Start() { throw new InvalidOperationException("start failed"); }
+        }
+
+        [Test]
+        public void BackgroundJobFailingToStartLeavesControllerStopped()
+        {
+            BackgroundThreadController controller = new BackgroundThreadController();
+            controller.BackgroundJob = new FailingStartJob();
+            controller.Start();
+            Assert.AreEqual(BackgroundThreadController.ThreadState.stopped, controller.State);
+        }
+
         [Test]
         public void ThreadPoolRunsCallbacksOneAtATime()
         {
