@@ -238,7 +238,7 @@ namespace Welrelia.Core.Common.Threading
 
             // The name is the log path, then "Deadlock_", then detection date and time as
             // yyyyMMdd_HHmmss (the "0#" format pads to two digits, so month 3 becomes "03"), then
-            // the bracketed static counter, then the dump count.
+            // the bracketed deadlock id, then the dump count.
             String logfilename =
                 DeadlockWatchdog.LogPath +
                 "Deadlock_" +
@@ -250,7 +250,7 @@ namespace Welrelia.Core.Common.Threading
                 dt.Minute.ToString("0#") +
                 dt.Second.ToString("0#") +
                 "_[" +
-                mDeadlockCount.ToString() +
+                mDeadlockId.ToString() +
                 "]_" +
                 mDumpCount.ToString() +
                 ".log";
@@ -259,29 +259,34 @@ namespace Welrelia.Core.Common.Threading
             // directory makes the constructor throw before anything is written.
             StreamWriter logfile = new StreamWriter(logfilename);
 
-            DumpHeader(logfile, logfilename);
+            try
+            {
+                DumpHeader(logfile, logfilename);
 
-            DumpTitle(logfile, 3, "   1. List of Involved Threads");
-            DumpInvolvedThreadList(logfile);
+                DumpTitle(logfile, 3, "   1. List of Involved Threads");
+                DumpInvolvedThreadList(logfile);
 
-            DumpTitle(logfile, 3, "   2. Tree of Subsequently Blocked Threads");
-            DumpBlockedThreadLists(logfile);
+                DumpTitle(logfile, 3, "   2. Tree of Subsequently Blocked Threads");
+                DumpBlockedThreadLists(logfile);
 
-            DumpTitle(logfile, 3, "   3. Call Stacks of Involved Threads");
-            DumpInvolvedThreadCallStacks(logfile);
+                DumpTitle(logfile, 3, "   3. Call Stacks of Involved Threads");
+                DumpInvolvedThreadCallStacks(logfile);
 
-            DumpTitle(logfile, 3, "   4. Call Stacks of Subsequently Blocked Threads");
-            DumpBlockedThreadCallStacks(logfile);
+                DumpTitle(logfile, 3, "   4. Call Stacks of Subsequently Blocked Threads");
+                DumpBlockedThreadCallStacks(logfile);
 
-            DumpTitle(logfile, 3, "   5. Creation Call Stacks of MonitorObjects");
-            DumpMonitorObjectCallStacks(logfile);
+                DumpTitle(logfile, 3, "   5. Creation Call Stacks of MonitorObjects");
+                DumpMonitorObjectCallStacks(logfile);
+            }
+            finally
+            {
+                logfile.Close();
+                // Incremented only after the file is closed, so the header of this report shows the
+                // count the file name used.
+                mDumpCount++;
 
-            logfile.Close();
-            // Incremented only after the file is closed, so the header of this report shows the
-            // count the file name used.
-            mDumpCount++;
-
-            Status = DeadlockStatus.processed;
+                Status = DeadlockStatus.processed;
+            }
         }
 
         // write log header
@@ -309,7 +314,7 @@ namespace Welrelia.Core.Common.Threading
             logfile.WriteLine();
 
             logfile.Write("Deadlock Id:      ");
-            logfile.Write(mDeadlockId.ToString("##"));
+            logfile.Write(mDeadlockId.ToString("0"));
             logfile.Write("     Dump: ");
             logfile.WriteLine(mDumpCount.ToString());
             logfile.WriteLine();
