@@ -80,11 +80,13 @@ namespace Welrelia.Core.Common.Threading
                 {
                     try
                     {
-                        if (Process.GetCurrentProcess().TotalProcessorTime.Milliseconds == 0)
+                        double total;
+                        using (Process current = Process.GetCurrentProcess())
+                            total = current.TotalProcessorTime.Ticks;
+                        if (total == 0)
                             return 0 + "%";
                         // Worked example: a process total of 2,000,000 ticks and a thread total of
                         // 500,000 ticks give 100 / 2,000,000 * 500,000 = 25, returned as "25%".
-                        double total = Process.GetCurrentProcess().TotalProcessorTime.Ticks;
                         double own = _thread.TotalProcessorTime.Ticks;
                         return Math.Round(100 / total * own, 2) + "%";
                     }
