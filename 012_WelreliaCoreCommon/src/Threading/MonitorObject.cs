@@ -203,7 +203,7 @@ namespace Welrelia.Core.Common.Threading
             mResource       = new object();
             LockCount       = 0;
             mOwningThread   = null;
-            mMonitorId      = ++mObjCounter;
+            mMonitorId      = Interlocked.Increment(ref mObjCounter);
             mName           = "<MonitorObject>";
         }
 
@@ -274,6 +274,7 @@ namespace Welrelia.Core.Common.Threading
                 {
                     if (ret)    // succeeded entering Monitor
                     {
+                        mState = MonitorInfo.MonitorState.Entered;
                         OwningThread = Thread.CurrentThread;
                         SuccessCounter++;
                         LockCount++;
@@ -346,8 +347,15 @@ namespace Welrelia.Core.Common.Threading
                                         DumpThreadAbortInfo(owner, owningThreadStackTraces);
 
                                         // force reset because owning thread is gone...
-                                        OwningThread    = null;
-                                        mResource       = new object();
+                                        lock (mSyncObject)
+                                        {
+                                            if (OwningThread == owner)
+                                            {
+                                                OwningThread    = null;
+                                                LockCount       = 0;
+                                                mResource       = new object();
+                                            }
+                                        }
                                     }
                                     continue;
                                 }
