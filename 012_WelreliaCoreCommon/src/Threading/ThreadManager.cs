@@ -73,7 +73,7 @@ namespace Welrelia.Core.Common.Threading
             {
                 using (mProtector.Protect)
                 {
-                    return _threads;
+                    return new List<ManagedThread>(_threads);
                 }
             }
         }
