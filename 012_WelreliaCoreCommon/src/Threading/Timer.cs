@@ -167,10 +167,10 @@ namespace Welrelia.Core.Common.Threading
             long interval = repeatDelay;
 
             /**
-             * If period = -1, OnElapsed 
+             * If period = -1 or 0, OnElapsed 
              * will be "executed" once after dueTime
              */
-            if (interval == -1)
+            if (interval <= 0)
             {
                 // Change(500, -1) leaves AutoReset false and Interval at 500, giving one tick
                 // after 500 ms.

@@ -198,6 +198,16 @@ namespace Welrelia.Core.Common.Tests
         }
 
         [Test]
+        public void TimerWithZeroPeriodTicksOnce()
+        {
+            int ticks = 0;
+            Threading.Timer timer = new Threading.Timer(delegate(object state) { Interlocked.Increment(ref ticks); }, null, 20, 0);
+            WaitFor(() => Thread.VolatileRead(ref ticks) == 1);
+            timer.Close();
+            Assert.AreEqual(1, ticks);
+        }
+
+        [Test]
         public void EventRaisesLockTimeoutAndListsItsWaiter()
         {
             Waiter waiter = null;
