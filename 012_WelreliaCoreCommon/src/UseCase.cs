@@ -65,7 +65,7 @@ namespace Welrelia.Core.Common
                     mCondition = value;
                     if (mCondition != null)
                     {
-                        mExecutable = mCondition.Check();
+                        Executable = mCondition.Check();
                         mCondition.ConditionStateChanged += ConditionConditionStateChangedEventHandler;
                     }
                 }
