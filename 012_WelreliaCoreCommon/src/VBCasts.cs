@@ -81,6 +81,11 @@ namespace Welrelia.Core.Common
 				{
 					return true;
 				}
+				double oDouble = 0;
+				if (double.TryParse(oValue.ToString().Trim(), NumberStyles.Any, CultureInfo.CurrentCulture, out oDouble))
+				{
+					return oDouble != 0;
+				}
 				return false;
 			}
 			catch
