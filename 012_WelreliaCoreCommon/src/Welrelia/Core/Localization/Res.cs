@@ -267,11 +267,11 @@ namespace Welrelia.Core.Localization
 
             if (childVisual is TextBlock)
             {
-                ((TextBlock)childVisual).Text = Res.Search(((TextBlock)childVisual).Text);
+                ((TextBlock)childVisual).Text = Res.Search(((TextBlock)childVisual).Text) ?? ((TextBlock)childVisual).Text;
             }
             else if (childVisual is TabItem)
             {
-                ((TabItem)childVisual).Header = Res.Search(((TabItem)childVisual).Header.ToString());
+                ((TabItem)childVisual).Header = Res.Search(((TabItem)childVisual).Header.ToString()) ?? ((TabItem)childVisual).Header;
             }
             else
             {
@@ -349,9 +349,10 @@ namespace Welrelia.Core.Localization
                     SetControlTextInternal(d, control, args);
                 }
 
+                string frmText = GetControlText(d, frm.Text, args);
                 try
                 {
-                    frm.Text = GetControlText(d, frm.Text, args);
+                    frm.Text = frmText;
                 }
                 catch (Exception)
                 {
