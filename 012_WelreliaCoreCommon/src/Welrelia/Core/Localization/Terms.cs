@@ -235,7 +235,7 @@ namespace Welrelia.Core.Localization
 
                 for (; ni < val.Length; ni++)
                 {
-                    if (val[ni] == '|')
+                    if (val[ni] == '|' && ni + 1 < val.Length)
                     {
                         int i = ni + 1;
 
