@@ -32,9 +32,8 @@ namespace Welrelia.Core.Localization
 		}
 
 		/// <summary>
-		/// Static, so all instances share one dictionary, and each new TermsPaths replaces it with
-		/// an empty one.
+		/// Each instance holds its own dictionary, created empty by the constructor.
 		/// </summary>
-		private static Dictionary<TermsType, string> mItems;
+		private Dictionary<TermsType, string> mItems;
 	}
 }
