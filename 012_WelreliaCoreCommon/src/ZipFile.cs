@@ -172,6 +172,12 @@ namespace Welrelia.Core.Common
 
         string _CutBaseDir = "";
 
+        string _OpenFilename = "";
+
+        bool _CancelProcess = false;
+
+        bool _ElementEventRaised = false;
+
 
 
         public ZipFile()
@@ -269,7 +275,7 @@ namespace Welrelia.Core.Common
 
             bool Cancel = false;
 
-            if (ElementActionEvent != null)
+            if (ElementActionEvent != null && !_ElementEventRaised)
             {
                 ElementEventArgs EventArgs = new ElementEventArgs(ElementEventArgs.ElementAction.Add_File, Filename, strippedFilename);
                 ElementActionEvent(this, EventArgs);
@@ -284,6 +290,8 @@ namespace Welrelia.Core.Common
             if (FInfo.Length > 1048576) // 1048576 Bytes = 1MB 
             {
                 FileStream Source = System.IO.File.Open(Filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                try
+                {
 
                 int size;
                 const int BUFFERSIZE = 1048576; // 1 MB
@@ -329,15 +337,26 @@ namespace Welrelia.Core.Common
 
                     _ZipOutputStream.Write(buffer, 0, size);
                 } // while
-
-                Source.Close();
+                }
+                finally
+                {
+                    Source.Close();
+                }
             }
             else
             {
                 // Lade Datei in Speicher und sicher dann ins Archiv
                 FileStream Source = System.IO.File.Open(Filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 byte[] BinaryData = new Byte[Source.Length];
-                Source.Read(BinaryData, 0, BinaryData.Length);
+                try
+                {
+                    Source.Read(BinaryData, 0, BinaryData.Length);
+                }
+                catch
+                {
+                    Source.Close();
+                    throw;
+                }
 
                 ZipEntry ZE = new ZipEntry(strippedFilename);
                 ZE.DateTime = DateTime.Now;
@@ -381,6 +400,8 @@ namespace Welrelia.Core.Common
         /// <param name="CutBaseDir">Rootverzeichnis ab dem die Dateinamen geschnitten werden sollen</param>
         public void AddFilesRecursive(string Dir, string SearchPattern, string CutBaseDir)
         {
+            _CancelProcess = false;
+
             foreach (string filename in Directory.GetFiles(Dir, SearchPattern))
             {
                 bool Cancel = false;
@@ -390,11 +411,22 @@ namespace Welrelia.Core.Common
                     ElementEventArgs EventArgs = new ElementEventArgs(ElementEventArgs.ElementAction.Add_File, filename, DoCutBaseDir(filename, CutBaseDir));
                     ElementActionEvent(this, EventArgs);
                     Cancel = EventArgs.Cancel;
+                    _CancelProcess = EventArgs.CancelProcess;
                 }
+
+                if (_CancelProcess) return;
 
                 if (Cancel == false)
                 {
-                    AddFile(filename, CutBaseDir);
+                    _ElementEventRaised = true;
+                    try
+                    {
+                        AddFile(filename, CutBaseDir);
+                    }
+                    finally
+                    {
+                        _ElementEventRaised = false;
+                    }
                 }
             }
 
@@ -407,11 +439,15 @@ namespace Welrelia.Core.Common
                     ElementEventArgs EventArgs = new ElementEventArgs(ElementEventArgs.ElementAction.Add_Directory, SubDir, SubDir);
                     ElementActionEvent(this, EventArgs);
                     Cancel = EventArgs.Cancel;
+                    _CancelProcess = EventArgs.CancelProcess;
                 }
+
+                if (_CancelProcess) return;
 
                 if (Cancel == false)
                 {
                     AddFilesRecursive(SubDir, SearchPattern, CutBaseDir);
+                    if (_CancelProcess) return;
                 }
             }
         }
@@ -445,6 +481,7 @@ namespace Welrelia.Core.Common
                 _ZipInputStream = null;
             }
 
+            _OpenFilename = ZipFilename;
             _ZipInputStream = new ZipInputStream(System.IO.File.OpenRead(ZipFilename));
         }
 
@@ -467,6 +504,9 @@ namespace Welrelia.Core.Common
                 {
                     Files.Add(ZE.Name);
                 }
+
+                _ZipInputStream.Close();
+                _ZipInputStream = new ZipInputStream(System.IO.File.OpenRead(_OpenFilename));
 
                 return Files.ToArray();
             }
@@ -553,12 +593,14 @@ namespace Welrelia.Core.Common
                     {                        
                         // erzeugt die Datei im Zielverzeichnis
                         System.IO.FileStream streamWriter = System.IO.File.Create(fullFilename);
+                        try
+                        {
                         
                         int size;
                         const int BUFFERSIZE = 8192;
                         byte[] data = new byte[BUFFERSIZE];
                         
-                        if (ZE.Size > 0) 
+                        if (ZE.Size != 0) 
                         {
                             while ((size = _ZipInputStream.Read(data, 0, data.Length)) > 0)
                             {
@@ -566,7 +608,11 @@ namespace Welrelia.Core.Common
                             }                            
                         }
 
-                        streamWriter.Close();
+                        }
+                        finally
+                        {
+                            streamWriter.Close();
+                        }
                     }
                 }
                 catch (Exception ex)
@@ -584,6 +630,7 @@ namespace Welrelia.Core.Common
 
         public void Dispose()
         {
+            Close();
             _ZipInputStream = null;
             _ZipOutputStream = null;
             _crc = null;

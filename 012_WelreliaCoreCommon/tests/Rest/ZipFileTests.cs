@@ -41,5 +41,44 @@ namespace Welrelia.Core.Common.Tests.Rest
                 Directory.Delete(dir, true);
             }
         }
+
+        [Test]
+        public void ListsThenExtractsEntriesWithDataDescriptor()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ZipFileTest_" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                // a stream that cannot seek makes SharpZipLib write the sizes after the data
+                OneWayStream buffer = new OneWayStream();
+                using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream zos = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(buffer))
+                {
+                    zos.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("a.txt"));
+                    zos.Write(new byte[] { 97, 98 }, 0, 2);
+                }
+                Directory.CreateDirectory(dir);
+                File.WriteAllBytes(Path.Combine(dir, "a.zip"), buffer.ToArray());
+
+                using (ZipFile zf = new ZipFile())
+                {
+                    zf.Open(Path.Combine(dir, "a.zip"));
+                    CollectionAssert.AreEqual(new[] { "a.txt" }, zf.Files);
+                    zf.ExtractFiles(Path.Combine(dir, "out"));
+                }
+
+                Assert.AreEqual("ab", File.ReadAllText(Path.Combine(dir, "out", "a.txt")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private class OneWayStream : MemoryStream
+        {
+            public override bool CanSeek
+            {
+                get { return false; }
+            }
+        }
     }
 }
