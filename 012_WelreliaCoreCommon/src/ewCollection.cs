@@ -133,7 +133,7 @@ namespace Welrelia.Core.Common
 		{
 			foreach (ewListEntry entry in this.List)
 			{
-				if (entry.Value == data)
+				if (object.Equals(entry.Value, data))
 				{
 					return true;
 				}
@@ -182,9 +182,9 @@ namespace Welrelia.Core.Common
 			if (ignoreCase && !IgnoreCase)
 			{
 				key = key.ToUpper();
-				foreach (string entry in mHT.Keys)
+				foreach (object entry in mHT.Keys)
 				{
-					if (entry.ToUpper() == key)
+					if ((entry is string) && (((string)entry).ToUpper() == key))
 					{
 						ret = true;
 						break;
@@ -223,7 +223,7 @@ namespace Welrelia.Core.Common
 		{
 			foreach (ewListEntry entry in this.List)
 			{
-				if (entry.Value == data)
+				if (object.Equals(entry.Value, data))
 				{
 					if (entry.Key != null)
 					{
