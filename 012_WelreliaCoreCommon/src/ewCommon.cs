@@ -173,6 +173,8 @@ public class ewCommon
         lngExprLength = Microsoft.VisualBasic.Strings.Len(Expression);
         lngPos = Start;
         
+        if (lngFindLength == 0) return Expression ?? "";
+        
         if (WordSeparators != "")
         {
             strSeps = WordSeparators;
@@ -350,7 +352,7 @@ public class ewCommon
                 if (lngPos + lngFindLength >= lngArgLength) // Done looking : past end of string
                     break;
                 
-                lngPos = Microsoft.VisualBasic.Strings.InStr(lngPos + 1, VBCasts.CStr(String1), VBCasts.CStr(String2), Microsoft.VisualBasic.CompareMethod.Text);
+                lngPos = Microsoft.VisualBasic.Strings.InStr(lngPos + 1, strArg, strFind, Compare);
             } while (lngPos != 0);
         }
         else
