@@ -206,7 +206,7 @@ namespace Welrelia.Core.Common {
 
 		public static string ewPathRemoveExtension(string strPath)
 		{ 
-			return System.IO.Path.GetDirectoryName(strPath) + System.IO.Path.DirectorySeparatorChar + System.IO.Path.GetFileNameWithoutExtension(strPath);
+			return System.IO.Path.Combine(System.IO.Path.GetDirectoryName(strPath) ?? "", System.IO.Path.GetFileNameWithoutExtension(strPath));
 		}
 
 
