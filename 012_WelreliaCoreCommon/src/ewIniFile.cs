@@ -140,7 +140,7 @@ public class ewIniFile : System.IDisposable
         {
             if (Microsoft.VisualBasic.Information.VarType(Destination) == Microsoft.VisualBasic.VariantType.String && Destination != "") FileName = Destination;
             if (FileName == "") return;
-            if (fSaveComments == null) fSaveComments = m_HideComments;
+            if (fSaveComments == null) fSaveComments = !m_HideComments;
             txt = new StreamWriter(new FileStream(FileName, FileMode.Create, FileAccess.Write, FileShare.Write), mEncoding);
             m_IniSection.SaveSection(m_IniSection, txt, "", VBCasts.CBool(fSaveComments));
         }
@@ -229,7 +229,7 @@ public class ewIniFile : System.IDisposable
 
         if (Microsoft.VisualBasic.Strings.Len(strTemp) <= 0) strTemp = strPath;
 
-        arrPath = Microsoft.VisualBasic.Strings.Split(ewFile.ewPathRemoveBackslash(strPath), strDelimiter, -1, Compare);
+        arrPath = Microsoft.VisualBasic.Strings.Split(strTemp, strDelimiter, -1, Compare);
         ewIniCurrent = m_IniSection;
         for (lngIndex = arrPath.GetLowerBound(0); lngIndex <= arrPath.GetUpperBound(0); lngIndex++)
         {
@@ -285,6 +285,10 @@ public class ewIniFile : System.IDisposable
             {
                 ewIniResult = ewIniCurrent.Parameters[strTemp];
             }
+        }
+        else if (m_IniSection.Parameters.Exists(strPath))
+        {
+            ewIniResult = m_IniSection.Parameters[strPath];
         }
 
         return ewIniResult;
@@ -346,6 +350,17 @@ public class ewIniFile : System.IDisposable
                 {
                     objRetVal = ewIniCurrent.Sections[strTemp];
                 }
+            }
+        }
+        else
+        {
+            if (m_IniSection.Parameters.Exists(strPath))
+            {
+                objRetVal = m_IniSection.Parameters[strPath];
+            }
+            else if (m_IniSection.Sections.Exists(strPath))
+            {
+                objRetVal = m_IniSection.Sections[strPath];
             }
         }
 

@@ -46,6 +46,20 @@ namespace Welrelia.Core.Common.Tests.Configuration
         }
 
         [Test]
+        public void SaveCommentsKeepsCommentsByDefaultAndFindsTopLevelObjects()
+        {
+            string file = mFolder.Write("c.ini", "; note\r\ntop=1\r\n[Machine]\r\n");
+            ewIniFile ini = new ewIniFile();
+            ini.Load(file);
+            Assert.IsInstanceOf<ewIniSection>(ini.FindObjectByPath("Machine"));
+            ini.SaveComments();
+
+            ewIniFile again = new ewIniFile();
+            again.Load(file);
+            Assert.AreEqual(" note", ((ewIniParameter)again.FindObjectByPath("top")).Comment);
+        }
+
+        [Test]
         public void FilelistSelectsBySearchPathPatternAndFilters()
         {
             Directory.CreateDirectory(mFolder.Path + "sub");
