@@ -118,7 +118,16 @@ namespace Welrelia.Core.Common
 					continue;
 				}
 
-				Regex regex = new Regex(filter, RegexOptions.IgnoreCase);
+				Regex regex;
+				try
+				{
+					regex = new Regex(filter, RegexOptions.IgnoreCase);
+				}
+				catch (ArgumentException ex)
+				{
+					mErrors.Add(string.Format("Error {0} evaluating Parameter {1}={2} in Section {3}", ex.Message, filterParameter.Name, filterParameter.Value, filterParameter.Parent.Name));
+					continue;
+				}
 				foreach (KeyValuePair<string, FileEntry> pair in mFiles)
 				{
 					FileEntry entry = pair.Value;
@@ -146,7 +155,16 @@ namespace Welrelia.Core.Common
 					continue;
 				}
 
-				Regex regex = new Regex(filter, RegexOptions.IgnoreCase);
+				Regex regex;
+				try
+				{
+					regex = new Regex(filter, RegexOptions.IgnoreCase);
+				}
+				catch (ArgumentException ex)
+				{
+					mErrors.Add(string.Format("Error {0} evaluating Parameter {1}={2} in Section {3}", ex.Message, filterParameter.Name, filterParameter.Value, filterParameter.Parent.Name));
+					continue;
+				}
 				foreach (KeyValuePair<string, FileEntry> pair in mFiles)
 				{
 					FileEntry entry = pair.Value;
