@@ -73,7 +73,7 @@ namespace IconConverter
         {
             // OpenOrCreate means a missing path creates an empty file and adds an empty entry for
             // the type instead of failing.
-            using (FileStream stream = File.Open(binFilePath, FileMode.OpenOrCreate))
+            using (FileStream stream = File.Open(binFilePath, FileMode.OpenOrCreate, FileAccess.Read))
             {
                 Add(fileType, stream);
             }

@@ -32,7 +32,7 @@ namespace IconConverter
         {
             // The image file is opened and handed to the internal overload, and is closed when
             // that returns; the packet goes into outputDir under a name built from the header.
-            using (var hexReader = new BinaryReader(File.Open(firwareHexFilePath, FileMode.Open)))
+            using (var hexReader = new BinaryReader(File.Open(firwareHexFilePath, FileMode.Open, FileAccess.Read)))
             {
                 PackToDir(outputDir, hexReader, fwHeader);
             }
@@ -45,7 +45,7 @@ namespace IconConverter
         /// <param name="outputDir">the output directory</param>
         public void UnpackToDir(string firmwarePacketFilePath, string outputDir)
         {
-            using (BinaryReader firmwareBinReader = new BinaryReader(File.Open(firmwarePacketFilePath, FileMode.Open)))
+            using (BinaryReader firmwareBinReader = new BinaryReader(File.Open(firmwarePacketFilePath, FileMode.Open, FileAccess.Read)))
             {
                 long fileLength                 = new FileInfo(firmwarePacketFilePath).Length;
                 // The whole packet is loaded in one read, with the long file length cast to int
@@ -83,7 +83,7 @@ namespace IconConverter
         {
             header = null;
 
-            using (BinaryReader bReader = new BinaryReader(File.Open(firmwarePacketFilePath, FileMode.Open)))
+            using (BinaryReader bReader = new BinaryReader(File.Open(firmwarePacketFilePath, FileMode.Open, FileAccess.Read)))
             {
                 // Unlike the byte-array overload, a file shorter than the header makes ReadByte
                 // throw EndOfStreamException out of this method instead of returning false.

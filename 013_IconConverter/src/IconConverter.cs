@@ -1061,7 +1061,7 @@ namespace IconConverter
         /// </summary>
         private void ProcessPicture(String fileName, int id, RoomControllerPath path)
         {
-            using (BinaryReader reader = new BinaryReader(File.Open(path.Bitmaps + fileName, FileMode.Open)))
+            using (BinaryReader reader = new BinaryReader(File.Open(path.Bitmaps + fileName, FileMode.Open, FileAccess.Read)))
             {
 
                 byte[] bmpHeader = new byte[26];
