@@ -62,8 +62,8 @@ namespace IconConverter
 
         private void WriteDataToOutput(List<byte> outputData, ushort data, byte count, byte keyByte)
         {
-            if (keyByte == 255 && (data >> 8) == 255) data |= 0xEFFF;
-            if (keyByte == data) throw new System.ApplicationException("Error in compression keybyte equals databyte: " + keyByte);
+            if (keyByte == 255 && (byte)data == 255) data &= 0xFFEF;
+            if (keyByte == (byte)data) throw new System.ApplicationException("Error in compression keybyte equals databyte: " + keyByte);
             if (count == 0)
             {
                 outputData.Add((byte)(data));
