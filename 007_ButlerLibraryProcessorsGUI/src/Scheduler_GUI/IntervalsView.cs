@@ -470,8 +470,7 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
             {
                 if (result.VisualHit is FrameworkElement)
                 {
-                    var dor = (result.VisualHit as FrameworkElement).DataContext;
-                    item = dor;
+                    item = (result.VisualHit as FrameworkElement).DataContext;
                 }
             }
             return item;
