@@ -431,8 +431,8 @@ namespace IconConverter
 
                         // Alarmfunktion tells an alarm from a message; it is stored as 1 or 0 and
                         // also chooses which LED attribute fills the LED byte further down.
-                        bool alaff = bool.Parse(alarmNode.Attributes["Alarmfunktion"].Value);
-                        output.Write(alaff == false ? (byte)0 : (byte)1);
+                        bool alarmFunction = bool.Parse(alarmNode.Attributes["Alarmfunktion"].Value);
+                        output.Write(alarmFunction == false ? (byte)0 : (byte)1);
 
                         // Alarm Priority - exactly one byte!
                         output.Write(byte.Parse(alarmNode.Attributes["AlarmPriority"].Value.ToString()));
@@ -449,7 +449,7 @@ namespace IconConverter
                         // Both branches write exactly one byte, keeping the record at 26 bytes: an
                         // alarm stores the ordinal of its AlarmLEDAlarmModes name, a message
                         // stores AlarmLEDMessage as a raw number, 255 when missing.
-                        if (alaff == true)
+                        if (alarmFunction == true)
                         {
                             // Alarm - LED setting - exactly one byte!
                             output.Write((byte)(int)Enum.Parse(typeof(AlarmLEDAlarmModes), alarmNode.Attributes["AlarmLEDAlarm"].Value.ToString()));

@@ -186,7 +186,7 @@ namespace Butler.Core.Threading
 
     public class TimeStampQueue<T> : ActiveQueue<TimeStampItem<T>>
     {
-        private static Checker vittan = (req) =>
+        private static Checker waitUntilTimeStamp = (req) =>
                                             {
                                                 var wait = req.TimeStamp.Subtract(DateTime.Now);
                                                 if (wait.Ticks > 0)   Thread.Sleep(wait);
@@ -196,7 +196,7 @@ namespace Butler.Core.Threading
         /// <summary>
         /// Initializes a new instance of the <see cref="TimeStampQueue&lt;T&gt;"/> class.
         /// </summary>
-        public TimeStampQueue(string name, ThreadType mode) : base(name,mode,vittan)
+        public TimeStampQueue(string name, ThreadType mode) : base(name,mode,waitUntilTimeStamp)
         {
         } 
     }

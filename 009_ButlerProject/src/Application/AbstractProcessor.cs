@@ -184,9 +184,9 @@ namespace Butler.Project.Application
             set { WSObject.UseCase = value; }
         }
 
-        public object ReadParameter(WSIdentifier paarmId)
+        public object ReadParameter(WSIdentifier parameterId)
         {
-            return Params.Get(paarmId);
+            return Params.Get(parameterId);
         }
 
         public void WriteParameter(WSIdentifier paramId, string value)

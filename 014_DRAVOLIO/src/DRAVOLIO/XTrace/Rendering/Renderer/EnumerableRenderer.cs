@@ -35,12 +35,12 @@ namespace DRAVOLIO.XTrace.Rendering.Renderer
 			{
 				System.Collections.IEnumerable obj = (System.Collections.IEnumerable)ctx.FieldValue;
 				int count = 0;
-				foreach (object retwa in obj)
+				foreach (object item in obj)
 				{
                     if (_maxItems >= 0 && count >= _maxItems)
                         break;
 
-					ctx.EmitParameter(DRAVOLIO.XTrace.Rendering.Properties.Resources.PREFIX_ITEM + count++ + DRAVOLIO.XTrace.Rendering.Properties.Resources.FIELD_NAME_RIGHT_BORDER, retwa);
+					ctx.EmitParameter(DRAVOLIO.XTrace.Rendering.Properties.Resources.PREFIX_ITEM + count++ + DRAVOLIO.XTrace.Rendering.Properties.Resources.FIELD_NAME_RIGHT_BORDER, item);
 				}
 			}
 			else
