@@ -15,7 +15,7 @@ namespace Welrelia.Core.Common.Tests
         [SetUp]
         public void MakeFolder()
         {
-            mDir = Path.Combine(Path.GetTempPath(), "w13logfile" + Guid.NewGuid().ToString("N"));
+            mDir = Path.Combine(Path.GetTempPath(), "LogFileTest_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(mDir);
         }
 
@@ -63,7 +63,7 @@ namespace Welrelia.Core.Common.Tests
                 "class P { static void Main() { new Welrelia.Core.Common.LogFile(\"one.log\", false).WriteLine(\"one\");"
                 + " new Welrelia.Core.Common.LogFile(\"two.log\", false).WriteLine(\"two\"); } }");
             Assert.IsFalse(built.Errors.HasErrors);
-            // the finalizer order at exit varies; without the mend about half the runs crash
+            // the finalizer order at exit varies, so one run alone would not show a crash
             for (int run = 0; run < 10; run++)
             {
                 File.Delete(Path.Combine(mDir, "one.log"));

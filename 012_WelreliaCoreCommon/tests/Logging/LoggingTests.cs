@@ -61,7 +61,7 @@ namespace Welrelia.Core.Common.Tests
         [Test]
         public void AppendersAndLayoutsWriteTheMessages()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "w13log" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "LoggingTest_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             try
             {
