@@ -90,7 +90,7 @@ namespace Welrelia.Core.Common.Configuration
                     else if (Information.VarType(this.mValue) == VariantType.Double)
                         obj = this.mValue;
                     else if (Information.VarType(this.mValue) == VariantType.Integer || Information.VarType(this.mValue) == VariantType.Short)
-                        obj = (object)(double)Casts.CDbl(this.mValue);
+                        obj = (object)Casts.CDbl(this.mValue);
                 }
                 else
                     obj = (object)Casts.CStr(this.mValue);
@@ -139,7 +139,7 @@ namespace Welrelia.Core.Common.Configuration
                         else if (Information.VarType(this.mDefaultValue) == VariantType.Double)
                             obj = this.mDefaultValue;
                         else if (Information.VarType(this.mDefaultValue) == VariantType.Integer || Information.VarType(this.mDefaultValue) == VariantType.Short)
-                            obj = (object)(double)Casts.CDbl(this.mDefaultValue);
+                            obj = (object)Casts.CDbl(this.mDefaultValue);
                     }
                     else
                         obj = (object)Casts.CStr(this.mDefaultValue);
