@@ -623,7 +623,7 @@ namespace Welrelia.Core.Common.Model3D
 			return this == rotTrafo;
 		}
 		
-		/// <summary> return hash code without causing degeneration in Hashtables </summary>
+		/// <summary> return hash code that agrees with == </summary>
 		public override Int32 GetHashCode()
 		{
 			// Uses the same three columns that == compares, so equal trafos hash alike as long as
