@@ -115,10 +115,10 @@ namespace Butler.Core.Archive {
                         Directory.CreateDirectory(outputFolder);
                     }
 
+                    String nn= outputFolder+ "\\" + theEntry.Name;
+                    if (!Path.GetFullPath(nn).StartsWith(outputRoot, StringComparison.OrdinalIgnoreCase))
+                        throw new System.Exception("Archive entry '" + theEntry.Name + "' lies outside the output folder!");
                     if (fileName != String.Empty) {
-                        String nn= outputFolder+ "\\" + theEntry.Name;
-                        if (!Path.GetFullPath(nn).StartsWith(outputRoot, StringComparison.OrdinalIgnoreCase))
-                            throw new System.Exception("Archive entry '" + theEntry.Name + "' lies outside the output folder!");
                         String dirName= Path.GetDirectoryName(nn);
                         if (!Directory.Exists(dirName)) {
                             Directory.CreateDirectory(dirName);
@@ -140,10 +140,7 @@ namespace Butler.Core.Archive {
 
                         streamWriter.Close();
                     } else {
-                        String dn = outputFolder + "\\" + theEntry.Name;
-                        if (!Path.GetFullPath(dn).StartsWith(outputRoot, StringComparison.OrdinalIgnoreCase))
-                            throw new System.Exception("Archive entry '" + theEntry.Name + "' lies outside the output folder!");
-                        Directory.CreateDirectory(dn);
+                        Directory.CreateDirectory(nn);
                     }
 
                 }
