@@ -63,12 +63,9 @@ namespace Butler.WPFButlerGUI {
                     if (use == WSUseCase.Usecase.Configuration) {
                         use = WSUseCase.Usecase.Information;
                         uc = proc.UseCase.Find( p => p.GUIUseCase.Contains(use) );
+                    }
 
-                        if (uc == null) {
-                            MessageBox.Show(Properties.Resources.msg_error_nogui);
-                            return false;
-                        }
-                    } else {
+                    if (uc == null) {
                         MessageBox.Show(Properties.Resources.msg_error_nogui);
                         return false;
                     }
