@@ -233,19 +233,8 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
             SchedulerWorkspace.Instance.PropertyChanged += new PropertyChangedEventHandler(Scheduler_PropertyChanged);
             this.DataContext = SchedulerWorkspace.Instance.SelectedInterval;
 
-            Type valueType = IntervalValueType;
-            FrameworkElement intervalEditor = EditorManager.CreateEditors(valueType);
-            if (intervalEditor is ICustomEditor)
-            {
-                ((ICustomEditor)intervalEditor).ContentValueChanged -= new EventHandler(IntervalEditor_ContentValueChanged);
-                ((ICustomEditor)intervalEditor).ContentValueChanged += new EventHandler(IntervalEditor_ContentValueChanged);
-            }
             SetNoActionVisibility();
-            if (ValueEditorDock.Children.Count > 1)
-            {
-                ValueEditorDock.Children.RemoveAt(ValueEditorDock.Children.Count - 1);
-            }
-            AddIntervalEditor(intervalEditor);
+            CreateAddIntervalEditor();
         }
 
         /// <summary>
