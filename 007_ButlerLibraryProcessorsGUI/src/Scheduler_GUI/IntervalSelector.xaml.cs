@@ -47,7 +47,7 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI
                     {
                         // The first scenario of the selected scenario's category is the one compared
                         // for the left end, and its last scenario for the right end.
-                        IEnumerable<SchedulerScenario> categoryScenarios = SchedulerWorkspace.Instance.GetScenariosForCategory(scenario.Category) ?? Enumerable.Empty<SchedulerScenario>();
+                        IEnumerable<SchedulerScenario> categoryScenarios = SchedulerWorkspace.Instance.GetScenariosForCategory(scenario.Category);
                         SchedulerScenario firstScenario = categoryScenarios.FirstOrDefault();
                         SchedulerScenario lastScenario = categoryScenarios.LastOrDefault();
                         for (int i = 0; i < scenario.Intervals.Count; i++)
