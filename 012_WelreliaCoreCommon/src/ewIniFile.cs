@@ -281,14 +281,15 @@ public class ewIniFile : System.IDisposable
             arrPathSplit = Temp_9;
             strSubPath = Microsoft.VisualBasic.Strings.Join(arrPathSplit, strDelimiter);
             ewIniCurrent = FindSectionByPath(strSubPath, strDelimiter, Compare);
-            if (ewIniCurrent != null && ewIniCurrent.Parameters.Exists(strTemp))
-            {
-                ewIniResult = ewIniCurrent.Parameters[strTemp];
-            }
         }
-        else if (m_IniSection.Parameters.Exists(strPath))
+        else
         {
-            ewIniResult = m_IniSection.Parameters[strPath];
+            strTemp = strPath;
+            ewIniCurrent = m_IniSection;
+        }
+        if (ewIniCurrent != null && ewIniCurrent.Parameters.Exists(strTemp))
+        {
+            ewIniResult = ewIniCurrent.Parameters[strTemp];
         }
 
         return ewIniResult;
@@ -339,28 +340,22 @@ public class ewIniFile : System.IDisposable
             
             strSubPath = Microsoft.VisualBasic.Strings.Join(arrPathSplit, strDelimiter);
             ewIniCurrent = FindSectionByPath(strSubPath, strDelimiter, Compare);
-            
-            if (ewIniCurrent != null)
-            {
-                if (ewIniCurrent.Parameters.Exists(strTemp))
-                {
-                    objRetVal = ewIniCurrent.Parameters[strTemp];
-                }
-                else if (ewIniCurrent.Sections.Exists(strTemp))
-                {
-                    objRetVal = ewIniCurrent.Sections[strTemp];
-                }
-            }
         }
         else
         {
-            if (m_IniSection.Parameters.Exists(strPath))
+            strTemp = strPath;
+            ewIniCurrent = m_IniSection;
+        }
+            
+        if (ewIniCurrent != null)
+        {
+            if (ewIniCurrent.Parameters.Exists(strTemp))
             {
-                objRetVal = m_IniSection.Parameters[strPath];
+                objRetVal = ewIniCurrent.Parameters[strTemp];
             }
-            else if (m_IniSection.Sections.Exists(strPath))
+            else if (ewIniCurrent.Sections.Exists(strTemp))
             {
-                objRetVal = m_IniSection.Sections[strPath];
+                objRetVal = ewIniCurrent.Sections[strTemp];
             }
         }
 
