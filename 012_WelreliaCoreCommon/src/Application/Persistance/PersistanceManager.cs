@@ -23,6 +23,7 @@ namespace Welrelia.Core.Common.Application.Persistance
         private PersistanceManager()
         {
             PersistationList = new List<IPersistable>();
+            mSerializer.Binder = new PersistedTypesBinder(this);
         }
 
         public static PersistanceManager Instance
@@ -86,5 +87,45 @@ namespace Welrelia.Core.Common.Application.Persistance
             PersistationList.Add(p);
         }
 
+        /// <summary>
+        /// Lets a loaded file create only the types a saved file of the registered objects holds:
+        /// types of this manager's assembly and of the registered objects' assemblies, enums,
+        /// primitives, strings, and lists, dictionaries and arrays of such types. Any other
+        /// type named in the file is refused with a SerializationException.
+        /// </summary>
+        private class PersistedTypesBinder : SerializationBinder
+        {
+            private readonly PersistanceManager mManager;
+            private static readonly Type[] mCollections = { typeof(List<>), typeof(Dictionary<,>), typeof(KeyValuePair<,>), typeof(Nullable<>) };
+
+            public PersistedTypesBinder(PersistanceManager manager)
+            {
+                mManager = manager;
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                // the serializer names mscorlib "0"
+                Type type = Type.GetType(typeName + ", " + (assemblyName == "0" ? typeof(object).Assembly.FullName : assemblyName));
+                if (type == null || !IsAllowed(type))
+                    throw new SerializationException("Type not allowed in a persistence file: " + typeName + ", " + assemblyName);
+                return type;
+            }
+
+            private bool IsAllowed(Type type)
+            {
+                if (type.IsArray)
+                    return IsAllowed(type.GetElementType());
+                if (type.IsGenericType && !type.GetGenericArguments().All(IsAllowed))
+                    return false;
+                if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal)
+                    || type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid))
+                    return true;
+                if (type.IsGenericType && Array.IndexOf(mCollections, type.GetGenericTypeDefinition()) >= 0)
+                    return true;
+                return type.Assembly == typeof(PersistanceManager).Assembly
+                    || mManager.PersistationList.Any(p => p.GetType().Assembly == type.Assembly);
+            }
+        }
     }
 }
