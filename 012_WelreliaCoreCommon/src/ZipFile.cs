@@ -619,6 +619,7 @@ namespace Welrelia.Core.Common
                 {
                     if (ZipFile.ilogException.IsInfoEnabled)
                         ilogException.Info("ZipFile.ExtractFiles", ex);
+                    throw;
                 }
             } // while
         }

@@ -73,6 +73,32 @@ namespace Welrelia.Core.Common.Tests.Rest
             }
         }
 
+        [Test]
+        public void ExtractingAnEntryThatCannotBeWrittenFails()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ZipFileTest_" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Directory.CreateDirectory(dir);
+                File.WriteAllText(Path.Combine(dir, "a.txt"), "alpha");
+                using (ZipFile zf = new ZipFile())
+                {
+                    zf.Create(Path.Combine(dir, "a.zip"), 6);
+                    zf.AddFile(Path.Combine(dir, "a.txt"), dir + "/");
+                    zf.Close();
+
+                    // a folder already stands where the file is to go
+                    Directory.CreateDirectory(Path.Combine(dir, "out", "a.txt"));
+                    zf.Open(Path.Combine(dir, "a.zip"));
+                    Assert.Catch(delegate { zf.ExtractFiles(Path.Combine(dir, "out")); });
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         private class OneWayStream : MemoryStream
         {
             public override bool CanSeek
