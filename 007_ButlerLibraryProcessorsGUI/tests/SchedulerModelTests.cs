@@ -72,6 +72,33 @@ namespace Butler.Library.GUI.Tests
         }
 
         [Test]
+        public void AddingAnIntervalInsideAnotherPutsItBetweenTheTwoParts()
+        {
+            SchedulerScenario s = Day();
+            s.AddInterval(new SchedulerInterval(T(10, 0), T(12, 0), new Temperature(25)));
+
+            Assert.AreEqual("00:00:00-08:00:00 08:00:00-10:00:00 10:00:00-12:00:00 12:00:00-16:00:00 16:00:00-23:59:59", Spans(s));
+            Assert.AreEqual(25f, ((Temperature)s.Intervals[2].Value).Value);
+            Assert.AreEqual(17f, ((Temperature)s.Intervals[3].Value).Value);
+            Assert.AreNotSame(s.Intervals[1].Value, s.Intervals[3].Value);
+        }
+
+        [Test]
+        public void AddingAnIntervalOverSeveralRemovesEachOneItCovers()
+        {
+            SchedulerScenario s = new SchedulerScenario();
+            int[] hours = { 0, 2, 4, 8, 12, 16 };
+            for (int i = 0; i < hours.Length; i++)
+                s.AddInterval(new SchedulerInterval(T(hours[i], 0), i + 1 < hours.Length ? T(hours[i + 1], 0) : new TimeSpan(23, 59, 59), new Temperature(20)));
+
+            s.AddInterval(new SchedulerInterval(T(3, 0), T(14, 0), new Temperature(25)));
+
+            StringAssert.DoesNotContain("04:00:00-08:00:00", Spans(s));
+            StringAssert.DoesNotContain("08:00:00-12:00:00", Spans(s));
+            StringAssert.Contains("02:00:00-03:00:00 14:00:00-16:00:00", Spans(s));
+        }
+
+        [Test]
         public void CloneIsDeepAndSkipsAReferenceThatCannotBeCloned()
         {
             SchedulerScenario s = Day();

@@ -334,10 +334,19 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI.Scheduler
                 int y = _intervals[i].End.Hours * 4 + _intervals[i].End.Minutes / 15;
 
                 // The interval that contains the new Start is cut back to end at that Start and
-                // keeps its Value. si records its index.
+                // keeps its Value. si records its index. When it also holds the new End, the new
+                // interval and the rest of the old one, from the new End on, follow it.
                 if ((s > x) && (s < y))
                 {
                     SchedulerInterval si2 = new SchedulerInterval(_intervals[i].Start, interval.Start, _intervals[i].Value);
+                    if ((e > s) && (e < y))
+                    {
+                        object rest = _intervals[i].Value == null ? null : _intervals[i].Value.Clone();
+                        _intervals.Insert(i + 1, new SchedulerInterval(interval.End, _intervals[i].End, rest));
+                        _intervals.Insert(i + 1, interval);
+                        _intervals[i] = si2;
+                        return true;
+                    }
                     _intervals.RemoveAt(i);
                     _intervals.Insert(i, si2);
                     flag = true;
@@ -398,7 +407,7 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI.Scheduler
         /// </summary>
         private void RemoveIntervals(int start, int end)
         {
-            for (int i = start; i <= end; i++)
+            for (int i = end; i >= start; i--)
             {
                 RemoveIntervalAt(i);
             }
