@@ -451,17 +451,31 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
         }
 
         /// <summary>
-        /// Convert.ToInt32 accepts only whole-number text, so a temperature shown as "20.5" throws
-        /// here, and no try block surrounds the call.
+        /// Steps the temperature by one degree; a decimal such as "20.5" gives "21.5". Text that is
+        /// no number leaves the box unchanged and appends the message to errorMessage.
         /// </summary>
         private void valueUpButton_Click(object sender, RoutedEventArgs e)
         {
-            this.txtValue.Text = (Convert.ToInt32(this.txtValue.Text) + 1).ToString();
+            try
+            {
+                this.txtValue.Text = (Convert.ToDouble(this.txtValue.Text) + 1).ToString();
+            }
+            catch (Exception x)
+            {
+                this.errorMessage += x.Message;
+            }
         }
 
         private void valueDownButton_Click(object sender, RoutedEventArgs e)
         {
-            this.txtValue.Text = (Convert.ToInt32(this.txtValue.Text) - 1).ToString();
+            try
+            {
+                this.txtValue.Text = (Convert.ToDouble(this.txtValue.Text) - 1).ToString();
+            }
+            catch (Exception x)
+            {
+                this.errorMessage += x.Message;
+            }
         }
 
 
@@ -554,7 +568,7 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
                         // the first interval makes the second one start at 00:00.
                         this.heatingConfig.Scenarios[scIndex].Intervals[currentInterval + 1].Start = this.heatingConfig.Scenarios[scIndex].Intervals[currentInterval].Start;
                     }
-                    else
+                    else if (currentInterval > 0)
                     {
                         // Reached when the next interval is the last entry, or when the selected
                         // interval is itself the last; the preceding interval's End then moves
@@ -562,6 +576,10 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
                         // interval end at 23:00.
                         this.heatingConfig.Scenarios[scIndex].Intervals[currentInterval - 1].End = this.heatingConfig.Scenarios[scIndex].Intervals[currentInterval].End;
                     }
+                    // A first interval with only the last entry after it has no neighbour to
+                    // take its range, so it stays. Otherwise the scenario's neighbour refresh
+                    // drops the selected interval, which now shares its Start or End with the
+                    // neighbour.
                     break;
                 }
             }

@@ -135,15 +135,28 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
 
         private void valueUpButton_Click(object sender, RoutedEventArgs e)
         {
-            // The text is read as a whole number and stepped by one, e.g. 20 becomes 21. Text that
-            // is not a whole number makes Convert.ToInt32 throw, and the exception is not caught
-            // here.
-            this.txtValue.Text = (Convert.ToInt32(this.txtValue.Text) + 1).ToString();
+            // The text is read as a number and stepped by one, e.g. 20 becomes 21 and 20.5
+            // becomes 21.5. Text that is no number keeps the box unchanged.
+            try
+            {
+                this.txtValue.Text = (Convert.ToDouble(this.txtValue.Text) + 1).ToString();
+            }
+            catch (Exception ex)
+            {
+                errorMessage += ex.Message;
+            }
         }
 
         private void valueDownButton_Click(object sender, RoutedEventArgs e)
         {
-            this.txtValue.Text = (Convert.ToInt32(this.txtValue.Text) - 1).ToString();
+            try
+            {
+                this.txtValue.Text = (Convert.ToDouble(this.txtValue.Text) - 1).ToString();
+            }
+            catch (Exception ex)
+            {
+                errorMessage += ex.Message;
+            }
         }
     }
 }
