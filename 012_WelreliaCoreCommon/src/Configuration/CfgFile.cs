@@ -182,8 +182,8 @@ namespace Welrelia.Core.Common.Configuration
                get
                {
                     string s = "";
-                    s = Path.GetFullPath(this.mFileVal);
-                    s = ShlWApi.ewPathCombine(this.mRootPath, s);
+                    s = ShlWApi.ewPathCombine(this.mRootPath, this.mFileVal);
+                    s = Path.GetFullPath(s);
 
                     //->Wenn bei der XML-Datenbank das RootPath nicht existiert, die Datei aber im aktuellen Verzeichnis liegt, dann auf das aktuelle Verzeichnis wechseln
                     //->e.g. Shell.exe befindet sich im gleichen Ordner wie die XML-Datei, dann soll er aktuelle Ordner verwendet werden

@@ -206,6 +206,17 @@ namespace Welrelia.Core.Common.Tests.Configuration
         }
 
         [Test]
+        public void RelativeValueFileIsFoundUnderTheRootPath()
+        {
+            mFolder.Write("R.cfgVal", "[Common]\r\nVersion=1\r\n");
+            CfgFile file = new CfgFile();
+            file.RootPath = mFolder.Path;
+            file.FileVal = "R.cfgVal";
+
+            Assert.AreEqual(mFolder.Path + "R.cfgVal", file.FileValFullPath);
+        }
+
+        [Test]
         public void CopyOfBoolParameterKeepsItsEnumeration()
         {
             mFolder.Write("Axis.cfgDef", CfgTestFolder.AxisDef);
