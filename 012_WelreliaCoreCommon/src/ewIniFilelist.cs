@@ -70,7 +70,7 @@ namespace Welrelia.Core.Common
         /// <summary>
         /// Gets the error.
         /// </summary>
-        /// <value>The failed files.</value>
+        /// <value>The failed files, then the errors met while listing them.</value>
         public List<string> Errors
         {
             get
@@ -79,6 +79,7 @@ namespace Welrelia.Core.Common
                 foreach (ewIniFilelistSection section in mIniFilelistSections)
                 {
                     fileList.AddRange(section.FailureFiles);
+                    fileList.AddRange(section.Errors);
                 }
 
                 return fileList;

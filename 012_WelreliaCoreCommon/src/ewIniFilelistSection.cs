@@ -202,6 +202,8 @@ namespace Welrelia.Core.Common
 
 		internal List<string> FailureFiles { get { return mFailureFiles; } }
 
+		internal List<string> Errors { get { return mErrors; } }
+
 		internal void GetFileList()
 		{
 			mFiles.Clear();

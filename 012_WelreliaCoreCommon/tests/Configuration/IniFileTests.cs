@@ -77,5 +77,20 @@ namespace Welrelia.Core.Common.Tests.Configuration
             CollectionAssert.AreEquivalent(new[] { mFolder.Path + "a.txt", Path.Combine(mFolder.Path + "sub", "c.txt") }, list.Files);
             CollectionAssert.AreEqual(new[] { mFolder.Path + "skip.txt" }, list.Errors);
         }
+
+        [Test]
+        public void FilelistReportsASearchPathItCannotList()
+        {
+            string missing = mFolder.Path + "missing";
+            string file = mFolder.Write("list.ini", "[Files]\r\nSearchPath=" + missing + "\r\nSearchPattern=*.txt\r\n");
+            ewIniFile ini = new ewIniFile();
+            ini.Load(file);
+
+            ewIniFilelist list = new ewIniFilelist(ini, "Files");
+            list.Read();
+
+            Assert.AreEqual(1, list.Errors.Count);
+            StringAssert.Contains(missing, list.Errors[0]);
+        }
     }
 }
