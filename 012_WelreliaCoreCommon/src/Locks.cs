@@ -323,19 +323,27 @@ namespace Welrelia.Core.Common
             }
         }
 
+        // Another instance's Lock and UnLock call these, so the list takes its own lock rather
+        // than this instance's protector.
         protected void StoreUsingInfo(ILockProvider lockedObject)
         {
-            if (!mUsingList.Contains(lockedObject))
+            lock (mUsingList)
             {
-                mUsingList.AddLast(lockedObject);
+                if (!mUsingList.Contains(lockedObject))
+                {
+                    mUsingList.AddLast(lockedObject);
+                }
             }
         }
 
         protected void DeleteUsingInfo(ILockProvider lockedObject)
         {
-            if (mUsingList.Contains(lockedObject))
+            lock (mUsingList)
             {
-                mUsingList.Remove(lockedObject);
+                if (mUsingList.Contains(lockedObject))
+                {
+                    mUsingList.Remove(lockedObject);
+                }
             }
         }
 
@@ -345,7 +353,10 @@ namespace Welrelia.Core.Common
             using (Protector.Protect)
             {
                 WriteLogInfo("ENTRY: UnlockAllLockedObjects");
-                foreach (ILockProvider iLP in new List<ILockProvider>(mUsingList))
+                List<ILockProvider> usingList;
+                lock (mUsingList)
+                    usingList = new List<ILockProvider>(mUsingList);
+                foreach (ILockProvider iLP in usingList)
                 {
                     iLP.Locks.UnLock(Parent);
                 }
