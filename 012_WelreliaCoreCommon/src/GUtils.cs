@@ -184,7 +184,7 @@ namespace Welrelia.Core.Common
         }
 
         //Hilfsfunktion zum zusammenbauen von Strings
-        public static void AddStr(string strNewString, string strOldString, string strTrennZeichen)
+        public static void AddStr(string strNewString, ref string strOldString, string strTrennZeichen)
         {
             strOldString = strOldString + strNewString + strTrennZeichen;
         }

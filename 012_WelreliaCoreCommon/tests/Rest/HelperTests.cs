@@ -50,6 +50,9 @@ namespace Welrelia.Core.Common.Tests.Rest
             Assert.IsTrue(GUtils.ToBool("nein"));
             Assert.IsFalse(GUtils.ToBool("Falsch"));
             Assert.AreEqual(GUtils.enmTriBool.TB_MISSING, GUtils.Instance.CTBool(null));
+            string joined = "a;";
+            GUtils.AddStr("b", ref joined, ";");
+            Assert.AreEqual("a;b;", joined);
 
             Assert.IsTrue(Compare.Equals(1.0, 1.0000001));
             Assert.IsFalse(Compare.Equals(1.0, 1.1, 0.1));
