@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
 using System.Text;
 using System.Xml;
 using NUnit.Framework;
@@ -18,6 +21,12 @@ namespace DRAVOLIO.Tests
 	public class Box<T>
 	{
 		public T Item;
+	}
+
+	public class Leaf : Node
+	{
+		public int Size;
+		public string Kind { get { return "leaf"; } }
 	}
 
 	public class BoxRenderer<T> : IStructRenderer
@@ -128,6 +137,31 @@ namespace DRAVOLIO.Tests
 			RenderManager.GetInstance().Configure(new MemoryStream(Encoding.UTF8.GetBytes(setup)));
 			Assert.AreEqual("a (Int32[]) = \r\n    [0] (Int32) = 0xA\r\ns (Void) = null",
 				new Render(new Render("a", new int[] { 10, 11 }), new Render("s", null)).ToString());
+		}
+
+		[Test]
+		public void ReflectingRendererFlagsChooseFieldsAndBaseClasses()
+		{
+			Leaf leaf = new Leaf();
+			leaf.Name = "n";
+			leaf.Size = 3;
+			RenderManager.GetInstance().AddRenderer(typeof(Leaf), new ReflectingRenderer.Factory());
+			Assert.AreEqual("l (Leaf) = \r\n    Size (Int32) = 3\r\n    Kind (String) = \"leaf\"", new Render("l", leaf).ToString());
+
+			RenderManager.GetInstance().AddRenderer(typeof(Leaf), new ReflectingRenderer.Factory(
+				ReflectingRenderer.AccessLevel.Public, ReflectingRenderer.AccessLevel.Public, false, false, false, ReflectingRenderer.RenderingTypeMode.FieldType));
+			Assert.AreEqual("l (Leaf) = \r\n    Kind (String) = \"leaf\"", new Render("l", leaf).ToString());
+		}
+
+		[Test]
+		public void OpenGenericRendererThatCannotBeClosedIsSkipped()
+		{
+			AssemblyBuilder dynamicAssembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Unnamed"), AssemblyBuilderAccess.Run);
+			Type unnamed = dynamicAssembly.DefineDynamicModule("Unnamed").DefineType("Unnamed", TypeAttributes.Public).CreateType();
+			RenderManager.GetInstance().AddRenderer(typeof(Box<>), typeof(BoxRenderer<>));
+			object box = Activator.CreateInstance(typeof(Box<>).MakeGenericType(unnamed));
+
+			StringAssert.StartsWith("b (Box`1) = ", new Render("b", box).ToString());
 		}
 
 		[Test]

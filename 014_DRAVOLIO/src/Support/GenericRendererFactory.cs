@@ -71,7 +71,7 @@ namespace Support
 			else 
 			{
 				RenderManager.GetInstance().Logger.Warn("GenericRendererFactory: Cannot use creator: \"" +
-					type.AssemblyQualifiedName + "\" type: \"" + type.AssemblyQualifiedName + 
+					assemblyQualifiedName + "\" type: \"" + assemblyQualifiedName + 
 					"\" because it is does not impliment IValueRenderer or IStructRenderer .");
 			}
 			return retVal;

@@ -328,7 +328,7 @@ namespace DRAVOLIO.XTrace.Rendering.Renderer
                 EmitFieldAttributes(context, currentType);
             }
 
-            if (_pubFldAccessLvl > 0)
+            if (_emitFlds && _pubFldAccessLvl > 0)
             {
                 EmitFields(context, currentType);
             }
@@ -338,7 +338,7 @@ namespace DRAVOLIO.XTrace.Rendering.Renderer
                 EmitProperties(context, currentType);
             }
 
-            if (_emitFlds)
+            if (_emitBase)
             {
                 if (_emitBaseClassesUpTo == null || _emitBaseClassesUpTo != currentType.BaseType)
                 {
