@@ -339,16 +339,16 @@ namespace Butler.Library.Processors.GUI.Scheduler_GUI.Scheduler
                 if ((s > x) && (s < y))
                 {
                     SchedulerInterval si2 = new SchedulerInterval(_intervals[i].Start, interval.Start, _intervals[i].Value);
-                    if ((e > s) && (e < y))
-                    {
-                        object rest = _intervals[i].Value == null ? null : _intervals[i].Value.Clone();
-                        _intervals.Insert(i + 1, new SchedulerInterval(interval.End, _intervals[i].End, rest));
-                        _intervals.Insert(i + 1, interval);
-                        _intervals[i] = si2;
-                        return true;
-                    }
+                    SchedulerInterval held = _intervals[i];
                     _intervals.RemoveAt(i);
                     _intervals.Insert(i, si2);
+                    if ((e > s) && (e < y))
+                    {
+                        object rest = held.Value == null ? null : held.Value.Clone();
+                        _intervals.Insert(i + 1, new SchedulerInterval(interval.End, held.End, rest));
+                        _intervals.Insert(i + 1, interval);
+                        return true;
+                    }
                     flag = true;
                     si = i;
                     break;
