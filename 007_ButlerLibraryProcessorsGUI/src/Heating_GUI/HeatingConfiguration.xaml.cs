@@ -451,14 +451,14 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
         }
 
         /// <summary>
-        /// Steps the temperature by one degree; a decimal such as "20.5" gives "21.5". Text that is
+        /// Steps the temperature by step degrees; a decimal such as "20.5" gives "21.5". Text that is
         /// no number leaves the box unchanged and appends the message to errorMessage.
         /// </summary>
-        private void valueUpButton_Click(object sender, RoutedEventArgs e)
+        private void StepValue(int step)
         {
             try
             {
-                this.txtValue.Text = (Convert.ToDouble(this.txtValue.Text) + 1).ToString();
+                this.txtValue.Text = (Convert.ToDouble(this.txtValue.Text) + step).ToString();
             }
             catch (Exception x)
             {
@@ -466,16 +466,14 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
             }
         }
 
+        private void valueUpButton_Click(object sender, RoutedEventArgs e)
+        {
+            StepValue(1);
+        }
+
         private void valueDownButton_Click(object sender, RoutedEventArgs e)
         {
-            try
-            {
-                this.txtValue.Text = (Convert.ToDouble(this.txtValue.Text) - 1).ToString();
-            }
-            catch (Exception x)
-            {
-                this.errorMessage += x.Message;
-            }
+            StepValue(-1);
         }
 
 

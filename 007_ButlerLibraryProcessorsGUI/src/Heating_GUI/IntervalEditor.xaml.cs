@@ -133,13 +133,13 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
             this.DecreaseTimeValue(this.txtEndTime);
         }
 
-        private void valueUpButton_Click(object sender, RoutedEventArgs e)
+        private void StepValue(int step)
         {
-            // The text is read as a number and stepped by one, e.g. 20 becomes 21 and 20.5
-            // becomes 21.5. Text that is no number keeps the box unchanged.
+            // The text is read as a number and stepped, e.g. 20 becomes 21 and 20.5 becomes 21.5.
+            // Text that is no number keeps the box unchanged.
             try
             {
-                this.txtValue.Text = (Convert.ToDouble(this.txtValue.Text) + 1).ToString();
+                this.txtValue.Text = (Convert.ToDouble(this.txtValue.Text) + step).ToString();
             }
             catch (Exception ex)
             {
@@ -147,16 +147,14 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
             }
         }
 
+        private void valueUpButton_Click(object sender, RoutedEventArgs e)
+        {
+            StepValue(1);
+        }
+
         private void valueDownButton_Click(object sender, RoutedEventArgs e)
         {
-            try
-            {
-                this.txtValue.Text = (Convert.ToDouble(this.txtValue.Text) - 1).ToString();
-            }
-            catch (Exception ex)
-            {
-                errorMessage += ex.Message;
-            }
+            StepValue(-1);
         }
     }
 }
