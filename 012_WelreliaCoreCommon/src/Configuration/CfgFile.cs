@@ -727,6 +727,7 @@ namespace Welrelia.Core.Common.Configuration
                     }
                     found.Add(Name.ToLower());
 
+                    CurSec = null;
                     if (!DestSecs.Exists(Name))
                     {
                          if (mValFileIsMaster) // Nur hinzufügen, wenn die Val-Datei als führend angesehen wird
@@ -1180,6 +1181,7 @@ namespace Welrelia.Core.Common.Configuration
                     else if (Strings.InStr(objIniPara.Value, ":", CompareMethod.Binary) > 0)
                     {
                          objDepend = objDepends.Add(objIniPara.Value);
+                         objDepend.ConditionName = objIniPara.Name;
                     }
                     //Relativer Pfad
                     else
