@@ -290,6 +290,8 @@ namespace Welrelia.Core.Common.Configuration
                     return false;
                 if (this.ConfigFile == null)
                     return true;
+                if (this.ConfigFile.CurrentUser == null)
+                    return false;
                 string[] strArray = Strings.Split(this.mAccessRights, ",", -1, CompareMethod.Binary);
                 int index = 0;
                 while (index <= strArray.GetUpperBound(0))

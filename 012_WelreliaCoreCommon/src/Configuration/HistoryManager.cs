@@ -94,10 +94,13 @@ namespace Welrelia.Core.Common.Configuration
             {
                 sb.Append(parameter.CfgFile.FileValFullPath);
                 sb.Append(itemDelmiterChar);
-                sb.Append(parameter.CfgFile.Configuration.CurrentUser.LoginName);
-                sb.Append(itemDelmiterChar);
-                sb.Append(parameter.CfgFile.Configuration.CurrentUser.UserGroups);
-                sb.Append(itemDelmiterChar);
+                if (parameter.CfgFile.Configuration.CurrentUser != null)
+                {
+                    sb.Append(parameter.CfgFile.Configuration.CurrentUser.LoginName);
+                    sb.Append(itemDelmiterChar);
+                    sb.Append(parameter.CfgFile.Configuration.CurrentUser.UserGroups);
+                    sb.Append(itemDelmiterChar);
+                }
             }
             else
             {         
@@ -250,7 +253,7 @@ namespace Welrelia.Core.Common.Configuration
 
             // Neuen History eintrag anlegen
             HistoryItem item = null;
-            if (parameter.CfgFile != null)
+            if (parameter.CfgFile != null && parameter.CfgFile.Configuration.CurrentUser != null)
             {
                 DateTime now = DateTime.Now;
                 item = new HistoryItem(now.Date, DateTime.Now,
@@ -260,7 +263,7 @@ namespace Welrelia.Core.Common.Configuration
                     parameter.CfgFile.Configuration.CurrentUser.LoginName,
                     parameter.CfgFile.Configuration.CurrentUser.UserGroups);
             }
-            else
+            else if (parameter.CfgFile == null)
             {
                 if (parameter.Parent != null && parameter.Parent.Configuration != null && parameter.Parent.Configuration.CurrentUser != null)
                 {
@@ -271,6 +274,12 @@ namespace Welrelia.Core.Common.Configuration
                         parameter.Parent.Configuration.CurrentUser.LoginName,
                         parameter.Parent.Configuration.CurrentUser.UserGroups);
                 }
+            }
+            // Without a user the change is only logged, as its log line lacks the user fields
+            // that reading the history needs.
+            if (item == null)
+            {
+                return;
             }
             // Knoten erzeugen
             HistoryNode node = CreatePath(parameter.FullPath);
