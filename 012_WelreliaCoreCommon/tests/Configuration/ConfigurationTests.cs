@@ -40,7 +40,7 @@ namespace Welrelia.Core.Common.Tests.Configuration
         {
             mFolder.Write("Axis.cfgDef", CfgTestFolder.AxisDef);
             mFolder.Write("Tool.cfgDef", "[Parametersections\\Tool]\r\nNodeType=SECTION\r\n[Parametersections\\Tool\\Length]\r\nNodeType=PARAM\r\nDataType=DBL\r\nDefaultValue=1.5\r\nAccessRights=A\r\n");
-            mFolder.Write("Tool.cfgVal", "[Common]\r\nVersion=1\r\n[Parametersections\\Tool::1]\r\nLength::1=2.25\r\n");
+            mFolder.Write("Tool.cfgVal", "[Common]\r\nVersion=1\r\n[Parametersections\\Tool::1]\r\nLength::1=2.25\r\n[Parametersections\\Gone::1]\r\nLength::1=9\r\n");
 
             CfgConfiguration cfg = Load(false);
 
@@ -74,6 +74,9 @@ namespace Welrelia.Core.Common.Tests.Configuration
             cfg.CurrentUser = new CfgUser();
             cfg.CurrentUser.UserGroups = "B";
             WelreliaException rights = Assert.Throws<WelreliaException>(delegate { speed.Value = 20; });
+            Assert.IsInstanceOf<AccessRightException>(rights.InnerException);
+            cfg.CurrentUser = null;
+            rights = Assert.Throws<WelreliaException>(delegate { speed.Value = 20; });
             Assert.IsInstanceOf<AccessRightException>(rights.InnerException);
             Assert.AreEqual(50, speed.ValueAsInt);
         }
@@ -189,6 +192,17 @@ namespace Welrelia.Core.Common.Tests.Configuration
         }
 
         [Test]
+        public void SaveDefKeepsTheNameOfAnAbsoluteDependency()
+        {
+            mFolder.Write("Abs.cfgDef", "[Parametersections\\S]\r\nNodeType=SECTION\r\n[Parametersections\\S\\P]\r\nNodeType=PARAM\r\nDataType=LNG\r\nAccessRights=A\r\n[Parametersections\\S\\P\\Enable]\r\nExt=X:\\S\\Q\r\n");
+            CfgConfiguration cfg = Load(false);
+
+            cfg.CfgFiles.SaveDef();
+
+            StringAssert.Contains("Ext=", mFolder.Read("Abs.cfgDef"));
+        }
+
+        [Test]
         public void ValFileIsMasterDropsParametersMissingInValueFile()
         {
             mFolder.Write("M.cfgDef", "[Parametersections\\S]\r\nNodeType=SECTION\r\n[Parametersections\\S\\a]\r\nNodeType=PARAM\r\nDataType=LNG\r\n[Parametersections\\S\\b]\r\nNodeType=PARAM\r\nDataType=LNG\r\n");
@@ -247,6 +261,13 @@ namespace Welrelia.Core.Common.Tests.Configuration
                 Assert.IsTrue(speed.CreateResetFromHistoryCommand(items[0]).Execute());
                 Assert.AreEqual(10, speed.ValueAsInt);
                 Assert.AreEqual(2, speed.HistoryItems.Count);
+
+                CfgParameter free = Axis(cfg).Parameters.Add("Free", null, CfgDecl.enmParamDataType.PDT_LNG);
+                free.AccessRights = "A";
+                cfg.CurrentUser = null;
+                free.SetValue(5);
+                Assert.AreEqual(5, free.ValueAsInt);
+                Assert.AreEqual(0, free.HistoryItems.Count);
             }
             finally
             {
