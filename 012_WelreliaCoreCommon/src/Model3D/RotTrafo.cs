@@ -712,13 +712,12 @@ namespace Welrelia.Core.Common.Model3D
 			// vector gives the axis and the full angle, at most π.
 			RotTrafo diffRot = firstTrafo.GetInverse() * secondTrafo;
 			Vector diffVect = diffRot.GetRotK();
-			Double diffNorm = diffVect.GetNorm();
 
 			// Rebuilds the relative rotation about the same axis with the angle scaled by epsilon,
 			// so 0 yields firstTrafo and 1 yields secondTrafo. Example: identity to SetRotZ(π/2)
-			// at 0.5 gives SetRotZ(π/4). If both trafos agree within 1e-12, the norm is below the
-			// SetRotK limit and ArithmeticException is thrown.
-			diffRot.SetRotK( diffVect, epsilon * diffNorm );
+			// at 0.5 gives SetRotZ(π/4). If both trafos agree within 1e-12, the scaled vector
+			// gives the identity, so the result is firstTrafo.
+			diffRot.SetRotK( diffVect * epsilon );
 			// Only the product's array is taken over; the previous content of this trafo plays no
 			// part in the result.
 			mAxisArray = ( firstTrafo * diffRot ).mAxisArray;

@@ -127,6 +127,7 @@ namespace Welrelia.Core.Common.Tests.Model3D
 			HomoTrafo half = new HomoTrafo().Interpolate(new HomoTrafo(), target, 0.5);
 			Assert.IsTrue(new RotTrafo().SetRotZ(Math.PI / 4) == half.Rot);
 			Assert.IsTrue(new Point(50, 0, 0) == half.Trans);
+			Assert.IsTrue(target == new HomoTrafo().Interpolate(target, target, 0.5));
 		}
 
 		[Test]
