@@ -152,6 +152,8 @@ namespace Butler.Core.Archive {
 
             List<FileInfo> entryFiles = new List<FileInfo>();
             DirectoryInfo dir = new DirectoryInfo(sourceFolder);
+            // the files' folders are full paths without a trailing separator, so the offset is taken from the same form
+            sourceFolder = dir.FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
             foreach (string eachPattern in extensions) {
                 FileInfo[] files = dir.GetFiles(eachPattern, SearchOption.AllDirectories);
 
@@ -209,7 +211,7 @@ namespace Butler.Core.Archive {
             }
 
             List<FileInfo> entryFiles = new List<FileInfo>();
-            string sourceFolderr = sourceFolder;
+            string sourceFolderr = new DirectoryInfo(sourceFolder).FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 
             string destFolder = destinationFolder;
 

@@ -93,6 +93,16 @@ namespace Butler.Core.Archive.Tests {
             Assert.IsFalse(File.Exists(At("dest/c.log")));
         }
 
+        [Test]
+        public void EncryptFolder_DecryptFolder_SourceWithTrailingSeparatorKeepsSubfolders() {
+            Write("src/deep/b.txt", "bravo");
+
+            DataEncryption.EncryptFolder(At("src") + Path.DirectorySeparatorChar, At("enc"), KEY, null);
+            DataEncryption.DecryptFolder(At("enc") + Path.DirectorySeparatorChar, At("dest"), KEY, null);
+
+            Assert.AreEqual("bravo", File.ReadAllText(At("dest/deep/b.txt")));
+        }
+
         [TestCase(false)]
         [TestCase(true)]
         public void ZipFiles_UnZipFiles_RestoresTree(bool deleteZipFile) {
