@@ -483,6 +483,10 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
         /// </summary>
         private void SplitButton_Click(object sender, RoutedEventArgs e)
         {
+            // Nothing to act on until a quarter-hour cell has been activated.
+            if (this.heatingConfig.SelectedInterval == null || this.HeatingConfiguratorDP.ActiveCell == null)
+                return;
+
             //Start & End from selected interval
             TimeSpan selectedIntervalStart = this.heatingConfig.SelectedInterval.Start;
             TimeSpan selectedIntervalEnd = this.heatingConfig.SelectedInterval.End;
@@ -547,6 +551,10 @@ namespace Butler.Library.Processors.GUI.Heating_GUI
         /// </summary>
         private void DeleteButton_Click(object sender, RoutedEventArgs e)
         {
+            // Nothing to act on until a quarter-hour cell has been activated.
+            if (this.heatingConfig.SelectedInterval == null || this.HeatingConfiguratorDP.ActiveCell == null)
+                return;
+
             TimeSpan selectedIntervalStart = this.heatingConfig.SelectedInterval.Start;
             TimeSpan selectedIntervalEnd = this.heatingConfig.SelectedInterval.End;
 
