@@ -1,8 +1,8 @@
 /*
  * Hosts one Windows Forms WebBrowser per tab inside a WPF tab control and ties them all to a
  * shared toolbar and address box. Every toolbar action goes through GetCurrentWebBrowser, so it
- * acts on the browser in the selected tab. Browser events push the page title into the selected
- * tab's header and the URL into the address box. Favourites live in XML: the Favorites popup
+ * acts on the browser in the selected tab. Browser events push the page title into the header of
+ * the browser's own tab and, for the selected tab, the URL into the address box. Favourites live in XML: the Favorites popup
  * raises a selection event that navigates the current tab, Home reads a homepage entry, and Add
  * Favorite appends a bookmark element to the file.
  */
@@ -131,14 +131,20 @@ namespace Butler.Library.Processors.GUI.WebBrowser_GUI
 
 
         /// <summary>
-        /// The icon and header go to the currently selected tab, whichever browser raised the
-        /// event; long titles are cut with an ellipsis instead of wrapping.
+        /// The icon and header go to the tab that hosts the browser which raised the event; long
+        /// titles are cut with an ellipsis instead of wrapping.
         /// </summary>
         private void Browser_DocumentTitleChanged(object sender, EventArgs e)
         {
             var browserProxy = sender as System.Windows.Forms.WebBrowser;
             if (browserProxy == null) return;
-            Wpf.Controls.TabItem item = tabControl.SelectedItem as Wpf.Controls.TabItem;
+            Wpf.Controls.TabItem item = null;
+            foreach (object tab in tabControl.Items)
+            {
+                Wpf.Controls.TabItem candidate = tab as Wpf.Controls.TabItem;
+                if (candidate != null && candidate.Content is System.Windows.Forms.Integration.WindowsFormsHost && ((System.Windows.Forms.Integration.WindowsFormsHost)candidate.Content).Child == browserProxy)
+                    item = candidate;
+            }
 
             // Set tab icon.
             BitmapImage img = new BitmapImage(new Uri("pack://application:,,,/Butler.Library.GUI;component/WebBrowser_GUI/Images/ie.ico"));
@@ -161,12 +167,13 @@ namespace Butler.Library.Processors.GUI.WebBrowser_GUI
         }
 
         /// <summary>
-        /// Navigation in any tab overwrites the address box with that browser's URL.
+        /// Navigation in the selected tab overwrites the address box with that browser's URL;
+        /// a background tab leaves it alone.
         /// </summary>
         private void Browser_Navigated(object sender, System.Windows.Forms.WebBrowserNavigatedEventArgs e)
         {
             var browserProxy = sender as System.Windows.Forms.WebBrowser;
-            if (browserProxy == null) return;
+            if (browserProxy == null || browserProxy != GetCurrentWebBrowser()) return;
 
             textBox.Text = browserProxy.Url.ToString();
         }
