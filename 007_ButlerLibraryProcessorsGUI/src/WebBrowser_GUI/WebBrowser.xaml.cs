@@ -2,9 +2,9 @@
  * Hosts one Windows Forms WebBrowser per tab inside a WPF tab control and ties them all to a
  * shared toolbar and address box. Every toolbar action goes through GetCurrentWebBrowser, so it
  * acts on the browser in the selected tab. Browser events push the page title into the header of
- * the browser's own tab and, for the selected tab, the URL into the address box. Favourites live in XML: the Favorites popup
- * raises a selection event that navigates the current tab, Home reads a homepage entry, and Add
- * Favorite appends a bookmark element to the file.
+ * the browser's own tab and, for the selected tab, the URL into the address box. Favourites live
+ * in XML: the Favorites popup raises a selection event that navigates the current tab, Home reads
+ * a homepage entry, and Add Favorite appends a bookmark element to the file.
  */
 using System;
 using System.IO;

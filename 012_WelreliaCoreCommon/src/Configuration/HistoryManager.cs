@@ -283,7 +283,7 @@ namespace Welrelia.Core.Common.Configuration
             }
             // Knoten erzeugen
             HistoryNode node = CreatePath(parameter.FullPath);
-            if (node == null || item == null)
+            if (node == null)
             {
                 throw new Exception();
             }
