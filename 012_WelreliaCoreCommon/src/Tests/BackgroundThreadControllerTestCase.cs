@@ -278,6 +278,8 @@ namespace Welrelia.Core.Common.Tests
 			testee.BackgroundJob = bgJob;
 		
 			testee.Start();
+			// Start returns once the thread has reached the barrier, which it may not have left yet; an interrupt there ends it
+			SpinWait.SpinUntil( () => testee.mThread.ThreadState == System.Threading.ThreadState.Running, 1000 );
 		
 			Assert.IsFalse( testee.Stop( 100 ), "Should have returned false since thread didn't terminate" );
 			Assert.AreEqual( JobState.started, bgJob.JobState, "BackgroundJob should remain in working state since there is no callback in BackgroundJob when thread is stopped" );
